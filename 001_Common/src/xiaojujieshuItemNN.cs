@@ -1,0 +1,179 @@
+using Common;
+using UnityEngine;
+
+public class xiaojujieshuItemNN : MonoBehaviour
+{
+    public LoadWebImage SpriteIcon;
+    public UILabel LabelName;
+    public UILabel LabelID;
+    public UILabel LabelSorce;
+    public UISprite Spritebg;
+    public UISprite Spritefangzhu;
+    public UISprite Spritezhuang;
+    public UISprite NiuNiuNum;
+    public PuckCardItem PackCard0;
+    public PuckCardItem PackCard1;
+    public PuckCardItem PackCard2;
+    public PuckCardItem PackCard3;
+    public PuckCardItem PackCard4;
+
+    Player m_player;
+    NnJuEnd nnJuEnd;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    /// <summary>
+    /// Fills one row from the userNnJuEndList entry whose userId matches the player. A null player
+    /// blanks the row and returns.
+    /// </summary>
+    public void InitPuckCardPK(Player player)
+    {
+
+        m_player = player;
+        if (player == null)
+        {
+            SpriteIcon.settextureNull();
+            LabelName.text = string.Empty;
+            Spritebg.gameObject.SetActive(false);
+            Spritefangzhu.gameObject.SetActive(false);
+            Spritezhuang.gameObject.SetActive(false);
+            return;
+        }
+        else
+        {
+            SpriteIcon.seturl(player.img);
+            UIEventListener.Get(SpriteIcon.gameObject).onClick = (GameObject a) =>
+            {
+                AudioClip clip = BundleManager.LoadAudioClip("anniu", ".ogg", "sounds");
+
+                MusicManager.Instance.PlayAudioSource(clip);
+                Debuger.Log("点击了玩家头像");
+                MessageManager.Instance.MSG_C2S_FreindInfo(player.userId);
+            };
+
+            LabelName.text = player.nickName;
+            LabelID.text = "ID:" + player.userId;
+
+            // Each miss clears nnJuEnd before the next step, so a non-empty list leaves either the
+            // match or null.
+            for (int i = 0; i < User.Local.LocalUserSHRoom.userNnJuEndList.Count; i++)
+            {
+                nnJuEnd = User.Local.LocalUserSHRoom.userNnJuEndList[i];
+                if (nnJuEnd.userId.Equals(player.userId))
+                {
+                    break;
+                }
+                nnJuEnd = null;
+            }
+            // SetNiuNiuNum reads the nnJuEnd field, so it must run after the search above.
+            LabelSorce.text = nnJuEnd.winScore.ToString();
+            SetNiuNiuNum();
+
+            // Null cards show five empty slots. Otherwise cards needs at least five entries.
+            if (nnJuEnd.cards != null)
+	        {		 
+                PackCard0.InitCard(nnJuEnd.cards[0], 5);
+                PackCard1.InitCard(nnJuEnd.cards[1], 5);
+                PackCard2.InitCard(nnJuEnd.cards[2], 5);
+                PackCard3.InitCard(nnJuEnd.cards[3], 5);
+                PackCard4.InitCard(nnJuEnd.cards[4], 5);
+	        }
+            else
+            {
+                PackCard0.InitCard(null, 5);
+                PackCard1.InitCard(null, 5);
+                PackCard2.InitCard(null, 5);
+                PackCard3.InitCard(null, 5);
+                PackCard4.InitCard(null, 5);
+            }
+            Spritebg.gameObject.SetActive(true);
+
+            if (player.userId.Equals(User.Local.id))
+            {
+                Spritebg.spriteName = "拼三张_玩家_条1";
+            }
+            else
+            {
+                Spritebg.spriteName = "拼三张_玩家_条2";
+            }
+
+            if (player.userId.Equals(User.Local.LocalUserSHRoom.ownerId))
+            {
+                Spritefangzhu.gameObject.SetActive(true);
+            }
+            else
+            {
+                Spritefangzhu.gameObject.SetActive(false);
+            }
+            if (player.userId.Equals(User.Local.LocalUserSHRoom.zhuangId))
+            {
+                Spritezhuang.gameObject.SetActive(true);
+            }
+            else
+            {
+                Spritezhuang.gameObject.SetActive(false);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Builds the hand-type sprite name from nnJuEnd.niuNum. Values 1–9 append 牛 and the number, 0
+    /// appends 没牛, 10 appends 牛牛, and each NiuNiuTpye constant appends its own name. Example: 7
+    /// gives 牛牛_图标_牛7.
+    /// </summary>
+    public void SetNiuNiuNum()
+    {
+        string temp = "牛牛_图标_";
+        int num = nnJuEnd.niuNum;
+        if (num > 0 && num < 10)
+        {
+            temp = temp + "牛" + num;
+        }
+        else if (num == 0)
+        {
+            temp = temp + "没牛";
+        }
+        else if (num == 10)
+        {
+            temp = temp + "牛牛";
+        }
+        else if (num == NiuNiuTpye.TongHuaShun)
+        {
+            temp = temp + "同花顺";
+        }
+        else if (num == NiuNiuTpye.ZhanDan)
+        {
+            temp = temp + "炸弹";
+        }
+        else if (num == NiuNiuTpye.WuHuaNiu)
+        {
+            temp = temp + "五花牛";
+        }
+        else if (num == NiuNiuTpye.WuXiaoNiu)
+        {
+            temp = temp + "五小牛";
+        }
+        else if (num == NiuNiuTpye.HuLu)
+        {
+            temp = temp + "葫芦";
+        }
+        else if (num == NiuNiuTpye.TongHua)
+        {
+            temp = temp + "同花";
+        }
+        else if (num == NiuNiuTpye.LianZi)
+        {
+            temp = temp + "顺子";
+        }
+        // A value matching no branch leaves only the prefix as the sprite name.
+        NiuNiuNum.spriteName = temp;
+    }
+}
