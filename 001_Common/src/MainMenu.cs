@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using TinyFrameWork;
 using System.Collections.Generic;
-using xc;
 using Common;
 using UnityEngine.UI;
 

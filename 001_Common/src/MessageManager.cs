@@ -260,6 +260,10 @@ public class MessageManager : MonoBehaviour
 
 	public bool IsShowSameIP;
 
+	public Dictionary<string, List<PuckCard>> ZuiBiDic = new Dictionary<string, List<PuckCard>>();
+
+	public string ServerHost;
+
 	public static MessageManager Instance => m_Instance;
 
 	/// <summary>
@@ -399,6 +403,10 @@ public class MessageManager : MonoBehaviour
 		case E_loginPort.测试2334:
 			port = 2334;
 			break;
+		}
+		if (!string.IsNullOrEmpty(ServerHost))
+		{
+			serverIp_telecommunications = ServerHost;
 		}
         MMOGameSocket.Instance.BeginConnectServer(serverIp_telecommunications, port);
 		return true;

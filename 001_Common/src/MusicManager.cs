@@ -1,5 +1,4 @@
 using UnityEngine;
-using wwwsss;
 using Common;
 using System;
 using TinyFrameWork;

@@ -43,7 +43,7 @@ public class Pk4DaiItem : MonoBehaviour
     }
 
 
-    public void Init(ProxyRoomData shuju)
+    public void Init(DaiKaiCunCu shuju)
     {
         fangjianID = shuju.fangjianId;
 

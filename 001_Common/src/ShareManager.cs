@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 using cn.sharesdk.unity3d;
-using wwwsss;
 using LitJson;
 using System.IO;
 using System.Text.RegularExpressions;
@@ -384,7 +383,7 @@ public class ShareManager : MonoBehaviour
     {
         if (state == ResponseState.Success)
         {
-            Debuger.Log("=====================" + type + MiniJSON.jsonEncode(result));
+            Debuger.Log("=====================" + type + cn.sharesdk.unity3d.MiniJSON.jsonEncode(result));
 
             if (result.ContainsKey("sex"))
             {

@@ -5,7 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Common;
 using TinyFrameWork;
-using Debuger = Debuger;
+using Debuger = C5.Debuger;
 
 namespace BRIDEMEX
 {
@@ -372,7 +372,7 @@ namespace BRIDEMEX
         {
             // The cards are sorted before cards[0] is read. This makes the single and pair clip
             // names use the weight of the first card in sorted order.
-            Common.CardRules.SortCards(User.Local.ddzPlayBack.eventList[eventListNum].hand.cards, false);
+            CardRules.SortCards(User.Local.ddzPlayBack.eventList[eventListNum].hand.cards, false);
             // This local sex hides the field of the same name. ShowDonghuaUISprite reads the
             // field, not this local.
             int sex = User.Local.ddzPlayBack.roles[tableIndex].sex;

@@ -4,8 +4,6 @@ using Common;
 using TinyFrameWork;
 using BRIDEMEX;
 using LitJson;
-using TableName;
-using ZJH;
 namespace BRIDEMEX
 {
     /// <summary>

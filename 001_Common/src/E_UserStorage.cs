@@ -1,0 +1,6 @@
+/// <summary>
+/// Ids of the items (gifts) a player can buy, sent as giftId.
+/// </summary>
+public enum E_UserStorage
+{
+}

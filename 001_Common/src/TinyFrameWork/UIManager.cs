@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace TinyFrameWork
+{
+    public class UIManager
+    {
+        private const string IdPrefix = "WindowID_";
+
+        private static UIManager m_Instance;
+
+        private static readonly Dictionary<WindowID, Type> m_WindowTypes = new Dictionary<WindowID, Type>
+        {
+            { WindowID.WindowID_MainMenu, typeof(MainMenu) },
+            { WindowID.WindowID_UIGameMain, typeof(BRIDEMEX.GameMain) },
+            { WindowID.WindowID_UIZGameMain, typeof(BRIDEMEX.FennoDorMain) },
+            { WindowID.WindowID_DDZUIGameMain, typeof(BRIDEMEX.DDZGameMain) },
+            { WindowID.WindowID_UINNGameMain, typeof(BRIDEMEX.NNGameMain) },
+            { WindowID.WindowID_BackDDZGameMainPanel, typeof(BRIDEMEX.BackDDZGameMainPanel) },
+            { WindowID.WindowID_Zhanji, typeof(UIzhanji) },
+            { WindowID.WindowID_UIDDZPaijujieshu, typeof(DDZPaijujieshu) },
+            { WindowID.WindowID_UICommonMessageBox, typeof(UICommonMessageBox) },
+            { WindowID.WindowID_Loading, typeof(Loading) },
+            { WindowID.WindowID_UITishikuang, typeof(Tishikuang) },
+            { WindowID.WindowID_UIJiesantishi, typeof(UIJiesantishi) },
+            { WindowID.WindowID_UIJiesantishizjh, typeof(UIJiesantishizjh) },
+            { WindowID.WindowID_UIJiesanfangjian, typeof(UIJiesanfangjian) },
+            { WindowID.WindowID_Shezhi, typeof(UIShezhi) },
+            { WindowID.WindowID_UIBipai, typeof(UIBipai) },
+            { WindowID.WindowID_UIxiaojujieshuzjh, typeof(UIxiaojujieshu) },
+            { WindowID.WindowID_UIxiaojujieshunn, typeof(UIxiaojujieshuNN) },
+            { WindowID.WindowID_UIJiangZhuang, typeof(UIJiangZhuang) },
+            { WindowID.WindowID_UIJiangZhuangMJ, typeof(UIJiangZhuangMJ) },
+            { WindowID.WindowID_UIJinJiMJ, typeof(UIJinJiMJ) },
+            { WindowID.WindowID_UIJinJiDDZ, typeof(UIJinJiDDZ) },
+            { WindowID.WindowID_UIDDZjieguojiesuan, typeof(UIDDZjieguojiesuan) },
+            { WindowID.WindowID_UIDDZjieguojiesuan_match, typeof(UIDDZjieguojiesuan_match) },
+            { WindowID.WindowID_UIUserInformation, typeof(UseriInformation) }
+        };
+
+        private readonly GameObject m_Root;
+        private readonly Dictionary<WindowID, UIBaseWindow> m_Windows = new Dictionary<WindowID, UIBaseWindow>();
+
+        private UIManager()
+        {
+            m_Root = new GameObject("UIRoot");
+            UnityEngine.Object.DontDestroyOnLoad(m_Root);
+        }
+
+        public static UIManager GetInstance()
+        {
+            if (m_Instance == null)
+                m_Instance = new UIManager();
+            return m_Instance;
+        }
+
+        public UIBaseWindow ShowWindow(WindowID id, object data = null)
+        {
+            UIBaseWindow window = GetWindow(id);
+            if (window == null)
+                window = CreateWindow(id);
+            if (window.windowData.showMode == UIWindowShowMode.HideOther)
+                HideOthers(window);
+            window.gameObject.SetActive(true);
+            window.ShowWindow();
+            return window;
+        }
+
+        public void HideWindow(WindowID id, Action onComplete = null)
+        {
+            UIBaseWindow window = GetWindow(id);
+            if (window != null)
+                window.HideWindow(onComplete);
+        }
+
+        public void CloseMessageBox(WindowID id)
+        {
+            HideWindow(id);
+        }
+
+        private UIBaseWindow GetWindow(WindowID id)
+        {
+            UIBaseWindow window;
+            if (!m_Windows.TryGetValue(id, out window))
+                return null;
+            if (window == null)
+            {
+                m_Windows.Remove(id);
+                return null;
+            }
+            return window;
+        }
+
+        private UIBaseWindow CreateWindow(WindowID id)
+        {
+            string name = id.ToString().Substring(IdPrefix.Length);
+            GameObject prefab = Resources.Load(name) as GameObject;
+            GameObject go = prefab != null ? UnityEngine.Object.Instantiate(prefab) : new GameObject();
+            go.name = name;
+            go.transform.parent = m_Root.transform;
+            Type type;
+            if (!m_WindowTypes.TryGetValue(id, out type))
+                type = typeof(UIBaseWindow);
+            UIBaseWindow window = (UIBaseWindow)go.AddComponent(type);
+            window.windowID = id;
+            m_Windows[id] = window;
+            return window;
+        }
+
+        private void HideOthers(UIBaseWindow shown)
+        {
+            foreach (UIBaseWindow window in new List<UIBaseWindow>(m_Windows.Values))
+            {
+                if (window != null && window != shown && window.gameObject.activeSelf)
+                    window.HideWindow();
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks a payload sent through com.lib.program.EventTools; receivers cast it back with as.
+/// </summary>
+public interface IEventParam
+{
+}
