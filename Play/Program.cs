@@ -15,7 +15,7 @@ public static class Program
     public static int Main(string[] args)
     {
         string host = args.Length > 0 ? args[0] : "127.0.0.1";
-        string data = Environment.GetEnvironmentVariable("GAME_DATA") ?? Path.Combine(Directory.GetCurrentDirectory(), "playdata");
+        string data = Environment.GetEnvironmentVariable("GAME_DATA") ?? System.IO.Path.Combine(Directory.GetCurrentDirectory(), "playdata");
         Directory.CreateDirectory(data);
         Application.persistentDataPath = data;
         Util.persistentDataPath = data + "/";
@@ -109,9 +109,8 @@ public static class Program
         {
             string text = parts.Length > 2 ? parts[2] : "";
             // GetComponents, not GetComponent: on a blank placeholder GetComponent adds what it lacks.
-            Component[] components = target.GetComponents<Component>();
-            UIInput input = components.OfType<UIInput>().FirstOrDefault();
-            UILabel label = components.OfType<UILabel>().FirstOrDefault();
+            UIInput input = target.GetComponents<UIInput>().FirstOrDefault();
+            UILabel label = target.GetComponents<UILabel>().FirstOrDefault();
             if (input != null)
             {
                 input.value = text;
@@ -195,7 +194,7 @@ public static class Program
         for (int i = 0; i < t.childCount; i++)
         {
             Transform child = t.GetChild(i);
-            if (child.gameObject.activeSelf && !child.gameObject.GetComponents<Component>().OfType<UIBaseWindow>().Any())
+            if (child.gameObject.activeSelf && !child.gameObject.GetComponents<UIBaseWindow>().Any())
             {
                 Collect(child, path + t.name + "/", lines);
             }

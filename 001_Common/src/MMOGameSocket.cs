@@ -454,7 +454,7 @@ public class MMOGameSocket : MonoBehaviour
         lock (m_SendQueue)
         {
             m_SendQueue.Enqueue(buffer);
-            m_CheckSendQuene.BeginInvoke(null, null);
+            System.Threading.Tasks.Task.Run(m_CheckSendQuene);
         }
     }
     public void SendMessage(Int16 msgID, byte[] byteData)
@@ -481,7 +481,7 @@ public class MMOGameSocket : MonoBehaviour
         lock (m_SendQueue)
         {
             m_SendQueue.Enqueue(buffer);
-            m_CheckSendQuene.BeginInvoke(null, null);
+            System.Threading.Tasks.Task.Run(m_CheckSendQuene);
         }
     }
     /// <summary>

@@ -625,7 +625,7 @@ public class MessageManager : MonoBehaviour
 			JsonData jsonData2 = jsonData["outting"];
 			// The node is round-tripped through its text form to get a standalone JsonData before
 			// indexing.
-			jsonData2 = JsonMapper.ToObject(jsonData2.ToString());
+			jsonData2 = JsonMapper.ToObject(jsonData2.ToJson());
 			for (int i = 0; i < jsonData2.Count; i++)
 			{
 				TingPaiXianShi tingPaiXianShi = new TingPaiXianShi();
@@ -757,9 +757,9 @@ public class MessageManager : MonoBehaviour
 			// JiangPin is rebuilt from scratch. Each array element is read through int.Parse on
 			// its text, which throws on non-numeric entries.
 			User.Local.LocalUserSHRoom.JiangPin.Clear();
-			for (int i = 0; i < JsonMapper.ToObject(jsonData["jiangPin"].ToString()).Count; i++)
+			for (int i = 0; i < JsonMapper.ToObject(jsonData["jiangPin"].ToJson()).Count; i++)
 			{
-				JsonData jsonData3 = JsonMapper.ToObject(jsonData["jiangPin"].ToString())[i];
+				JsonData jsonData3 = JsonMapper.ToObject(jsonData["jiangPin"].ToJson())[i];
 				int num2 = int.Parse(jsonData3.ToString());
 				User.Local.LocalUserSHRoom.JiangPin.Add(num2);
 			}
@@ -792,7 +792,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("wanfa"))
 		{
 			JsonData data = jsonData["wanfa"];
-			daiKaiCunCu.fangjianxinxi.Load(JsonMapper.ToObject(data.ToString()));
+			daiKaiCunCu.fangjianxinxi.Load(JsonMapper.ToObject(data.ToJson()));
 		}
 		if (jsonData.HasValue("roomDate"))
 		{
@@ -805,35 +805,35 @@ public class MessageManager : MonoBehaviour
 			Debug.Log("======代开接收数据====6======================================================");
 			JsonData data2 = jsonData["player0"];
 			Player player = new Player();
-			player.Load(JsonMapper.ToObject(data2.ToString()));
+			player.Load(JsonMapper.ToObject(data2.ToJson()));
 			daiKaiCunCu.playerList.Add(player);
 		}
 		if (jsonData.HasValue("player1"))
 		{
 			JsonData data3 = jsonData["player1"];
 			Player player2 = new Player();
-			player2.Load(JsonMapper.ToObject(data3.ToString()));
+			player2.Load(JsonMapper.ToObject(data3.ToJson()));
 			daiKaiCunCu.playerList.Add(player2);
 		}
 		if (jsonData.HasValue("player2"))
 		{
 			JsonData data4 = jsonData["player2"];
 			Player player3 = new Player();
-			player3.Load(JsonMapper.ToObject(data4.ToString()));
+			player3.Load(JsonMapper.ToObject(data4.ToJson()));
 			daiKaiCunCu.playerList.Add(player3);
 		}
 		if (jsonData.HasValue("player3"))
 		{
 			JsonData data5 = jsonData["player3"];
 			Player player4 = new Player();
-			player4.Load(JsonMapper.ToObject(data5.ToString()));
+			player4.Load(JsonMapper.ToObject(data5.ToJson()));
 			daiKaiCunCu.playerList.Add(player4);
 		}
 		if (jsonData.HasValue("player4"))
 		{
 			JsonData data6 = jsonData["player4"];
 			Player player5 = new Player();
-			player5.Load(JsonMapper.ToObject(data6.ToString()));
+			player5.Load(JsonMapper.ToObject(data6.ToJson()));
 			daiKaiCunCu.playerList.Add(player5);
 		}
 		if (daikaiList.ContainsKey(daiKaiCunCu.fangjianId))
@@ -1346,7 +1346,7 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("jinPai"))
 		{
-			jinPai = new Card(JsonMapper.ToObject(jsonData["jinPai"].ToString()));
+			jinPai = new Card(JsonMapper.ToObject(jsonData["jinPai"].ToJson()));
 		}
 		if (Action_MSG_S2C_JinPai != null)
 		{
@@ -1491,7 +1491,7 @@ public class MessageManager : MonoBehaviour
 		Card card = null;
 		if (jsonData.HasValue("baoCard"))
 		{
-			card = new Card(JsonMapper.ToObject(jsonData["baoCard"].ToString()));
+			card = new Card(JsonMapper.ToObject(jsonData["baoCard"].ToJson()));
 			Debuger.Log((object)("宝牌==================type=====" + card.type + "        index=====" + card.index));
 			Debug.LogError((object)("宝牌==================type=====" + card.type + "        index=====" + card.index));
 		}
@@ -1648,7 +1648,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("userId"))
 		{
 			text = (string)jsonData["userId"];
-			User.Local.LocalUserSHRoom.GetPlayerFromID(text).LoadplayerBet(JsonMapper.ToObject(jsonData["playerBet"].ToString()));
+			User.Local.LocalUserSHRoom.GetPlayerFromID(text).LoadplayerBet(JsonMapper.ToObject(jsonData["playerBet"].ToJson()));
 			User.Local.LocalUserSHRoom.GetPlayerFromID(text).Loadplayerbetindex(jsonData);
 		}
 		User.Local.LocalUserSHRoom.LoadroomBet(jsonData);
@@ -1737,7 +1737,7 @@ public class MessageManager : MonoBehaviour
 				Debuger.Log((object)("掉线了申请解散房间玩家id:=====" + arg2));
 			}
 			JsonData data = jsonData["replyList"];
-			JsonData jsonData2 = JsonMapper.ToObject(data.ToString());
+			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
 			for (int i = 0; i < jsonData2.Count; i++)
 			{
 				JsonData jsonData3 = jsonData2[i];
@@ -1772,13 +1772,13 @@ public class MessageManager : MonoBehaviour
 				if (jsonData.HasValue("playback"))
 				{
 					JsonData data = jsonData["playback"];
-					User.Local.playback.Load(JsonMapper.ToObject(data.ToString()));
+					User.Local.playback.Load(JsonMapper.ToObject(data.ToJson()));
 				}
 			}
 			else if (num == 3 && jsonData.HasValue("playback"))
 			{
 				JsonData data2 = jsonData["playback"];
-				User.Local.ddzPlayBack.Load(JsonMapper.ToObject(data2.ToString()));
+				User.Local.ddzPlayBack.Load(JsonMapper.ToObject(data2.ToJson()));
 			}
 			Debuger.LogError((object)("type=======" + num));
 			if (Action_MSG_S2C_SHRoomPlayBack != null)
@@ -1798,13 +1798,13 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("jinCard"))
 		{
 			JsonData data = jsonData["jinCard"];
-			Card card = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToString()));
+			Card card = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToJson()));
 			jinpaiCar = card;
 		}
 		if (jsonData.HasValue("room"))
 		{
 			JsonData data2 = jsonData["room"];
-			User.Local.LocalUserSHRoom.LoadRoom(JsonMapper.ToObject(data2.ToString()));
+			User.Local.LocalUserSHRoom.LoadRoom(JsonMapper.ToObject(data2.ToJson()));
 		}
 		// The room node is loaded before the top-level fields, so the top-level values are the
 		// ones that remain.
@@ -1814,7 +1814,7 @@ public class MessageManager : MonoBehaviour
 		{
 			JsonData data3 = jsonData["userScores"];
 			Debuger.Log((object)("Currenydata=====================" + data3.ToString()));
-			JsonData jsonData2 = JsonMapper.ToObject(data3.ToString());
+			JsonData jsonData2 = JsonMapper.ToObject(data3.ToJson());
 			List<int> list = new List<int>(jsonData2.Count);
 			for (int i = 0; i < jsonData2.Count; i++)
 			{
@@ -1866,7 +1866,7 @@ public class MessageManager : MonoBehaviour
 			// An empty baoCard string leaves the previous baoCard in place.
 			if (jsonData["baoCard"].ToString() != null && !jsonData["baoCard"].ToString().Equals(string.Empty))
 			{
-				User.Local.LocalUserSHRoom.baoCard = new Card(JsonMapper.ToObject(jsonData["baoCard"].ToString()));
+				User.Local.LocalUserSHRoom.baoCard = new Card(JsonMapper.ToObject(jsonData["baoCard"].ToJson()));
 				Debuger.Log((object)(" User.Local.LocalUserSHRoom.baoCard.type=====  " + User.Local.LocalUserSHRoom.baoCard.type));
 			}
 		}
@@ -1874,7 +1874,7 @@ public class MessageManager : MonoBehaviour
 		{
 			JsonData data = jsonData["playerScores"];
 			Debuger.Log((object)("Currenydata=====================" + data.ToString()));
-			JsonData jsonData2 = JsonMapper.ToObject(data.ToString());
+			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
 			List<int> list = new List<int>(jsonData2.Count);
 			for (int j = 0; j < jsonData2.Count; j++)
 			{
@@ -2024,7 +2024,7 @@ public class MessageManager : MonoBehaviour
 		}
 		if (jsonData.HasValue("card"))
 		{
-			ZiMomCard = new Card(JsonMapper.ToObject(jsonData["card"].ToString()));
+			ZiMomCard = new Card(JsonMapper.ToObject(jsonData["card"].ToJson()));
 		}
 		Debug.Log("动作类型======：" + text);
 		// Both results default to Guo, so an unrecognised type string reaches the callback as Guo,
@@ -2132,7 +2132,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("event"))
 		{
 			JsonData data = jsonData["event"];
-			JsonData jsonData2 = JsonMapper.ToObject(data.ToString());
+			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
 			if (jsonData2.HasValue("danList"))
 			{
 				JsonData jsonData3 = jsonData2["danList"];
@@ -2391,7 +2391,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("outCard"))
 		{
 			JsonData data = jsonData["outCard"];
-			card = new Card(JsonMapper.ToObject(data.ToString()));
+			card = new Card(JsonMapper.ToObject(data.ToJson()));
 		}
 		// Every player's lastOutCard is cleared so that only the latest discarder has one.
 		for (int i = 0; i < User.Local.LocalUserSHRoom.playerList.Count; i++)
@@ -2637,13 +2637,13 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("jinCard"))
 		{
 			JsonData data = jsonData["jinCard"];
-			Card card = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToString()));
+			Card card = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToJson()));
 			jinpaiCar = card;
 		}
 		if (jsonData.HasValue("fanPai"))
 		{
 			JsonData data2 = jsonData["fanPai"];
-			Card card2 = new Card(JsonMapper.ToObject(jsonData["fanPai"].ToString()));
+			Card card2 = new Card(JsonMapper.ToObject(jsonData["fanPai"].ToJson()));
 			fancard = card2;
 			Debug.Log("fanPai-----------:" + fancard.type + "," + fancard.index);
 		}
@@ -2651,7 +2651,7 @@ public class MessageManager : MonoBehaviour
 		{
 			JsonData data3 = jsonData["userScores"];
 			Debuger.Log((object)("Currenydata=====================" + data3.ToString()));
-			JsonData jsonData2 = JsonMapper.ToObject(data3.ToString());
+			JsonData jsonData2 = JsonMapper.ToObject(data3.ToJson());
 			List<int> list = new List<int>(jsonData2.Count);
 			for (int i = 0; i < jsonData2.Count; i++)
 			{
@@ -2853,7 +2853,7 @@ public class MessageManager : MonoBehaviour
 		Debuger.Log((object)("User.Local.UserMails=====" + User.Local.UserMails.Count));
 		if (jsonData.HasValue("mail"))
 		{
-			JsonData data = JsonMapper.ToObject(jsonData["mail"].ToString());
+			JsonData data = JsonMapper.ToObject(jsonData["mail"].ToJson());
 			Mail mail = new Mail();
 			mail.Load(data);
 			User.Local.UserMails.Add(mail);
@@ -2869,7 +2869,7 @@ public class MessageManager : MonoBehaviour
 		Debuger.Log((object)("User.Local.UserNotices=====" + User.Local.UserNotices.Count));
 		if (jsonData.HasValue("notice"))
 		{
-			JsonData data = JsonMapper.ToObject(jsonData["notice"].ToString());
+			JsonData data = JsonMapper.ToObject(jsonData["notice"].ToJson());
 			Notice notice = new Notice();
 			notice.Load(data);
 			User.Local.UserNotices.Add(notice);
@@ -2895,7 +2895,7 @@ public class MessageManager : MonoBehaviour
 		User.Local.Load(jsonData);
 		if (jsonData.HasValue("wxinfo"))
 		{
-			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToString());
+			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToJson());
 			User.wxinfo.Load(data);
 		}
 		bool flag = false;
@@ -2924,7 +2924,7 @@ public class MessageManager : MonoBehaviour
 		User.Local.Load(jsonData);
 		if (jsonData.HasValue("wxinfo"))
 		{
-			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToString());
+			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToJson());
 			User.wxinfo.Load(data);
 		}
 		bool flag = false;
@@ -2984,7 +2984,7 @@ public class MessageManager : MonoBehaviour
 				if (jsonData.HasValue("ranks"))
 				{
 					JsonData data = jsonData["ranks"];
-					JsonData jsonData2 = JsonMapper.ToObject(data.ToString());
+					JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
 					List<RankingListItem> list = new List<RankingListItem>(jsonData2.Count);
 					for (int i = 0; i < jsonData2.Count; i++)
 					{
@@ -3000,7 +3000,7 @@ public class MessageManager : MonoBehaviour
 			else if (num == 1 && jsonData.HasValue("ranks"))
 			{
 				JsonData data2 = jsonData["ranks"];
-				JsonData jsonData4 = JsonMapper.ToObject(data2.ToString());
+				JsonData jsonData4 = JsonMapper.ToObject(data2.ToJson());
 				List<RankingListItem> list2 = new List<RankingListItem>(jsonData4.Count);
 				for (int j = 0; j < jsonData4.Count; j++)
 				{

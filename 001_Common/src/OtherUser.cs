@@ -91,7 +91,7 @@ public class OtherUser : Common.IUser
 
 			// The statistics are converted to text with ToString and parsed again. This expects
 			// the value to be a JSON string, not a nested object.
-			JsonData userdata =LitJson.JsonMapper.ToObject(jsonData["UserStatistics"].ToString());
+			JsonData userdata =LitJson.JsonMapper.ToObject(jsonData["UserStatistics"].ToJson());
 			Debuger.Log ("UserStatistics===================" + userdata.ToString());
 			if (userdata.HasValue ("totalNum")) {
 				// Missing or unreadable counts fall back to 0, so a win rate computed from them
@@ -109,7 +109,7 @@ public class OtherUser : Common.IUser
 			JsonData jsonbull1 = jsonData["UserStorage"];
 			// Requires an "itemList" array inside the reparsed storage JSON. Without it, the
 			// indexer and the Count call that follows fail.
-			JsonData itemListdata =LitJson.JsonMapper.ToObject(jsonbull1.ToString())["itemList"];
+			JsonData itemListdata =LitJson.JsonMapper.ToObject(jsonbull1.ToJson())["itemList"];
 			List<Common.UserStorage> userstorages = new List<Common.UserStorage> (itemListdata.Count);
 			for (int i = 0; i < itemListdata.Count; i++) {
 				JsonData useritemList = itemListdata [i];
@@ -125,7 +125,7 @@ public class OtherUser : Common.IUser
 			JsonData jsonbull1 = jsonData["Curreny"];
 			// The "value" array holds plain ints in server order. The list position identifies the
 			// currency.
-			JsonData itemListdata =LitJson.JsonMapper.ToObject(jsonbull1.ToString())["value"];
+			JsonData itemListdata =LitJson.JsonMapper.ToObject(jsonbull1.ToJson())["value"];
 			List<int> userValues = new List<int> (itemListdata.Count);
 			for (int i = 0; i < itemListdata.Count; i++) {
 				JsonData useritemList = itemListdata [i];
@@ -138,7 +138,7 @@ public class OtherUser : Common.IUser
 
 			JsonData jsonbull1 = jsonData ["UserPlayBacks"];
 			// Each backList entry becomes an ShResults. The list keeps server order.
-			JsonData itemListdata = LitJson.JsonMapper.ToObject (jsonbull1.ToString ()) ["backList"];
+			JsonData itemListdata = LitJson.JsonMapper.ToObject (jsonbull1.ToJson ()) ["backList"];
 			List<Common.ShResults> backList1 = new List<Common.ShResults> (itemListdata.Count);
 			Debuger.Log ("战绩数量-----itemListdata.Count================" + itemListdata.Count);
 			for (int i = 0; i < itemListdata.Count; i++) {

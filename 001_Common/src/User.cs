@@ -82,7 +82,7 @@ public class User : Common.IUser
 		if (jsonData.HasValue("Curreny"))
 		{
 			// Same shape as OtherUser: {"value":[int, ...]}, the list position names the currency.
-			JsonData itemListdata = JsonMapper.ToObject(jsonData["Curreny"].ToString())["value"];
+			JsonData itemListdata = JsonMapper.ToObject(jsonData["Curreny"].ToJson())["value"];
 			List<int> userValues = new List<int>(itemListdata.Count);
 			for (int i = 0; i < itemListdata.Count; i++)
 			{
@@ -122,7 +122,7 @@ public class User : Common.IUser
 	{
 		if (jsonData.HasValue("ranks"))
 		{
-			JsonData ranks = JsonMapper.ToObject(jsonData["ranks"].ToString());
+			JsonData ranks = JsonMapper.ToObject(jsonData["ranks"].ToJson());
 			List<RankingListItem> list = new List<RankingListItem>(ranks.Count);
 			for (int i = 0; i < ranks.Count; i++)
 			{

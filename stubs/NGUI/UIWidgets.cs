@@ -33,3 +33,8 @@ public class UIPanel : MonoBehaviour
 {
     public int depth;
 }
+
+public class UIInput : MonoBehaviour
+{
+    public string value = "";
+}

@@ -119,6 +119,29 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : Component
+        {
+            var found = new List<T>();
+            foreach (Component c in components)
+            {
+                if (c is T t && !c.destroyed)
+                {
+                    found.Add(t);
+                }
+            }
+            return found.ToArray();
+        }
+
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            var found = new List<T>(GetComponents<T>());
+            foreach (Transform child in transform)
+            {
+                found.AddRange(child.gameObject.GetComponentsInChildren<T>());
+            }
+            return found.ToArray();
+        }
+
         public static GameObject Find(string name)
         {
             string path = name.TrimStart('/');

@@ -191,7 +191,7 @@ namespace BRIDEMEX
         /// </summary>
         public override void InitWindowOnAwake()
         {
-            windowID = WindowID.WindowID_UIGameMain;
+            windowID = WindowID.WindowID_UIZGameMain;
             base.InitWindowOnAwake();
             InitWindowData();
             instance = this;

@@ -364,7 +364,7 @@ namespace BRIDEMEX
 
         public override void InitWindowOnAwake()
         {
-            windowID = WindowID.WindowID_UIGameMain;
+            windowID = WindowID.WindowID_UINNGameMain;
 
             base.InitWindowOnAwake();
             InitWindowData();

@@ -64,7 +64,7 @@ namespace Common
 
             // The incoming node is serialized and parsed again, so the fields below are read from
             // a fresh tree; Load1 reads the given node directly and otherwise does the same.
-            jsonData = JsonMapper.ToObject(jsonData.ToString());
+            jsonData = JsonMapper.ToObject(jsonData.ToJson());
 
             if (jsonData.HasValue("bigcard"))
             {

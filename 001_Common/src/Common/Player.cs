@@ -227,7 +227,7 @@ namespace Common
                 JsonData array = jsonData["huaPaiList"];
                 // The array is reparsed from its text form before it is read, the same as the
                 // other hand loaders that call JsonMapper.ToObject.
-                array = JsonMapper.ToObject(array.ToString());
+                array = JsonMapper.ToObject(array.ToJson());
                 List<Common.Card> cs = new List<Card>(array.Count);
 
                 for (int i = 0; i < array.Count; i++)
@@ -326,7 +326,7 @@ namespace Common
             if (jsonData.HasValue("hand"))
             {
                 JsonData array = jsonData["hand"];
-                array = JsonMapper.ToObject(array.ToString());
+                array = JsonMapper.ToObject(array.ToJson());
                 List<PuckCard> cs = new List<PuckCard>(array.Count);
 
                 for (int i = 0; i < array.Count; i++)
@@ -347,7 +347,7 @@ namespace Common
             if (jsonData.HasValue("hand"))
             {
                 JsonData array = jsonData["hand"];
-                array = JsonMapper.ToObject(array.ToString());
+                array = JsonMapper.ToObject(array.ToJson());
                 List<Card> cs = new List<Card>(array.Count);
 
                 for (int i = 0; i < array.Count; i++)
@@ -364,7 +364,7 @@ namespace Common
             if (jsonData.HasValue("tingCards"))//胡了
             {
                 JsonData array = jsonData["tingCards"];
-                array = JsonMapper.ToObject(array.ToString());
+                array = JsonMapper.ToObject(array.ToJson());
                 List<Card> cs = new List<Card>(array.Count);
 
                 for (int i = 0; i < array.Count; i++)
@@ -381,7 +381,7 @@ namespace Common
             if (jsonData.HasValue("lastInCard"))
             {
                 JsonData item = jsonData["lastInCard"];
-                lastInCard = new Card(JsonMapper.ToObject(item.ToString()));
+                lastInCard = new Card(JsonMapper.ToObject(item.ToJson()));
             }
             // Runs on every hand load, so jinPai is cleared whenever the message has no "jinCard".
             LoadjinPai(jsonData);
@@ -393,7 +393,7 @@ namespace Common
             if (jsonData.HasValue("hand"))
             {
                 JsonData array = jsonData["hand"];
-                array = JsonMapper.ToObject(array.ToString());
+                array = JsonMapper.ToObject(array.ToJson());
                 List<PuckCard> cs = new List<PuckCard>(array.Count);
 
                 for (int i = 0; i < array.Count; i++)
@@ -417,7 +417,7 @@ namespace Common
             if (jsonData.HasValue("jinCard"))
             {
                 JsonData item = jsonData["jinCard"];
-                jinPai = new Card(JsonMapper.ToObject(item.ToString()));
+                jinPai = new Card(JsonMapper.ToObject(item.ToJson()));
                 // Also writes the card onto the local user's room, so loading any player's hand
                 // changes that shared room state.
                 User.Local.LocalUserSHRoom.jinPai = jinPai;

@@ -246,7 +246,7 @@ namespace Common
         {
             if (jsonData.HasValue ("table")) {
                 JsonData zhuanjson = jsonData ["table"];
-                zhuanjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                zhuanjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 // The local list shadows the property until it is assigned below, so the property
                 // changes only when "table" is present.
                 List<Card> FuzhuCards = new List<Card> (zhuanjson.Count);
@@ -264,7 +264,7 @@ namespace Common
             Debuger.Log ("LoadplayerScores======" + jsonData.ToString ());
             if (jsonData.HasValue ("playerScores")) {
                 JsonData zhuanjson = jsonData ["playerScores"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 // Each score element is cast straight to int, so non-integer entries throw.
                 List<int> bings = new List<int> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
@@ -290,7 +290,7 @@ namespace Common
             this.diPai = null;
             if (jsonData.HasValue ("diPai")) {
                 JsonData diPaijson = jsonData ["diPai"];
-                diPaijson = JsonMapper.ToObject (diPaijson.ToString ());
+                diPaijson = JsonMapper.ToObject (diPaijson.ToJson ());
                 List<PuckCard> diPais = new List<PuckCard> (diPaijson.Count);
                 for (int i = 0; i < diPaijson.Count; ++i) {
                     JsonData jsonCard = diPaijson [i];
@@ -334,7 +334,7 @@ namespace Common
             this.MyEndPuckCards = null;
             if (jsonData.HasValue ("myhand")) {
                 JsonData tableBingjson = jsonData ["myhand"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -354,7 +354,7 @@ namespace Common
             this.hand0EndPuckCards = null;
             if (jsonData.HasValue ("hand0")) {
                 JsonData tableBingjson = jsonData ["hand0"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -374,7 +374,7 @@ namespace Common
             this.hand1EndPuckCards = null;
             if (jsonData.HasValue ("hand1")) {
                 JsonData tableBingjson = jsonData ["hand1"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -393,7 +393,7 @@ namespace Common
             this.hand2EndPuckCards = null;
             if (jsonData.HasValue ("hand2")) {
                 JsonData tableBingjson = jsonData ["hand2"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -415,7 +415,7 @@ namespace Common
             this.hand3EndPuckCards = null;
             if (jsonData.HasValue ("hand3")) {
                 JsonData tableBingjson = jsonData ["hand3"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -437,7 +437,7 @@ namespace Common
             this.hand4EndPuckCards = null;
             if (jsonData.HasValue ("hand4")) {
                 JsonData tableBingjson = jsonData ["hand4"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -458,7 +458,7 @@ namespace Common
             this.hand5EndPuckCards = null;
             if (jsonData.HasValue ("hand5")) {
                 JsonData tableBingjson = jsonData ["hand5"];
-                tableBingjson = JsonMapper.ToObject (tableBingjson.ToString ());
+                tableBingjson = JsonMapper.ToObject (tableBingjson.ToJson ());
                 List<PuckCard> bings = new List<PuckCard> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -480,7 +480,7 @@ namespace Common
         {
             if (jsonData.HasValue ("jiang")) {
                 JsonData zhuanjson = jsonData ["jiang"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
             }
         }
 
@@ -493,7 +493,7 @@ namespace Common
             // otherwise.
             if (jsonData.HasValue ("data")) {
                 JsonData zhuanjson = jsonData ["data"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<PlayerBei> bings = new List<PlayerBei> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -513,7 +513,7 @@ namespace Common
             // zoushi is replaced whole each time it is present, and left unchanged otherwise.
             if (jsonData.HasValue ("zoushi")) {
                 JsonData zhuanjson = jsonData ["zoushi"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<ZoushiItem> bings = new List<ZoushiItem> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -539,7 +539,7 @@ namespace Common
             }
             if (jsonData.HasValue ("tableBing")) {
                 JsonData zhuanjson = jsonData ["tableBing"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<Bing> bings = new List<Bing> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -632,7 +632,7 @@ namespace Common
             }
             if (jsonData.HasValue ("cardWall")) {
                 JsonData zhuanjson = jsonData ["cardWall"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
                     // At most playerList.Count wall entries are applied. Each entry is matched by
@@ -659,7 +659,7 @@ namespace Common
         {
             if (jsonData.HasValue ("playerList")) {
                 JsonData zhuanjson = jsonData ["playerList"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<Player> playerlists = new List<Player> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -683,7 +683,7 @@ namespace Common
             // here, "results" below).
             if (jsonData.HasValue ("ranks")) {
                 JsonData zhuanjson = jsonData ["ranks"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<TggResult> playerlists = new List<TggResult> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -705,7 +705,7 @@ namespace Common
             // picks the loader per game, since the same key holds different shapes.
             if (jsonData.HasValue ("results")) {
                 JsonData zhuanjson = jsonData ["results"];
-                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData tableBingjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<TggResult> playerlists = new List<TggResult> (tableBingjson.Count);
                 for (int i = 0; i < tableBingjson.Count; ++i) {
                     JsonData jsonBing = tableBingjson [i];
@@ -742,7 +742,7 @@ namespace Common
         {
             if (jsonData.HasValue ("playerHands")) {
                 JsonData zhuanjson = jsonData ["playerHands"];
-                JsonData playerHandsjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData playerHandsjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<PlayerHand> playerlists = new List<PlayerHand> (playerHandsjson.Count);
                 for (int i = 0; i < playerHandsjson.Count; ++i) {
                     JsonData jsonBing = playerHandsjson [i];
@@ -758,7 +758,7 @@ namespace Common
         {
             if (jsonData.HasValue ("results")) {
                 JsonData zhuanjson = jsonData ["results"];
-                JsonData DdzResultjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData DdzResultjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<DdzResult> DdzResultlists = new List<DdzResult> (DdzResultjson.Count);
                 for (int i = 0; i < DdzResultjson.Count; ++i) {
                     JsonData jsonBing = DdzResultjson [i];
@@ -809,7 +809,7 @@ namespace Common
         {
             if (jsonData.HasValue ("resultList")) {
                 JsonData zhuanjson = jsonData ["resultList"];
-                JsonData DdzResultjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData DdzResultjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<DdzAllResult> DdzResultlists = new List<DdzAllResult> (DdzResultjson.Count);
                 for (int i = 0; i < DdzResultjson.Count; ++i) {
                     JsonData jsonBing = DdzResultjson [i];
@@ -829,7 +829,7 @@ namespace Common
             this.luckCards = null;
             if (jsonData.HasValue ("luckCards")) {
                 JsonData zhuanjson = jsonData ["luckCards"];
-                zhuanjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                zhuanjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<Card> luckCards = new List<Card> (zhuanjson.Count);
                 for (int i = 0; i < zhuanjson.Count; ++i) {
                     JsonData jsonCard = zhuanjson [i];
@@ -847,7 +847,7 @@ namespace Common
             }
             if (jsonData.HasValue ("results")) {
                 JsonData zhuanjson = jsonData ["results"];
-                JsonData playerResultjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData playerResultjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<PlayerResult> playerResultlists = new List<PlayerResult> (playerResultjson.Count);
                 for (int i = 0; i < playerResultjson.Count; ++i) {
                     JsonData jsonBing = playerResultjson [i];
@@ -866,7 +866,7 @@ namespace Common
         {
             if (jsonData.HasValue ("results")) {
                 JsonData zhuanjson = jsonData ["results"];
-                JsonData ShResultjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData ShResultjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<ShResult> ShResultlists = new List<ShResult> (ShResultjson.Count);
                 for (int i = 0; i < ShResultjson.Count; ++i) {
                     JsonData jsonBing = ShResultjson [i];
@@ -884,14 +884,14 @@ namespace Common
             if (jsonData.HasValue ("roomBet")) {
                 // The node is re-parsed here before loading, whereas LoadRoom passes roomBet's
                 // node through directly.
-                roomBet.load (JsonMapper.ToObject (jsonData ["roomBet"].ToString ()));
+                roomBet.load (JsonMapper.ToObject (jsonData ["roomBet"].ToJson ()));
             }
         }
 
         public void LoadroomZjhInfo(JsonData jsonData)
         {
             if (jsonData.HasValue ("roomZjhInfo")) {
-                roomZjhInfo.Load (JsonMapper.ToObject (jsonData ["roomZjhInfo"].ToString ()));
+                roomZjhInfo.Load (JsonMapper.ToObject (jsonData ["roomZjhInfo"].ToJson ()));
             }
         }
 
@@ -899,7 +899,7 @@ namespace Common
         {
             if (jsonData.HasValue ("ddzInfoList")) {
                 JsonData zhuanjson = jsonData ["ddzInfoList"];
-                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<DdzInfo> DdzInfolists = new List<DdzInfo> (ddzjson.Count);
                 for (int i = 0; i < ddzjson.Count; ++i) {
                     JsonData jsonBing = ddzjson [i];
@@ -923,7 +923,7 @@ namespace Common
         {
             if (jsonData.HasValue ("nnEndList")) {
                 JsonData zhuanjson = jsonData ["nnEndList"];
-                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<NnJuEnd> DdzInfolists = new List<NnJuEnd> (ddzjson.Count);
                 for (int i = 0; i < ddzjson.Count; ++i) {
                     JsonData jsonBing = ddzjson [i];
@@ -940,7 +940,7 @@ namespace Common
         {
             if (jsonData.HasValue ("userNuInfoList")) {
                 JsonData zhuanjson = jsonData ["userNuInfoList"];
-                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<NnInfo> NnInfolists = new List<NnInfo> (ddzjson.Count);
                 for (int i = 0; i < ddzjson.Count; ++i) {
                     JsonData jsonBing = ddzjson [i];
@@ -968,7 +968,7 @@ namespace Common
             }
             if (jsonData.HasValue ("userZjhInfoList")) {
                 JsonData zhuanjson = jsonData ["userZjhInfoList"];
-                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToString ());
+                JsonData ddzjson = JsonMapper.ToObject (zhuanjson.ToJson ());
                 List<ZjhInfo> ZjhInfolists = new List<ZjhInfo> (ddzjson.Count);
                 for (int i = 0; i < ddzjson.Count; ++i) {
                     JsonData jsonBing = ddzjson [i];
@@ -1110,7 +1110,7 @@ namespace Common
                 JsonData zhuanjson = jsonData ["room"];
                 // The "room" node is turned back into text and parsed again, so LoadRoom works on
                 // a separate JsonData tree from the caller's message.
-                LoadRoom (JsonMapper.ToObject (zhuanjson.ToString ()));
+                LoadRoom (JsonMapper.ToObject (zhuanjson.ToJson ()));
             }
         }
 

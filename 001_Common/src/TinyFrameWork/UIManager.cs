@@ -36,6 +36,7 @@ namespace TinyFrameWork
             { WindowID.WindowID_UIJinJiDDZ, typeof(UIJinJiDDZ) },
             { WindowID.WindowID_UIDDZjieguojiesuan, typeof(UIDDZjieguojiesuan) },
             { WindowID.WindowID_UIDDZjieguojiesuan_match, typeof(UIDDZjieguojiesuan_match) },
+            { WindowID.WindowID_UIjieguojiesuan_luck, typeof(JieguojiesuanItem_luck) },
             { WindowID.WindowID_UIUserInformation, typeof(UseriInformation) }
         };
 
@@ -103,7 +104,6 @@ namespace TinyFrameWork
             if (!m_WindowTypes.TryGetValue(id, out type))
                 type = typeof(UIBaseWindow);
             UIBaseWindow window = (UIBaseWindow)go.AddComponent(type);
-            window.windowID = id;
             m_Windows[id] = window;
             return window;
         }
