@@ -15,6 +15,38 @@ public class Loading : UIBaseWindow
         base.InitWindowOnAwake();
         InitWindowData();
         UIEventListener.Get(loginButton).onClick = LoginClick;
+        MessageManager.Instance.Action_MSG_C2S_RECV_COMMON += LoginSuccess;
+        MessageManager.Instance.Action_MSG_C2S_BreakConnect += BackToRoom;
+    }
+
+    /// <summary>
+    /// Logged in with no room to return to: the lobby.
+    /// </summary>
+    void LoginSuccess()
+    {
+        UIManager.GetInstance().ShowWindow(WindowID.WindowID_MainMenu);
+    }
+
+    /// <summary>
+    /// Logged in while a game of ours runs: its table is reopened and restored.
+    /// </summary>
+    void BackToRoom()
+    {
+        switch (User.Local.LocalUserSHRoom.roomType)
+        {
+            case 0:
+                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIGameMain) as BRIDEMEX.GameMain).Connection_Again();
+                break;
+            case 1:
+                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIZGameMain) as BRIDEMEX.FennoDorMain).Connection_Again();
+                break;
+            case 2:
+                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_DDZUIGameMain) as BRIDEMEX.DDZGameMain).Connection_Again();
+                break;
+            case 3:
+                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_UINNGameMain) as BRIDEMEX.NNGameMain).Connection_Again();
+                break;
+        }
     }
 
     /// <summary>

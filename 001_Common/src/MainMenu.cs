@@ -100,6 +100,32 @@ public class MainMenu : UIBaseWindow
 
     }
 
+    public override void InitWindowOnAwake()
+    {
+        base.InitWindowOnAwake();
+        InitWindowData();
+        UIGonggao = GameUtility.FindDeepChild<UILabel>(gameObject, "UIGonggao");
+        UIEventListener.Get(UIButtonShezhi.gameObject).onClick = ButtonClick1;
+        UIEventListener.Get(UIButtonwanfa.gameObject).onClick = ButtonClick2;
+        UIEventListener.Get(UIButtonzhanji.gameObject).onClick = ButtonClick3;
+        UIEventListener.Get(UIButtonfenxiang.gameObject).onClick = ButtonClick4;
+        UIEventListener.Get(UIButtonShimingrenzheng.gameObject).onClick = ButtonClick5;
+        UIEventListener.Get(UIbuttonXiaoxi.gameObject).onClick = ButtonClick6;
+        UIEventListener.Get(UIButtondailizhixun.gameObject).onClick = ButtonClickDaiLi;
+        UIEventListener.Get(UIButtonhuodong.gameObject).onClick = ButtonClickHuoDong;
+        UIEventListener.Get(UIButtonwentifankui.gameObject).onClick = ButtonClickfankui;
+        UIEventListener.Get(UIButtonmajing.gameObject).onClick = onClickUIButtonmajing;
+        UIEventListener.Get(UIButtontuolaji.gameObject).onClick = onClickUIButtontuolaji;
+        UIEventListener.Get(UIButtoncreatemajiang.gameObject).onClick = onClickUIButtoncreatemajiang;
+        UIEventListener.Get(UIButtonjoinmajiang.gameObject).onClick = onClickUIButtonjoin;
+        UIEventListener.Get(UIButtonmajiangfanhuimain.gameObject).onClick = onClickfanhuimain;
+        UIEventListener.Get(UIButtoncreatetuolaji.gameObject).onClick = onClickUIButtoncreatetuolaji;
+        UIEventListener.Get(UIButtonjointuolaji.gameObject).onClick = onClickUIButtonjoin;
+        UIEventListener.Get(UIButtontuolajifanhuimain.gameObject).onClick = onClickfanhuimain;
+        UIEventListener.Get(UIButtonBangding.gameObject).onClick = onClockButtonBangDing;
+        UIEventListener.Get(UIButtonE_Mail.gameObject).onClick = onClickButtonE_Mail;
+    }
+
 
 
 
@@ -155,6 +181,10 @@ public class MainMenu : UIBaseWindow
         // window twice.
         MessageManager.Instance.Action_MSG_S2C_Match_List += Action_MSG_S2C_Match_List;
         MessageManager.Instance.Action_S2C_RoomInfo += JoinSuccess;
+        MessageManager.Instance.Action_S2C_UserUpdate -= InitWindowData;
+        MessageManager.Instance.Action_S2C_UserUpdate += InitWindowData;
+        MessageManager.Instance.Action_MSG_S2C_AddNotice -= UpdateNotices;
+        MessageManager.Instance.Action_MSG_S2C_AddNotice += UpdateNotices;
     }
 
     public override void HideWindow(Action action = null)
