@@ -1,4 +1,5 @@
-// Stands in for the game server: listens on 127.0.0.1, frames messages as MMOGameSocket does
+// Stands in for the game server: listens on 127.0.0.1 (or another loopback address given after the
+// port), frames messages as MMOGameSocket does
 // (int32 little-endian length = 1 + payload, a flag byte, 1 = zlib, UTF-8 JSON), prints each client
 // message as one JSON line on stdout, answers the heartbeat 771 with 4867, and sends every JSON line
 // typed on stdin to the connected client. Connects and disconnects are reported on stderr.
@@ -22,9 +23,15 @@ public static class Program
     {
         int port = args.Length > 0 ? int.Parse(args[0]) : 2234;
         Console.OutputEncoding = new UTF8Encoding(false);
-        TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+        IPAddress host = args.Length > 1 ? IPAddress.Parse(args[1]) : IPAddress.Loopback;
+        if (!IPAddress.IsLoopback(host))
+        {
+            Console.Error.WriteLine("only a loopback address is served");
+            return 1;
+        }
+        TcpListener listener = new TcpListener(host, port);
         listener.Start();
-        Console.Error.WriteLine("listening on 127.0.0.1:" + port);
+        Console.Error.WriteLine("listening on " + host + ":" + port);
         new Thread(() => AcceptLoop(listener)) { IsBackground = true }.Start();
 
         string line;

@@ -51,7 +51,7 @@ namespace TinyFrameWork
 
         public static UIManager GetInstance()
         {
-            if (m_Instance == null)
+            if (m_Instance == null || m_Instance.m_Root == null)
                 m_Instance = new UIManager();
             return m_Instance;
         }
