@@ -159,7 +159,7 @@ public static class Program
         return t.parent == null ? "/" + t.name : Path(t.parent) + "/" + t.name;
     }
 
-    /// <summary>Each open window with the text of its active labels and its sprite names.</summary>
+    /// <summary>Each open window with the text of its active labels and its sprite names, and the toast.</summary>
     public static string Show()
     {
         var lines = new List<string>();
@@ -173,6 +173,13 @@ public static class Program
                 }
                 lines.Add("[" + window.GetType().Name + " " + window.windowID + "]");
                 Collect(window.transform, "", lines);
+            }
+            foreach (UIToast toast in root.GetComponentsInChildren<UIToast>())
+            {
+                if (toast.label.gameObject.activeInHierarchy)
+                {
+                    lines.Add("[toast] " + toast.label.text);
+                }
             }
         }
         return string.Join("\n", lines);

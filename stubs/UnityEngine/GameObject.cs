@@ -154,13 +154,11 @@ namespace UnityEngine
                 }
                 if (parts.Length > 1)
                 {
-                    if (root.name == parts[0])
+                    // As in Unity: "a/b" may start below a root, only "/a/b" must start at one.
+                    GameObject found = FindActivePath(root, parts[0], path.Substring(parts[0].Length + 1), name.StartsWith("/"));
+                    if (found != null)
                     {
-                        Transform t = root.transform.FindExisting(path.Substring(parts[0].Length + 1));
-                        if (t != null && t.gameObject.activeInHierarchy)
-                        {
-                            return t.gameObject;
-                        }
+                        return found;
                     }
                 }
                 else
@@ -176,6 +174,28 @@ namespace UnityEngine
             Engine.AddRoot(created);
             GameObject result = parts.Length > 1 ? created.transform.Find(path.Substring(parts[0].Length + 1)).gameObject : created;
             return result;
+        }
+
+        private static GameObject FindActivePath(GameObject go, string first, string rest, bool rootOnly)
+        {
+            if (!go.activeInHierarchy)
+            {
+                return null;
+            }
+            Transform t = go.name == first ? go.transform.FindExisting(rest) : null;
+            if (t != null && t.gameObject.activeInHierarchy)
+            {
+                return t.gameObject;
+            }
+            foreach (Transform child in rootOnly ? new Transform[0] : go.transform.children.ToArray())
+            {
+                GameObject found = FindActivePath(child.gameObject, first, rest, false);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
 
         private static GameObject FindActive(GameObject go, string name)

@@ -116,15 +116,16 @@ public sealed class Session : IDisposable
         return Program.Show();
     }
 
-    /// <summary>The log-in steps: type request, the login window's button, the login reply.</summary>
-    public void LogIn(string reply = "{\"mid\":4353,\"userId\":\"10001\",\"nickName\":\"player1\",\"img\":\"\",\"Curreny\":{\"value\":[12]},\"haveRoom\":false}")
+    /// <summary>The log-in steps: type request, the login window's button, the login reply; the 257 sent.</summary>
+    public JsonData LogIn(string reply = "{\"mid\":4353,\"userId\":\"10001\",\"nickName\":\"player1\",\"img\":\"\",\"Curreny\":{\"value\":[12]},\"haveRoom\":false}")
     {
         Expect(1556);
         Server("{\"mid\":5652,\"type\":0}");
         Until(() => Program.FindActive("loginButton") != null, "no login window");
         Type("click loginButton");
-        Expect(257);
+        JsonData login = Expect(257);
         Server(reply);
+        return login;
     }
 
     public void Dispose()
