@@ -29,10 +29,12 @@ namespace com.lib.manager
         private Timer temp=null;
 
         /// <summary>
-        /// Shared by all instances and keyed by URL, so starting the same URL again aborts the
-        /// earlier thread.
+        /// Shared by all instances and keyed by URL, so starting the same URL again stops the
+        /// earlier download.
         /// </summary>
-        static Dictionary<string, Thread> data = new Dictionary<string, Thread>();
+        static Dictionary<string, DownLoadManager> data = new Dictionary<string, DownLoadManager>();
+
+        private volatile bool aborted = false;
         
         public DownLoadManager(string url, int lenth, string savepath, DownLoadFileManagerCallBack call = null)
         {
@@ -69,9 +71,9 @@ namespace com.lib.manager
 
         public static void DesTory()
         {
-            foreach (KeyValuePair<string, Thread> m in data)
+            foreach (KeyValuePair<string, DownLoadManager> m in data)
             {
-                m.Value.Abort();
+                m.Value.aborted = true;
             }
         }
 
@@ -114,14 +116,14 @@ namespace com.lib.manager
             }
             if (data.ContainsKey(_url))
             {
-                data[_url].Abort();
+                data[_url].aborted = true;
                 data.Remove(_url);
             }
             // The timer is started before the thread, so the first ticks may report zero progress.
             AddTimerData();
             Thread temp = new Thread(Download);
             temp.Start();
-            data.Add(_url, temp);
+            data.Add(_url, this);
             return true;
         }
 
@@ -160,7 +162,7 @@ namespace com.lib.manager
             FileStream fs = new FileStream(_savepath, FileMode.CreateNew, FileAccess.Write);
             fs.Write(by, osize, rsize);
        
-            while (rsize > 0)
+            while (rsize > 0 && !aborted)
             {
                 try
                 {
@@ -181,9 +183,9 @@ namespace com.lib.manager
                 }        
             }
             Debug.Log("Finisgh1111111");
-            // Marked finished even when the loop left through an exception, and the progress is
-            // then forced to the full length.
-            dd.finish = true;
+            // Marked finished even when the loop left through an exception (not when stopped), and
+            // the progress is then forced to the full length.
+            dd.finish = !aborted;
             if (dd.finish)
             {
                 dd.currentLength = dd.fileLength;
