@@ -245,6 +245,7 @@ public class CardRules
                 }
                 else if (IsThreeLinkPokers(leadPokers, out type))
                 {
+                    bl = type == PokerGroupType.三连飞机;
                     type = PokerGroupType.三连飞机;
                 }
                 else
@@ -377,7 +378,7 @@ public class CardRules
             case 18:
                 if (IsLinkPair(leadPokers))
                 {
-                    type = PokerGroupType.六连对;
+                    type = PokerGroupType.九连对;
                     bl = true;
                 }
                 else if (IsThreeLinkPokers(leadPokers, out type))
@@ -535,7 +536,7 @@ public class CardRules
         //先排序一下
         for (int i = 0; i < PG.Length - 1; i++)
         {
-            for (int j = i + 1; j < PG.Length - 1; j++)
+            for (int j = i + 1; j < PG.Length; j++)
             {
                 if (PG[i].index < PG[j].index)
                 {
@@ -546,7 +547,7 @@ public class CardRules
             }
         }
         // Each card must be exactly one index above the next, for example 7,6,5,4,3.
-        for (int i = 0; i < PG.Length - 1 - 1; i++)
+        for (int i = 0; i < PG.Length - 1; i++)
         {
             if (PG[i].index - 1 == PG[i+1].index)   //3 2 1 
             {
@@ -676,7 +677,8 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                     type = PokerGroupType.三带二;
                     bl = true;
                 }
-                bl = true;
+                // One triple alone makes only 三带一 (4 cards) or 三带二 with a pair (5 cards).
+                bl = bl || PG.Length == 4;
             }
         }
         else
@@ -895,7 +897,7 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                 LPDaYuRP = false;
             }
         }
-        else if (LPtype == PokerGroupType.炸弹)
+        else if (LPtype == PokerGroupType.炸弹 && RPtype != PokerGroupType.双王)
         {
 
             LPDaYuRP = true;

@@ -153,6 +153,14 @@ public class LoadPlayer : MonoBehaviour
 				}
 			});
 		}
+		// The room owner's click on another player's seat before the game starts kicks that player.
+		UIEventListener.Get(this.gameObject).onClick = delegate (GameObject a)
+		{
+			if (this.m_player != null && this.m_player.userId != User.Local.id && User.Local.id.Equals(User.Local.LocalUserSHRoom.ownerId) && !User.Local.LocalUserSHRoom.isStartGame)
+			{
+				MessageManager.Instance.TiRenWay(this.m_player.userId);
+			}
+		};
 	}
 
 	public void InitZJHHua(Common.Player player)

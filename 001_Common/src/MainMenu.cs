@@ -185,6 +185,8 @@ public class MainMenu : UIBaseWindow
         MessageManager.Instance.Action_S2C_UserUpdate += InitWindowData;
         MessageManager.Instance.Action_MSG_S2C_AddNotice -= UpdateNotices;
         MessageManager.Instance.Action_MSG_S2C_AddNotice += UpdateNotices;
+        MessageManager.Instance.Action_MSG_S2C_Rank -= Action_Rank;
+        MessageManager.Instance.Action_MSG_S2C_Rank += Action_Rank;
     }
 
     public override void HideWindow(Action action = null)

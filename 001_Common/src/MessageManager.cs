@@ -452,6 +452,7 @@ public class MessageManager : MonoBehaviour
 		EventDispatcher.Instance.AddEventListener(4868, MSG_S2C_RoomDisbandReply);
 		EventDispatcher.Instance.AddEventListener(4865, MSG_S2C_RoomDisband);
 		EventDispatcher.Instance.AddEventListener(4900, MSG_S2C_TggStartBet);
+		EventDispatcher.Instance.AddEventListener(4887, MSG_S2C_Bet);
 		EventDispatcher.Instance.AddEventListener(4896, MSG_S2C_TggFaPai);
 		EventDispatcher.Instance.AddEventListener(4899, MSG_S2C_TggRound);
 		EventDispatcher.Instance.AddEventListener(4903, MSG_S2C_TggGameOver);
@@ -466,6 +467,7 @@ public class MessageManager : MonoBehaviour
 		EventDispatcher.Instance.AddEventListener(4918, MSG_S2C_FindHuaPai);
 		EventDispatcher.Instance.AddEventListener(0, MSG_S2C_Youjin_Card);
 		EventDispatcher.Instance.AddEventListener(4917, MSG_S2C_DaBao);
+		EventDispatcher.Instance.AddEventListener(4919, MSG_S2C_JinPai);
 		EventDispatcher.Instance.AddEventListener(4918, MSG_S2C_TanPai);
 		EventDispatcher.Instance.AddEventListener(5652, MSG_S2C_Type_Request);
 		EventDispatcher.Instance.AddEventListener(5653, MSG_S2C_Rank);
@@ -548,6 +550,7 @@ public class MessageManager : MonoBehaviour
 		EventDispatcher.Instance.RemoveEventListener(4868, MSG_S2C_RoomDisbandReply);
 		EventDispatcher.Instance.RemoveEventListener(4865, MSG_S2C_RoomDisband);
 		EventDispatcher.Instance.RemoveEventListener(4900, MSG_S2C_TggStartBet);
+		EventDispatcher.Instance.RemoveEventListener(4887, MSG_S2C_Bet);
 		EventDispatcher.Instance.RemoveEventListener(4896, MSG_S2C_TggFaPai);
 		EventDispatcher.Instance.RemoveEventListener(4899, MSG_S2C_TggRound);
 		EventDispatcher.Instance.RemoveEventListener(4903, MSG_S2C_TggGameOver);
@@ -562,6 +565,7 @@ public class MessageManager : MonoBehaviour
 		EventDispatcher.Instance.RemoveEventListener(4918, MSG_S2C_FindHuaPai);
 		EventDispatcher.Instance.RemoveEventListener(0, MSG_S2C_Youjin_Card);
 		EventDispatcher.Instance.RemoveEventListener(4917, MSG_S2C_DaBao);
+		EventDispatcher.Instance.RemoveEventListener(4919, MSG_S2C_JinPai);
 		EventDispatcher.Instance.RemoveEventListener(4918, MSG_S2C_TanPai);
 		EventDispatcher.Instance.RemoveEventListener(5652, MSG_S2C_Type_Request);
 		EventDispatcher.Instance.RemoveEventListener(5653, MSG_S2C_Rank);
@@ -1346,7 +1350,7 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("jinPai"))
 		{
-			jinPai = new Card(JsonMapper.ToObject(jsonData["jinPai"].ToJson()));
+			User.Local.LocalUserSHRoom.jinPai = new Card(JsonMapper.ToObject(jsonData["jinPai"].ToJson()));
 		}
 		if (Action_MSG_S2C_JinPai != null)
 		{
@@ -1476,7 +1480,8 @@ public class MessageManager : MonoBehaviour
 		Debuger.Log((object)("MSG_S2C_TanPai-----" + jsonStr));
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadplayerHands(jsonData);
-		if (Action_MSG_S2C_TanPai != null)
+		// 4918 also carries the flowers (MSG_S2C_FindHuaPai): only a reveal has playerHands.
+		if (jsonData.HasValue("playerHands") && Action_MSG_S2C_TanPai != null)
 		{
 			Action_MSG_S2C_TanPai();
 		}
@@ -1518,12 +1523,12 @@ public class MessageManager : MonoBehaviour
 		string arg = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			// The player lookup runs only when userId is present; otherwise the callback receives
-			// an empty id.
+			// The player lookup runs only when userId is present. Without it the message is the
+			// hand reveal that shares id 4918 (MSG_S2C_TanPai), and no flowers are shown.
 			arg = (string)jsonData["userId"];
 			User.Local.LocalUserSHRoom.GetPlayerFromID(arg).LoadPlayerhuaPaiList(jsonData);
 		}
-		if (Action_MSG_S2C_FindHuaPai != null)
+		if (arg.Length > 0 && Action_MSG_S2C_FindHuaPai != null)
 		{
 			Action_MSG_S2C_FindHuaPai(arg);
 		}
@@ -2743,6 +2748,7 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log((object)("MSG_S2C_IpSame------" + jsonStr));
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
+		IsShowSameIP = true;
 	}
 
 	/// <summary>
@@ -3252,6 +3258,7 @@ public class MessageManager : MonoBehaviour
 
 	public void Choujiang()
 	{
+		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(ChoujiangFanhui(4114)));
 	}
 
 	private object ChoujiangFanhui(short commandName)
@@ -3516,8 +3523,14 @@ public class MessageManager : MonoBehaviour
 		};
 	}
 
+	/// <summary>
+	/// The replay code last asked for: the replay window shares it (ShareManager.ShareHuiFang).
+	/// </summary>
+	public string PlayBackId;
+
 	public void MSG_C2S_SHRoomPlayBack(string id, int type)
 	{
+		PlayBackId = id;
 		Debuger.Log((object)("C2S_SHRoomPlayBack根据id获取回放id==" + id + "    type=====" + type));
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_SHRoomPlayBack(808, id, type)));
 	}
@@ -3784,8 +3797,8 @@ public class MessageManager : MonoBehaviour
 		return new
 		{
 			command = commandName,
-			trueName = id,
-			idcard = mname,
+			trueName = mname,
+			idcard = id,
 			phone = TelephoneNum
 		};
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class ShowLabelNum : MonoBehaviour
 {
-    public UILabel NumLabel;
+    private UILabel NumLabel;
     public int CardID = -1;
     public int CardNum;
 

@@ -53,6 +53,11 @@ public class User : Common.IUser
 
 	public Common.DdzPlayBack ddzPlayBack = new Common.DdzPlayBack();
 
+	/// <summary>
+	/// The player's past rooms (records), each with its hands ("UserPlayBacks":{"backList":[...]}, the key OtherUser reads).
+	/// </summary>
+	public List<Common.RoomBack> backList = new List<Common.RoomBack>();
+
 	public void Load(JsonData jsonData)
 	{
 		if (jsonData.HasValue("userId"))
@@ -89,6 +94,18 @@ public class User : Common.IUser
 				userValues.Add((int)itemListdata[i]);
 			}
 			this.Curreny = userValues;
+		}
+		if (jsonData.HasValue("UserPlayBacks"))
+		{
+			JsonData itemListdata = JsonMapper.ToObject(jsonData["UserPlayBacks"].ToJson())["backList"];
+			List<Common.RoomBack> backList1 = new List<Common.RoomBack>(itemListdata.Count);
+			for (int i = 0; i < itemListdata.Count; i++)
+			{
+				Common.RoomBack roomBack = new Common.RoomBack();
+				roomBack.Load(itemListdata[i]);
+				backList1.Add(roomBack);
+			}
+			this.backList = backList1;
 		}
 	}
 

@@ -816,18 +816,19 @@ namespace BRIDEMEX
             RolehandPuckCard2.Add(puckCard2);
 
             // Only the seat whose userId equals diZhuId takes the bottom cards; the other two keep
-            // their dealt hand as snapshot 1.
+            // their dealt hand as snapshot 1. Merge extends its first list in place, so it gets a
+            // copy: the dealt hand stays snapshot 0 without the bottom cards.
             if (User.Local.ddzPlayBack.diZhuId.Equals(User.Local.ddzPlayBack.roles[0].userId))
             {
-                puckCard0 = CardRules.Merge(User.Local.ddzPlayBack.roles[0].handPuckCard, User.Local.ddzPlayBack.diPai);
+                puckCard0 = CardRules.Merge(new List<PuckCard>(User.Local.ddzPlayBack.roles[0].handPuckCard), User.Local.ddzPlayBack.diPai);
             }
             if (User.Local.ddzPlayBack.diZhuId.Equals(User.Local.ddzPlayBack.roles[1].userId))
             {
-                puckCard1 = CardRules.Merge(User.Local.ddzPlayBack.roles[1].handPuckCard, User.Local.ddzPlayBack.diPai);
+                puckCard1 = CardRules.Merge(new List<PuckCard>(User.Local.ddzPlayBack.roles[1].handPuckCard), User.Local.ddzPlayBack.diPai);
             }
             if (User.Local.ddzPlayBack.diZhuId.Equals(User.Local.ddzPlayBack.roles[2].userId))
             {
-                puckCard2 = CardRules.Merge(User.Local.ddzPlayBack.roles[2].handPuckCard, User.Local.ddzPlayBack.diPai);
+                puckCard2 = CardRules.Merge(new List<PuckCard>(User.Local.ddzPlayBack.roles[2].handPuckCard), User.Local.ddzPlayBack.diPai);
             }
             RolehandPuckCard0.Add(puckCard0);
             RolehandPuckCard1.Add(puckCard1);

@@ -1062,11 +1062,11 @@ namespace BRIDEMEX
                 case 6:
                     if (sex == 2)
                     {
-                        topString = "ddzn连对";
+                        topString = "ddzg连对";
                     }
                     else
                     {
-                        topString = "ddzg连对";
+                        topString = "ddzn连对";
                     }
                     acPuKeValue = BundleManager.LoadAudioClip(topString, ".ogg", "sounds");
                     MusicManager.Instance.PlayAudioSource(acPuKeValue);

@@ -46,10 +46,13 @@ namespace BRIDEMEX
             {
                 return;
             }
+            // 手牌放在牌桌的 GamePage/0areo/Hand 下：DDZGameMain 在那里取 PlayCard 读选中的牌
+            //TMPCHECK Areo0Hand = transform.parent.Find("GamePage/0areo/Hand");
             GameObject obj = null;
             for (int i = 0; i < 20; i++)
             {
                 obj = Instantiate(BundleManager.LoadPrefab("DDZPackCard", "UI/prefab")) as GameObject;
+                obj.name = "HandCard" + i;
                 obj.transform.parent = Areo0Hand;
                 obj.transform.localScale = Vector3.one * 0.6f;
                 obj.transform.localPosition = new Vector3((i - 10) * 60f, 0, 0);

@@ -46,6 +46,7 @@ namespace BRIDEMEX
         public UIButton RolesSprite;
         public UIButton shezhiSprite;
         public UIButton DelSprite;
+        public UIButton ButtonJieSanFangJian;
         public UIButton ShareSprite;
         public UILabel TimeLabel;
         public UILabel RoomNumLabel;
@@ -217,6 +218,7 @@ namespace BRIDEMEX
             UIEventListener.Get(shezhiSprite.gameObject).onClick = ShezhiButtonClick;
             // The DelSprite button sends ready, not disband.
             UIEventListener.Get(DelSprite.gameObject).onClick = RolesSpriteClick;
+            UIEventListener.Get(ButtonJieSanFangJian.gameObject).onClick = DelSpriteClick;
             UIEventListener.Get(ShareSprite.gameObject).onClick = ShareSpriteClick;
             if (ShareManager.Instance.IsNoHaveChat)
             {

@@ -80,6 +80,8 @@ namespace BRIDEMEX
 
 		public UIButton DelSprite;
 
+		public UIButton ButtonJieSanFangJian;
+
 		public UIButton ShareSprite;
 
 		public UILabel TimeLabel;
@@ -463,6 +465,20 @@ namespace BRIDEMEX
 
 		public void UpdateDabao()
 		{
+			// The bao tile is drawn on the table's tile holder as FanHunAni draws the jin tile.
+			this.JinPai.SetActive(this.Room.baoCard != null);
+			if (this.Room.baoCard != null)
+			{
+				CardItem component = this.JinPai.GetComponent<CardItem>();
+				component.InitShouPai(1, false, 0, null);
+				component.InitItem(this.Room.baoCard, 150, -1, "NoBack");
+			}
+		}
+
+		public void UpdateShowQiangMingGangMy()
+		{
+			// The Hu button, counted in the running slot number as the other offers are.
+			this.UpdateShowHuMy(MessageManager.Instance.DoSkillThingsNum);
 		}
 
 		public void UpdateShowTingMy(int DoSkillThingsNum)
@@ -1826,6 +1842,8 @@ namespace BRIDEMEX
 			MessageManager.Instance.Action_Show_ChiAndGuo += this.UpdateShowChiMy;
 			MessageManager.Instance.Action_Show_GangAndGuo += this.UpdateShowGangMy;
 			MessageManager.Instance.Action_Show_HuAndGuo += this.UpdateShowHuMy;
+			MessageManager.Instance.Action_Show_CanAnYouAndGuo += this.UpdateShowTingMy;
+			MessageManager.Instance.Action_Show_QiangMingGangAndGuo += this.UpdateShowQiangMingGangMy;
 			MessageManager.Instance.Action_MSG_TingPaiXianShi += this.Action_MSG_TingPaiXianShi;
 			MessageManager.Instance.Action_MSG_TiRen += this.Action_MSG_TiRen;
 			MessageManager.Instance.Action_MSG_FanHun += this.Action_MSG_FanHun;
@@ -1877,6 +1895,7 @@ namespace BRIDEMEX
 			UIEventListener.Get(this.guizeSprite.gameObject).onClick = new UIEventListener.VoidDelegate(this.GuizeButtonClick);
 			// The leave button is wired to RolesSpriteClick.
 			UIEventListener.Get(this.DelSprite.gameObject).onClick = new UIEventListener.VoidDelegate(this.RolesSpriteClick);
+			UIEventListener.Get(this.ButtonJieSanFangJian.gameObject).onClick = new UIEventListener.VoidDelegate(this.DelSpriteClick);
 			UIEventListener.Get(this.ShareSprite.gameObject).onClick = new UIEventListener.VoidDelegate(this.ShareSpriteClick);
 			this.GameObejctTe = GameUtility.FindDeepChild(base.gameObject, "NormalGame/GameObjectTe");
 			this.ShanDianSprite = GameUtility.FindDeepChild<UISprite>(base.gameObject, "NormalGame/GameObjectTe/ShanDianSprite");
@@ -2780,6 +2799,8 @@ namespace BRIDEMEX
 			MessageManager.Instance.Action_Show_GangAndGuo -= this.UpdateShowGangMy;
 			MessageManager.Instance.Action_MSG_S2C_TanPai -= this.Action_MSG_S2C_TanPai;
 			MessageManager.Instance.Action_Show_HuAndGuo -= this.UpdateShowHuMy;
+			MessageManager.Instance.Action_Show_CanAnYouAndGuo -= this.UpdateShowTingMy;
+			MessageManager.Instance.Action_Show_QiangMingGangAndGuo -= this.UpdateShowQiangMingGangMy;
 			MessageManager.Instance.Action_MSG_S2C_TableHands -= this.UpdateCardpool;
 			MessageManager.Instance.Action_MSG_S2C_ChatVoice -= this.UpdateMSG_S2C_ChatVoice;
 			MessageManager.Instance.Action_MSG_S2C_ChatString -= this.UpdateMSG_S2C_ChatString;
@@ -2805,9 +2826,8 @@ namespace BRIDEMEX
 		{
 			Debug.Log("!!!!!!!!!!ID:" + ID);
 			Debug.Log("##########Room.GetSelfPlayer().userId:" + this.Room.GetSelfPlayer().userId);
-			// The kick notice is handled only by non-dealer players: anyone whose id differs from
-			// zhuangId leaves to the main menu. The ID argument is only logged.
-			if (this.Room.GetSelfPlayer().userId.ToString() != User.Local.LocalUserSHRoom.zhuangId.ToString())
+			// Only the kicked player (ID) leaves to the main menu.
+			if (this.Room.GetSelfPlayer().userId.ToString() == ID)
 			{
 				UIToast.Instance.SetText("您被房主踢出房间", 3);
 				UIManager.GetInstance().HideWindow(windowID, null);

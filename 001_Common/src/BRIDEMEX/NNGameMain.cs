@@ -40,6 +40,7 @@ namespace BRIDEMEX
         public UIButton RolesSprite;
         public UIButton shezhiSprite;
         public UIButton DelSprite;
+        public UIButton ButtonJieSanFangJian;
         public UIButton ShareSprite;
 
         public UILabel TimeLabel;
@@ -352,7 +353,7 @@ namespace BRIDEMEX
             StartCoroutine("UpdataBattery");
 
 
-            JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.GetJuShuzjh() + "局";
+            JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.LoadJuNum() + "局";
 
             XuanniuButtonAreo.gameObject.SetActive(false);
             XiazhuiButtonAreo.gameObject.SetActive(false);
@@ -420,12 +421,15 @@ namespace BRIDEMEX
             Transform user0trans = GameUtility.FindDeepChild(gameObject, "NormalGame/UserCardPanel");
 
             updateCard = user0trans.GetComponent<NNUpdateCard>();
+            // The three picked-card slots are the ShowLabelNum views on the first three select labels.
+            LabelNumList = new List<ShowLabelNum> { SelectNumLabel1.GetComponent<ShowLabelNum>(), SelectNumLabel2.GetComponent<ShowLabelNum>(), SelectNumLabel3.GetComponent<ShowLabelNum>() };
             UIEventListener.Get(wenziButton.gameObject).onClick = wenziButtonClick;
             UIEventListener.Get(shezhiSprite.gameObject).onClick = ShezhiButtonClick;
 
 
 
             UIEventListener.Get(DelSprite.gameObject).onClick = RolesSpriteClick;
+            UIEventListener.Get(ButtonJieSanFangJian.gameObject).onClick = DelSpriteClick;
             UIEventListener.Get(ShareSprite.gameObject).onClick = ShareSpriteClick;
 
             if (ShareManager.Instance.IsNoHaveChat)
@@ -570,6 +574,11 @@ namespace BRIDEMEX
             {
                 return;
             }
+            // The player who showed: the niu plaque, its voice and the cards the message carried.
+            Player player = Room.GetPlayerFromID(obj);
+            getLoadPlayer_NiuniuByUserId(obj).SetPlayerNiuNiuNum(player.niuNum);
+            PlayAudioNiu(player.niuNum);
+            updateCard.UpdatePlayerAreoCard(player);
         }
 
         private void Action_MSG_S2C_NN_GAME_END()
@@ -837,7 +846,7 @@ namespace BRIDEMEX
             {
                 return;
             }
-            JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.GetJuShuzjh() + "局";
+            JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.LoadJuNum() + "局";
         }
 
         private void Action_MSG_S2C_ZjhAllOver()
@@ -1316,7 +1325,7 @@ namespace BRIDEMEX
             {
                 return;
             }
-            JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.GetJuShuzjh() + "局";
+            JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.LoadJuNum() + "局";
             IsDomenLunOnce = true;
             ISAlreadyComeAllOver = false;
             Debuger.Log("Action_MSG_S2C_StartGame------------User.Local.LocalUserSHRoom.IsGameIng" + User.Local.LocalUserSHRoom.IsGameIng);
@@ -1519,7 +1528,7 @@ namespace BRIDEMEX
             InitData();
             if (Room.isStartGame)//开始游戏
             {
-                JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.GetJuShuzjh() + "局";
+                JuNum.text = User.Local.LocalUserSHRoom.playNum + "/" + User.Local.LocalUserSHRoom.hsRoomSetting.LoadJuNum() + "局";
 
                 Debuger.Log("UpdateOutCard.init -Success");
                 updateCard.InitData();

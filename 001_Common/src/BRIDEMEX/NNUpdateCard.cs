@@ -49,6 +49,7 @@ namespace BRIDEMEX
                 for (int i = 0; i < 5; i++)
                 {
                     go = Instantiate(BundleManager.LoadPrefab("PackCard", "UI/prefab")) as GameObject;
+                    go.name = "PackCard" + i;
                     go.transform.parent = hands[areo];
                     go.transform.localScale = Vector3.one * (areo == 0 ? 0.9f : 0.4f);
                     go.transform.localPosition = new Vector3((i - 2) * 80.0f, 0, 0);
@@ -95,6 +96,14 @@ namespace BRIDEMEX
                 return;
             }
             UpdateAreoCard(NNGameMain.instance.GetAreoIndexByTableIndex(player.tableIndex), player, nnJuEnd.cards);
+        }
+
+        /// <summary>
+        /// 亮牛时亮出一个玩家的牌
+        /// </summary>
+        public void UpdatePlayerAreoCard(Player player)
+        {
+            UpdateAreoCard(NNGameMain.instance.GetAreoIndexByTableIndex(player.tableIndex), player, player.NNcards);
         }
 
         /// <summary>

@@ -4317,15 +4317,15 @@ namespace BRIDEMEX
                 temp = getAniIndex_match(ListCard, LastInCard);
                 return temp;
             }
-            // Whenever JinPaicard is set, this returns 0 before scanning the hand, whether or not
-            // the drawn tile matches it.
+            // A drawn jin tile goes first (slot 0); any other tile is placed by the scan below,
+            // which skips the jin tiles.
             if (GameMain.instance.JinPaicard != null)
             {
                 if (CardItem.CheckSameAs(LastInCard, GameMain.instance.JinPaicard))
                 {
                     temp = 0;
+                    return temp;
                 }
-                return temp;
             }
             if (ListCard != null && ListCard.Count != 0)
             {

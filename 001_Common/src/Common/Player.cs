@@ -441,6 +441,17 @@ namespace Common
 
         public void LoadoutTingCards(JsonData jsonData)
         {
+            // As LoadTableCards reads the same key.
+            if (jsonData.HasValue("outTingCards"))
+            {
+                JsonData array = jsonData["outTingCards"];
+                List<Card> cs = new List<Card>(array.Count);
+                for (int i = 0; i < array.Count; i++)
+                {
+                    cs.Add(new Card(array[i]));
+                }
+                this.outTingCards = cs;
+            }
         }
 
         public void LoadhandSizeAndHand(JsonData jsonData)

@@ -1,0 +1,31 @@
+using UnityEngine;
+using TinyFrameWork;
+
+/// <summary>
+/// Activities: a page with a close button.
+/// </summary>
+public class UIHuodong : UIBaseWindow
+{
+    public GameObject closeButton;
+
+    public override void InitWindowOnAwake()
+    {
+        windowID = WindowID.WindowID_UIHuodong;
+        base.InitWindowOnAwake();
+        InitWindowData();
+        UIEventListener.Get(closeButton).onClick = CloseClick;
+    }
+
+    public override void InitWindowData()
+    {
+        base.InitWindowData();
+        windowData.showMode = UIWindowShowMode.DoNothing;
+        windowData.windowType = UIWindowType.PopUp;
+        windowData.colliderMode = UIWindowColliderMode.Normal;
+    }
+
+    void CloseClick(GameObject button)
+    {
+        UIManager.GetInstance().HideWindow(windowID);
+    }
+}
