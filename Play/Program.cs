@@ -61,7 +61,8 @@ public static class Program
         var manager = new GameObject("MessageManager").AddComponent<MessageManager>();
         manager.ServerHost = host;
         new GameObject("ShareManager").AddComponent<ShareManager>();
-        new GameObject("MusicManager").AddComponent<MusicManager>();
+        // The scene's quick-phrase list (ids name the phrase clips); its texts are not in the code.
+        new GameObject("MusicManager").AddComponent<MusicManager>().StringChates = new[] { new StringChat("1", "快捷语1"), new StringChat("2", "快捷语2") };
         new GameObject("UmengManager").AddComponent<UmengManager>();
         UIManager.GetInstance();
         new GameObject("UIToast").AddComponent<UIToast>();

@@ -2,7 +2,7 @@
 /// Player actions. The names go over the wire (mahjong 777/4873, playback "t", Zha Jin Hua 1569
 /// and 5665). The first nine values are also the meld kinds the table draws: 0 pong, 1 exposed
 /// kong, 2 concealed kong, 3 chow, 4-7 the special sets, 8 flowers. The K members are the claim
-/// buttons, which MessageManager turns into the concrete action it sends (PengK is Peng).
+/// buttons, which MessageManager turns into the concrete action it sends.
 /// </summary>
 public enum DoSkillType
 {
@@ -18,6 +18,7 @@ public enum DoSkillType
     None,
     Guo,
     GuoK,
+    PengK,
     GangK,
     AnGangK,
     FangGang,
@@ -38,6 +39,4 @@ public enum DoSkillType
     JiaZhu,
     BiPai,
     RengPai,
-    // The Peng button: MessageManager.MSG_C2S_DoSkill sends the value 0 as Peng.
-    PengK = Peng,
 }

@@ -23,22 +23,24 @@ public class GPSZuoMaZhi : MonoBehaviour
 
     public void Init()
     {
+        // 座位 player0-2 下有 name、SpriteIcon，标签 label0-2（按名字找，空白占位时也有）
         List<Player> players = User.Local.LocalUserSHRoom.playerList;
-        for (int i = 0; i < playertran.childCount; i++)
+        string[] ids = new string[3];
+        for (int i = 0; i < 3; i++)
         {
-            playertran.GetChild(i).Find("name").GetComponent<UILabel>().text = "等待玩家";
-        }
-        for (int i = 0; i < players.Count && i < playertran.childCount; i++)
-        {
-            playertran.GetChild(i).name = players[i].userId;
-            playertran.GetChild(i).Find("SpriteIcon").GetComponent<LoadWebImage>().seturl(players[i].img);
-            playertran.GetChild(i).Find("name").GetComponent<UILabel>().text = players[i].nickName;
+            Transform seat = playertran.Find("player" + i);
+            seat.Find("name").GetComponent<UILabel>().text = i < players.Count ? players[i].nickName : "等待玩家";
+            if (i < players.Count)
+            {
+                ids[i] = players[i].userId;
+                seat.Find("SpriteIcon").GetComponent<LoadWebImage>().seturl(players[i].img);
+            }
         }
         int[,] pairs = new int[,] { { 0, 1 }, { 0, 2 }, { 1, 2 } };
         for (int k = 0; k < 3; k++)
         {
-            string text = fanhuimishu(playertran.GetChild(pairs[k, 0]).name, playertran.GetChild(pairs[k, 1]).name);
-            UILabel label = uabeltran.GetChild(k).GetComponent<UILabel>();
+            string text = fanhuimishu(ids[pairs[k, 0]], ids[pairs[k, 1]]);
+            UILabel label = uabeltran.Find("label" + k).GetComponent<UILabel>();
             label.color = text.EndsWith("开") ? Color.red : Color.white;
             label.text = text;
         }

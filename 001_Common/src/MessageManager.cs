@@ -276,6 +276,8 @@ public class MessageManager : MonoBehaviour
 		Application.targetFrameRate = 30;
 		m_Instance = this;
 		Screen.sleepTimeout = -1;
+		// Voice chat (the tables' hold-to-talk) needs the YunVa SDK started; the app id is not in the code.
+		YunvaIM.YunVaImSDK.instance.YunVa_Init(0, 0u, Application.persistentDataPath, false);
 	}
 
 	private void Update()
@@ -729,6 +731,13 @@ public class MessageManager : MonoBehaviour
 			{
 				// Dictionary.Add throws if two seats carry the same player id.
 				jinweiduDic.Add(text, jinweidu);
+				// The GPS panels read the seated players' weidu/jingdu.
+				Player player = User.Local.LocalUserSHRoom.GetPlayerFromID(text);
+				if (player != null)
+				{
+					player.weidu = jinweidu.weidu;
+					player.jingdu = jinweidu.jindu;
+				}
 			}
 		}
 	}
@@ -2928,6 +2937,8 @@ public class MessageManager : MonoBehaviour
 		}
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.Load(jsonData);
+		// The voice SDK logs in as the game user, so that voice uploads work at the tables.
+		YunvaIM.YunVaImSDK.instance.YunVaOnLogin(JsonMapper.ToJson(new { uid = User.Local.id, nickname = User.Local.nickName }), "1", new string[0], 0, resp => Debuger.Log("YunVa login: " + resp.result + " " + resp.msg));
 		if (jsonData.HasValue("wxinfo"))
 		{
 			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToJson());
@@ -3445,9 +3456,9 @@ public class MessageManager : MonoBehaviour
 	public void MSG_C2S_DoSkill(DoSkillType mtype, int mchiIndex = 0)
     {
 
-        // Type value 0 is sent as Peng. GangK and HuK are replaced by the concrete skill stored by
-        // MSG_S2C_PlayerEvent. Any type not listed here is sent as Guo.
-        if ((int)mtype == 0)
+        // The Peng button (PengK) is sent as Peng. GangK and HuK are replaced by the concrete skill
+        // stored by MSG_S2C_PlayerEvent. Any type not listed here is sent as Guo.
+        if (mtype == DoSkillType.PengK)
         {
             mtype = DoSkillType.Peng;
         }

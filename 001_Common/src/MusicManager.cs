@@ -120,6 +120,7 @@ public class MusicManager : MonoBehaviour
     /// <param name="shezhi_yinyue11"></param>
     public void setYinXiao(float shezhi_yinyue11)
     {
+        ASyinxiao.volume = shezhi_yinyue11;
     }
     /// <summary>
     /// 设置静音

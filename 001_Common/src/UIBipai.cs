@@ -2,12 +2,13 @@ using TinyFrameWork;
 using Common;
 
 /// <summary>
-/// Compare-cards popup: the two players compared and who won.
+/// Compare-cards popup: the two players compared, each with his cards and the win or loss mark,
+/// and who won.
 /// </summary>
 public class UIBipai : UIBaseWindow
 {
-    public UILabel leftLabel;
-    public UILabel rightLabel;
+    public PuckCardPKItem leftItem;
+    public PuckCardPKItem rightItem;
     public UILabel resultLabel;
 
     public override void InitWindowOnAwake()
@@ -27,14 +28,10 @@ public class UIBipai : UIBaseWindow
 
     public void InitUIBipaiData(string userId, string oppoUserId, string winUser)
     {
-        leftLabel.text = NameOf(userId);
-        rightLabel.text = NameOf(oppoUserId);
-        resultLabel.text = NameOf(winUser) + " 赢";
-    }
-
-    string NameOf(string userId)
-    {
-        Player p = User.Local.LocalUserSHRoom.GetPlayerFromID(userId);
-        return p != null ? p.nickName : userId;
+        SHRoom room = User.Local.LocalUserSHRoom;
+        leftItem.InitPuckCardPK(room.GetPlayerFromID(userId), userId.Equals(winUser));
+        rightItem.InitPuckCardPK(room.GetPlayerFromID(oppoUserId), oppoUserId.Equals(winUser));
+        Player winner = room.GetPlayerFromID(winUser);
+        resultLabel.text = (winner != null ? winner.nickName : winUser) + " 赢";
     }
 }

@@ -2,8 +2,8 @@ using UnityEngine;
 using TinyFrameWork;
 
 /// <summary>
-/// A player's profile: name, id, ip, address, charm, score and win rate; gifts can be sent to
-/// other players.
+/// A player's profile: name, id, ip, address, charm, score and win rate; the gift buttons send a
+/// gift to another player (1026) or, on one's own profile, buy it (1025).
 /// </summary>
 public class UseriInformation : UIBaseWindow
 {
@@ -22,6 +22,7 @@ public class UseriInformation : UIBaseWindow
     public GameObject closeButton;
 
     string targetId;
+    bool own;
 
     public override void InitWindowOnAwake()
     {
@@ -46,20 +47,20 @@ public class UseriInformation : UIBaseWindow
     }
 
     /// <summary>
-    /// The local player's own profile: no gifts to oneself.
+    /// The local player's own profile: no gifts to oneself, the gifts are bought instead.
     /// </summary>
     public void SetUser(User user)
     {
         Show(user.otherUser);
         nameLabel.text = user.nickName;
         idLabel.text = "ID:" + user.id;
-        SetGifts(false);
+        own = true;
     }
 
     public void SetOtherUser(OtherUser other)
     {
         Show(other);
-        SetGifts(true);
+        own = false;
     }
 
     void Show(OtherUser u)
@@ -74,17 +75,13 @@ public class UseriInformation : UIBaseWindow
         winLabel.text = "胜率：" + (u.totalNum > 0 ? u.winNum * 100 / u.totalNum : 0) + "%（" + u.winNum + "/" + u.totalNum + "）";
     }
 
-    void SetGifts(bool active)
-    {
-        gift1.SetActive(active);
-        gift2.SetActive(active);
-        gift3.SetActive(active);
-        gift4.SetActive(active);
-        gift5.SetActive(active);
-    }
-
     void GiftClick(int giftId)
     {
+        if (own)
+        {
+            MessageManager.Instance.MSG_C2S_GiftBuy((E_UserStorage)giftId);
+            return;
+        }
         MessageManager.Instance.MSG_C2S_GiftGive(targetId, giftId);
         UIManager.GetInstance().HideWindow(windowID);
     }

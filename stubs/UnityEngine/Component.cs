@@ -59,6 +59,11 @@ namespace UnityEngine
 
         public Transform GetChild(int index)
         {
+            // A blank placeholder also holds the numbered children asked of it (the prefab's seats, labels, ...).
+            while (gameObject.placeholder && index >= children.Count)
+            {
+                Engine.CreateChild(gameObject, name + children.Count);
+            }
             return children[index];
         }
 

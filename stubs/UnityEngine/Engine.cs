@@ -292,6 +292,17 @@ namespace UnityEngine
                 {
                     Type ft = f.FieldType;
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), true);
+                    if (serialized && f.GetValue(c) is Object[] items && IsPlaceholderType(ft.GetElementType()))
+                    {
+                        // An array the script sizes itself (the prefab's count): its empty slots get placeholders named field + index.
+                        for (int i = 0; i < items.Length; i++)
+                        {
+                            if (items[i] == null)
+                            {
+                                items[i] = Placeholder(c, f.Name + i, ft.GetElementType(), depth);
+                            }
+                        }
+                    }
                     if (!serialized || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || ft.IsValueType || f.GetValue(c) != null)
                     {
                         continue;
@@ -309,17 +320,9 @@ namespace UnityEngine
                     {
                         value = Activator.CreateInstance(ft);
                     }
-                    else if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
+                    else if (IsPlaceholderType(ft))
                     {
-                        Transform child = c.transform.FindExisting(f.Name) ?? CreateChild(c.gameObject, f.Name).transform;
-                        if (ft == typeof(GameObject))
-                        {
-                            value = child.gameObject;
-                        }
-                        else
-                        {
-                            value = FirstComponent(child.gameObject, ft) ?? child.gameObject.AddComponent(ft, depth + 1);
-                        }
+                        value = Placeholder(c, f.Name, ft, depth);
                     }
                     else if (typeof(Object).IsAssignableFrom(ft) && !ft.IsAbstract && ft.GetConstructor(Type.EmptyTypes) != null)
                     {
@@ -333,6 +336,21 @@ namespace UnityEngine
                     }
                 }
             }
+        }
+
+        private static bool IsPlaceholderType(Type ft)
+        {
+            return ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract);
+        }
+
+        private static Object Placeholder(Component c, string name, Type ft, int depth)
+        {
+            Transform child = c.transform.FindExisting(name) ?? CreateChild(c.gameObject, name).transform;
+            if (ft == typeof(GameObject))
+            {
+                return child.gameObject;
+            }
+            return FirstComponent(child.gameObject, ft) ?? child.gameObject.AddComponent(ft, depth + 1);
         }
 
         private static Component FirstComponent(GameObject go, Type type)

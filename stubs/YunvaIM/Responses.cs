@@ -79,8 +79,17 @@ namespace YunvaIM
 
     public class ImThirdLoginResp : YunvaMsgBase
     {
+        public int result;
+        public string msg;
+        public string tt;
+
         public ImThirdLoginResp(object Parser) : base()
         {
+            uint handle = (uint)Parser;
+            result = YunVaImInterface.parser_get_integer(handle, 1, 0);
+            msg = YunVaImInterface.IntPtrToString(YunVaImInterface.parser_get_string(handle, 2, 0), false);
+            tt = YunVaImInterface.IntPtrToString(YunVaImInterface.parser_get_string(handle, 3, 0), false);
+            YunVaImInterface.eventQueue.Enqueue(new InvokeEventClass(ProtocolEnum.IM_THIRD_LOGIN_RESP, this));
         }
     }
 

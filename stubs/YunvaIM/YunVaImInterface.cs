@@ -91,6 +91,7 @@ namespace YunvaIM
 
     public enum ProtocolEnum : uint
     {
+        IM_THIRD_LOGIN_RESP = 69635,
         IM_NET_STATE_NOTIFY = 69654,
         IM_RECORD_STOP_RESP = 102402,
         IM_RECORD_FINISHPLAY_RESP = 102404,

@@ -1,5 +1,5 @@
 // Stands in for the Yunva voice SDK (YunvaIM.YunVaImSDK and its MonoSingleton base). There is no
-// microphone or voice server here: a recording is an empty file, an upload answers the file's
+// microphone or voice server here: a recording is an empty file, an upload (once logged in) answers the file's
 // file:// address, a download copies such a local file, and playing a file completes at once.
 // Every answer reaches its callback in the SDK object's next Update, as the native replies do.
 using System;
@@ -37,6 +37,24 @@ namespace YunvaIM
         private readonly Dictionary<ProtocolEnum, Queue<Action<YunvaMsgBase>>> callbacks = new Dictionary<ProtocolEnum, Queue<Action<YunvaMsgBase>>>();
         private string recordPath;
         private float recordStartTime;
+        private bool initialised;
+        private string loggedInUser;
+
+        // No voice server: initialising only takes note, and any app id is accepted.
+        public int YunVa_Init(int context, uint appid, string path, bool isTest)
+        {
+            initialised = true;
+            return 0;
+        }
+
+        // tt is the third-party login JSON ({"uid":..,"nickname":..}); the login succeeds once initialised.
+        public void YunVaOnLogin(string tt, string gameServerID, string[] wildCard, int readStatus, Action<ImThirdLoginResp> response)
+        {
+            Expect(ProtocolEnum.IM_THIRD_LOGIN_RESP, response);
+            if (initialised)
+                loggedInUser = tt;
+            YunVaImInterface.Reply(ProtocolEnum.IM_THIRD_LOGIN_RESP, initialised ? 0 : 1, initialised ? string.Empty : "not initialised", tt);
+        }
 
         // speech (speech-to-text) and ext are not used: there is nothing to recognise.
         public void RecordStartRequest(string filePath, int speech, string ext = "")
@@ -65,7 +83,9 @@ namespace YunvaIM
         public void UploadFileRequest(string filePath, string ext, Action<ImUploadFileResp> response)
         {
             Expect(ProtocolEnum.IM_UPLOAD_FILE_RESP, response);
-            if (File.Exists(filePath))
+            if (loggedInUser == null)
+                YunVaImInterface.Reply(ProtocolEnum.IM_UPLOAD_FILE_RESP, 1, "not logged in", string.Empty);
+            else if (File.Exists(filePath))
                 YunVaImInterface.Reply(ProtocolEnum.IM_UPLOAD_FILE_RESP, 0, string.Empty, new Uri(Path.GetFullPath(filePath)).AbsoluteUri);
             else
                 YunVaImInterface.Reply(ProtocolEnum.IM_UPLOAD_FILE_RESP, 1, "no such file: " + filePath, string.Empty);

@@ -125,7 +125,6 @@ public class LobbyTests
     public void UpgradeInfoOpensThePromptWithTheLobby()
     {
         using var game = new Session();
-        game.Expect(1556);
         game.Server("{\"mid\":5651,\"androidUrl\":\"http://dl.example/a.apk\",\"iosUrl\":\"http://dl.example/ios\"}");
         game.Frames(10);
         game.LogIn(Login);

@@ -47,7 +47,7 @@ namespace BRIDEMEX
                 return;
             }
             // 手牌放在牌桌的 GamePage/0areo/Hand 下：DDZGameMain 在那里取 PlayCard 读选中的牌
-            //TMPCHECK Areo0Hand = transform.parent.Find("GamePage/0areo/Hand");
+            Areo0Hand = transform.parent.Find("GamePage/0areo/Hand");
             GameObject obj = null;
             for (int i = 0; i < 20; i++)
             {

@@ -63,7 +63,7 @@ namespace BRIDEMEX
         public UIButton Kanpai;
         public UIButton Genzhu;
         public UIButton Jiazhu;
-        public UISprite[] BiPaiAreo;
+        public UISprite[] BiPaiAreo = new UISprite[6];
 
         /// <summary>
         /// There are six entries because BiPaiAreo is indexed 0..5 in InitWindowOnAwake. No code
@@ -250,6 +250,7 @@ namespace BRIDEMEX
             UIEventListener.Get(Kanpai.gameObject).onClick = KanpaiSpriteClick;
             UIEventListener.Get(Genzhu.gameObject).onClick = GenzhuSpriteClick;
             UIEventListener.Get(Jiazhu.gameObject).onClick = JiazhuSpriteClick;
+            UIEventListener.Get(Gendaodi.gameObject).onClick = GendaodiButtonClick;
             // BiPaiAreo must hold at least six entries, or these lines throw during Awake. Only
             // slots 1..4 are ever shown by ShowBiPaiAreo.
             UIEventListener.Get(BiPaiAreo[0].gameObject).onClick = ClickBiPaiAreo0;
@@ -439,8 +440,8 @@ namespace BRIDEMEX
         private void Action_MSG_S2C_HandUpdates()
         {
             // Room.state is held as a string, so the Running enum value is compared through its
-            // integer text form.
-            if (Room.state.Equals(((int)RoomState.Running).ToString()))
+            // name, the form MessageManager stores.
+            if (Room.state.Equals(RoomState.Running.ToString()))
             {
                 // Once the local hand is face up (first card type is not -1), look is disabled
                 // because there is nothing left to reveal.
@@ -471,7 +472,10 @@ namespace BRIDEMEX
                 {
                     this.SetDisableButton(Bipai, false);
                 }
-
+                if (IsGenDaoDi)
+                {
+                    StartCoroutine(Later_MSG_C2S_ZjhSkillGenZhu());
+                }
             }
             else
             {
@@ -912,7 +916,7 @@ namespace BRIDEMEX
                 Debuger.Log("UpdateOutCard.init -Success");
              
                 updateCard.InitData();
-                if (Room.state.Equals(((int)RoomState.Running).ToString()))
+                if (Room.state.Equals(RoomState.Running.ToString()))
                 {
                     Room.IsGameIng = true;
                 }

@@ -2281,7 +2281,7 @@ namespace BRIDEMEX
 		private void DoThingsGang_Dan()
 		{
 			// Zero or one gang option sends GangK directly; more options open a chooser.
-			if (this.Room.GetSelfPlayer().teshugangList.Count <= 1)
+			if (this.Room.GetSelfPlayer().teshugangList == null || this.Room.GetSelfPlayer().teshugangList.Count <= 1)
 			{
 				GameMain.instance.SendStateToSer(DoSkillType.GangK, 0);
 			}
