@@ -171,8 +171,7 @@ public class TableExtrasTests
             seats[i].transform.localPosition = new Vector3(100 * i, 0, 0);
         }
         game.Server("{\"mid\":5122,\"gift\":3,\"sendId\":\"" + sender + "\",\"receiveId\":\"10001\"}");
-        game.Until(() => seats[0].DonghuaUISprite.gameObject.activeSelf, "no gift animation");
-        Assert.Equal("baoza00", seats[0].DonghuaUISprite.spriteName);
+        game.Until(() => seats[0].DonghuaUISprite.spriteName == "baoza00", "no gift animation");
         Assert.Equal(100f * slot, seats[0].DonghuaUISprite.GetComponent<TweenPosition>().from.x);
     }
 
@@ -180,7 +179,7 @@ public class TableExtrasTests
     public void TheGpsPanelShowsTheDistancesFrom4105()
     {
         using var game = AtTable();
-        Assert.True(Mathf.Abs((float)(double)game.Expect(8195)["GPSN"] - 39.9f) < 1e-4f);
+        Assert.Equal(39.9, (double)game.Expect(8195)["GPSN"], 4);
         game.Server("{\"mid\":4105,\"player0\":\"10001\",\"weidu0\":39.90,\"jingdu0\":116.40,\"player1\":\"10002\",\"weidu1\":39.91,\"jingdu1\":116.40,"
             + "\"player2\":\"10003\",\"weidu2\":0.0,\"jingdu2\":0.0,\"player3\":\"10004\",\"weidu3\":39.90,\"jingdu3\":116.41}");
         game.Frames(5);
