@@ -178,8 +178,10 @@ public class TableExtrasTests
     [Fact]
     public void TheGpsPanelShowsTheDistancesFrom4105()
     {
+        System.Environment.SetEnvironmentVariable("UNITY_LOCATION", "39.90,116.40");
         using var game = AtTable();
         Assert.Equal(39.9, (double)game.Expect(8195)["GPSN"], 4);
+        System.Environment.SetEnvironmentVariable("UNITY_LOCATION", null);
         game.Server("{\"mid\":4105,\"player0\":\"10001\",\"weidu0\":39.90,\"jingdu0\":116.40,\"player1\":\"10002\",\"weidu1\":39.91,\"jingdu1\":116.40,"
             + "\"player2\":\"10003\",\"weidu2\":0.0,\"jingdu2\":0.0,\"player3\":\"10004\",\"weidu3\":39.90,\"jingdu3\":116.41}");
         game.Frames(5);
