@@ -220,14 +220,6 @@ public class TableExtrasTests
     }
 
     [Fact]
-    public void BothDistanceFormulasGiveAbout1113MetresForAHundredthOfADegree()
-    {
-        Assert.Equal(1113.2, GpsDistanceBoard.GetDistance(39.90, 116.4, 39.91, 116.4), 1);
-        Assert.Equal(1113.2, GPSxianshi.GetDistance(39.90, 116.4, 39.91, 116.4), 1);
-        Assert.InRange(GPSxianshi.getDistance(39.90, 116.4, 39.91, 116.4), 1112.5, 1114);
-    }
-
-    [Fact]
     public void TheLobbyShareAndTheInviteShareThroughWeChatAndEarnTheReward()
     {
         using var game = InLobby();

@@ -28,6 +28,13 @@ namespace BRIDEMEX
         public UIButton ButtonYaoQing;
         public UIButton ButtonZhunBei;
 
+        // Tui Gang Gang (created as roomType 2): the owner's start (773), a bet per region (791).
+        public UIButton ButtonKaiShi;
+        public UIButton ButtonXiaZhu0;
+        public UIButton ButtonXiaZhu1;
+        public UIButton ButtonXiaZhu2;
+        public UILabel LabelXiaZhu;
+
         public LoadPlayer IconSprite0;
         public LoadPlayer IconSprite1;
         public LoadPlayer IconSprite2;
