@@ -141,9 +141,9 @@ public class LobbyTests
     {
         using var game = InLobby();
         game.Type("click " + button);
-        Sees(game, "[" + window + " ");
+        Sees(game, " WindowID_" + window + "]");
         game.Type("click " + window + "/closeButton");
-        Assert.DoesNotContain("[" + window + " ", game.Show());
+        Assert.DoesNotContain(" WindowID_" + window + "]", game.Show());
     }
 
     [Fact]

@@ -203,7 +203,7 @@ public class PlaybackTests
 
     [Theory]
     [InlineData("\"Peng\"", DoSkillType.Peng)]
-    [InlineData("\"16\"", DoSkillType.Hu)]
+    [InlineData("\"17\"", DoSkillType.Hu)]
     public void BackEventReadsItsSkillByNameOrNumber(string t, DoSkillType expected)
     {
         var e = new BackEvent();

@@ -617,6 +617,11 @@ namespace BRIDEMEX
             UIEventListener.Get(ButtonBuYao1.gameObject).onClick = ButtonBuYaoClick;
             UIEventListener.Get(ButtonChongXuanSuiYi.gameObject).onClick = ButtonChongXuanClick;
             UIEventListener.Get(ButtonChuPaiSuiYi.gameObject).onClick = ButtonChuPaiClick;
+            UIEventListener.Get(ButtonKaiShi.gameObject).onClick = go => MessageManager.Instance.MSG_C2S_StartTgg();
+            UIEventListener.Get(ButtonXiaZhu0.gameObject).onClick = go => ButtonXiaZhuClick(0);
+            UIEventListener.Get(ButtonXiaZhu1.gameObject).onClick = go => ButtonXiaZhuClick(1);
+            UIEventListener.Get(ButtonXiaZhu2.gameObject).onClick = go => ButtonXiaZhuClick(2);
+            SetTggBet(false);
 
             // Every subscription here has a matching removal in DestroyWindow. Keep both lists in
             // step when adding handlers.
@@ -638,6 +643,9 @@ namespace BRIDEMEX
             MessageManager.Instance.Action_MSG_S2C_DdzTable += UpdateMSG_S2C_DdzTable;
             MessageManager.Instance.Action_MSG_S2C_Ddz_GAME_END += UpdateAction_MSG_S2C_Ddz_GAME_END;
             MessageManager.Instance.Action_MSG_S2C_TggGameOver += UpdateAction_MSG_S2C_TggGameOver;
+            MessageManager.Instance.Action_MSG_S2C_TggStartBet += UpdateAction_MSG_S2C_TggStartBet;
+            MessageManager.Instance.Action_MSG_S2C_Bet += UpdateAction_MSG_S2C_Bet;
+            MessageManager.Instance.Action_MSG_S2C_TggFaPai += UpdateAction_MSG_S2C_TggFaPai;
             MessageManager.Instance.Action_MSG_S2C_Ddz_ALL_END += UpdateAction_MSG_S2C_Ddz_ALL_END;
             //----
             MessageManager.Instance.Action_MSG_S2C_NoPeopleQiang += UpdateAction_MSG_S2C_NoPeopleQiang;
@@ -806,6 +814,49 @@ namespace BRIDEMEX
                 return;
 
             InitTopData();
+        }
+
+        /// <summary>
+        /// Tui Gang Gang: betting opens (4900) until the tiles are dealt (4896); each region's
+        /// button bets the room's betLimit, and every bet (4887) is shown with its region.
+        /// </summary>
+        public void UpdateAction_MSG_S2C_TggStartBet()
+        {
+            if (User.Local.LocalUserSHRoom.roomType != 2)
+                return;
+
+            ButtonKaiShi.gameObject.SetActive(false);
+            SetTggBet(true);
+            LabelXiaZhu.text = "下注：" + User.Local.LocalUserSHRoom.hsRoomSetting.betLimit;
+        }
+
+        public void UpdateAction_MSG_S2C_Bet(string userId)
+        {
+            if (User.Local.LocalUserSHRoom.roomType != 2)
+                return;
+
+            Player player = User.Local.LocalUserSHRoom.GetPlayerFromID(userId);
+            LabelXiaZhu.text = player.nickName + " 下注 " + player.index + "门 " + player.bet;
+        }
+
+        public void UpdateAction_MSG_S2C_TggFaPai()
+        {
+            if (User.Local.LocalUserSHRoom.roomType != 2)
+                return;
+
+            SetTggBet(false);
+        }
+
+        void SetTggBet(bool isShow)
+        {
+            ButtonXiaZhu0.gameObject.SetActive(isShow);
+            ButtonXiaZhu1.gameObject.SetActive(isShow);
+            ButtonXiaZhu2.gameObject.SetActive(isShow);
+        }
+
+        void ButtonXiaZhuClick(int index)
+        {
+            MessageManager.Instance.MSG_C2S_Bet(index, User.Local.LocalUserSHRoom.hsRoomSetting.betLimit);
         }
 
         /// <summary>
@@ -1443,6 +1494,9 @@ namespace BRIDEMEX
         public void SetReadyAndGame()
         {
             SetPlayersDizZhu(false);
+            // Of the roomType 2 rooms only Tui Gang Gang is created with a betLimit.
+            ButtonKaiShi.gameObject.SetActive(!User.Local.LocalUserSHRoom.isStartGame && User.Local.id.Equals(User.Local.LocalUserSHRoom.ownerId)
+                && User.Local.LocalUserSHRoom.hsRoomSetting.betLimit > 0);
 
             if (User.Local.LocalUserSHRoom.isStartGame && User.Local.LocalUserSHRoom.GetALLPlayersIsReady())
             {
@@ -1956,6 +2010,9 @@ namespace BRIDEMEX
             MessageManager.Instance.Action_MSG_S2C_DdzTable -= UpdateMSG_S2C_DdzTable;
             MessageManager.Instance.Action_MSG_S2C_Ddz_GAME_END -= UpdateAction_MSG_S2C_Ddz_GAME_END;
             MessageManager.Instance.Action_MSG_S2C_TggGameOver -= UpdateAction_MSG_S2C_TggGameOver;
+            MessageManager.Instance.Action_MSG_S2C_TggStartBet -= UpdateAction_MSG_S2C_TggStartBet;
+            MessageManager.Instance.Action_MSG_S2C_Bet -= UpdateAction_MSG_S2C_Bet;
+            MessageManager.Instance.Action_MSG_S2C_TggFaPai -= UpdateAction_MSG_S2C_TggFaPai;
 
             //斗地主晋级赛新增方法监听
             MessageManager.Instance.Action_MSG_S2C_Ddz_ALL_END -= UpdateAction_MSG_S2C_Ddz_ALL_END;

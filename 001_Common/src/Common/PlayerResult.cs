@@ -1,26 +1,9 @@
-using System;
-using LitJson;
-
 namespace Common
 {
     /// <summary>
-    /// One player's mahjong hand result (round end and playback).
+    /// One player's mahjong hand result (round end and playback). It is read as ShResult is.
     /// </summary>
-    public class PlayerResult
+    public class PlayerResult : ShResult
     {
-        public string userId { get; set; }
-        public int score { get; set; }
-
-        public void Load(JsonData jsonData)
-        {
-            if (jsonData.HasValue("userId"))
-            {
-                userId = (string)jsonData["userId"];
-            }
-            if (jsonData.HasValue("score"))
-            {
-                score = jsonData.TryGet<int>("score", 0);
-            }
-        }
     }
 }

@@ -1,16 +1,18 @@
+using System;
 using UnityEngine;
 using TinyFrameWork;
 
 /// <summary>
-/// Activities: a page with a close button.
+/// A page of text with a close button: the rules, activities and contact pages. The window's id is
+/// the one it was opened under, which UIManager gives its object as its name.
 /// </summary>
-public class UIHuodong : UIBaseWindow
+public class UIInfoPage : UIBaseWindow
 {
     public GameObject closeButton;
 
     public override void InitWindowOnAwake()
     {
-        windowID = WindowID.WindowID_UIHuodong;
+        windowID = (WindowID)Enum.Parse(typeof(WindowID), "WindowID_" + gameObject.name);
         base.InitWindowOnAwake();
         InitWindowData();
         UIEventListener.Get(closeButton).onClick = CloseClick;
