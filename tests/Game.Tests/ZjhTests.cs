@@ -127,7 +127,7 @@ public class ZjhTests
         game.Frames(5);
         game.Type("click Bipai");
         game.Type("click Bipai");
-        Assert.False(Enumerable.Range(0, 6).Any(i => Shown("BiPaiAreo" + i)));
+        Assert.DoesNotContain(Enumerable.Range(0, 6), i => Shown("BiPaiAreo" + i));
         Assert.True(FennoDorMain.instance.Genzhu.isEnabled);
         game.Type("click Bipai");
         Assert.Equal(new[] { 3 }, Enumerable.Range(0, 6).Where(i => Shown("BiPaiAreo" + i)));
