@@ -38,6 +38,18 @@ public class UIPaijujieshu : UIBaseWindow
         SHRoom room = User.Local.LocalUserSHRoom;
         xiaojujieshuItem[] items = { item0, item1, item2, item3, item4 };
         List<ShResult> results = room.shResult ?? new List<ShResult>();
+        if (results.Count == 0 && room.playerScores != null)
+        {
+            // The Niuniu final (5912) brings the scores by seat only.
+            for (int i = 0; i < room.playerScores.Count; i++)
+            {
+                Player seat = room.GetPlayerFromTableIndex(i);
+                if (seat != null)
+                {
+                    results.Add(new ShResult { userId = seat.userId, score = room.playerScores[i] });
+                }
+            }
+        }
         for (int i = 0; i < items.Length; i++)
         {
             items[i].gameObject.SetActive(i < results.Count);

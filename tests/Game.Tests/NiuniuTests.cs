@@ -134,7 +134,7 @@ public class NiuniuTests
         Assert.True(NNGameMain.ISAlreadyComeAllOver);
         game.Type("click closeButton");
         Assert.DoesNotContain("[UIxiaojujieshuNN", game.Show());
-        Assert.NotNull(Program.FindActive("UIRoot/UIPaijujieshu"));
+        Assert.Contains("UIPaijujieshu/item1/LabelSorce: \"3\"", game.Show());
         Assert.Empty(Engine.Errors);
     }
 
