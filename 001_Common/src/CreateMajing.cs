@@ -35,14 +35,6 @@ public class CreateMajing : UIBaseWindow
         ShowGame();
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     protected virtual void AddGames()
     {
         AddGame("yanqing", "延庆麻将");

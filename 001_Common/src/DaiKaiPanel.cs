@@ -19,14 +19,6 @@ public class DaiKaiPanel : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = go => UIManager.GetInstance().HideWindow(windowID);
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public override void ShowWindow()
     {
         base.ShowWindow();

@@ -18,14 +18,6 @@ public class JieguojiesuanItem_luck : UIBaseWindow
         InitWindowData();
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     /// <summary>
     /// Lists the tiles as type-index pairs.
     /// </summary>

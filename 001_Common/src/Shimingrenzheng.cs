@@ -21,14 +21,6 @@ public class Shimingrenzheng : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = CloseClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     void OkClick(GameObject button)
     {
         MessageManager.Instance.MSG_C2S_Real_Auth(nameInput.value, idInput.value, phoneInput.value);

@@ -14,14 +14,6 @@ public class Tishikuang : UIBaseWindow
         InitWindowData();
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public void SetText(string text)
     {
         textLabel.text = text;

@@ -18,14 +18,6 @@ public class UIBipai : UIBaseWindow
         InitWindowData();
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public void InitUIBipaiData(string userId, string oppoUserId, string winUser)
     {
         SHRoom room = User.Local.LocalUserSHRoom;

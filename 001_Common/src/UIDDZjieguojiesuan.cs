@@ -22,14 +22,6 @@ public class UIDDZjieguojiesuan : UIBaseWindow
         UIEventListener.Get(continueButton).onClick = ContinueClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public override void ShowWindow()
     {
         base.ShowWindow();

@@ -21,11 +21,4 @@ public class UIFenxiang : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = go => UIManager.GetInstance().HideWindow(windowID);
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
 }

@@ -20,14 +20,6 @@ public class UIJiangZhuang : UIBaseWindow
         UIEventListener.Get(okButton).onClick = OkClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public void InitData(Match_Result result)
     {
         matchNameLabel.text = result.matchName;

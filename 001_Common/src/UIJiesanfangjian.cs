@@ -19,14 +19,6 @@ public class UIJiesanfangjian : UIBaseWindow
         UIEventListener.Get(cancelButton).onClick = CancelClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     /// <summary>
     /// notStarted: the game has not started yet.
     /// </summary>

@@ -21,14 +21,6 @@ public class UIJinJiMJ : UIBaseWindow
         UIEventListener.Get(giveUpButton).onClick = GiveUpClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public override void ShowWindow()
     {
         base.ShowWindow();

@@ -34,14 +34,6 @@ public class UILiaotian : UIBaseWindow
         }
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public override void ShowWindow()
     {
         base.ShowWindow();

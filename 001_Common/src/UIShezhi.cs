@@ -29,14 +29,6 @@ public class UIShezhi : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = CloseClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     /// <summary>
     /// inLobby: opened from the lobby (true) or from a table (false). Both show the stored settings.
     /// </summary>

@@ -20,11 +20,4 @@ public class UITuiChu : UIBaseWindow
         UIEventListener.Get(cancelButton).onClick = go => UIManager.GetInstance().HideWindow(windowID);
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
 }

@@ -23,14 +23,6 @@ public class UIxiaojujieshu : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = CloseClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public void InitUIBipaiData(string winUserId)
     {
         SHRoom room = User.Local.LocalUserSHRoom;

@@ -38,14 +38,6 @@ public class UseriInformation : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = go => UIManager.GetInstance().HideWindow(windowID);
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     /// <summary>
     /// The local player's own profile: no gifts to oneself, the gifts are bought instead.
     /// </summary>

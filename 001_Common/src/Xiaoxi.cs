@@ -18,14 +18,6 @@ public class Xiaoxi : UIBaseWindow
         UIEventListener.Get(closeButton).onClick = CloseClick;
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public override void ShowWindow()
     {
         base.ShowWindow();

@@ -28,14 +28,6 @@ public class Zhanjizhong : UIBaseWindow
         UIEventListener.Get(UIButtonZhuoMaZi.gameObject).onClick = go => SetGameType(3);
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     public override void ShowWindow()
     {
         base.ShowWindow();

@@ -22,14 +22,6 @@ public class chakanhuifang : UIBaseWindow
         UIEventListener.Get(UIButtonClose.gameObject).onClick = go => UIManager.GetInstance().HideWindow(windowID);
     }
 
-    public override void InitWindowData()
-    {
-        base.InitWindowData();
-        windowData.showMode = UIWindowShowMode.DoNothing;
-        windowData.windowType = UIWindowType.PopUp;
-        windowData.colliderMode = UIWindowColliderMode.Normal;
-    }
-
     void Send(int type)
     {
         AudioClip clip = BundleManager.LoadAudioClip("ui_click", ".ogg", "sounds");
