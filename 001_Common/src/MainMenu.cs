@@ -253,8 +253,8 @@ public class MainMenu : UIBaseWindow
 
     public override void DestroyWindow()
     {
-        // These removals cover handlers this class never adds. The Match_List and RoomInfo
-        // handlers are removed in HideWindow instead.
+        // The Leaderboards removal covers a handler this class never adds. The Match_List and
+        // RoomInfo handlers are removed in HideWindow instead.
         MessageManager.Instance.Action_MSG_S2C_Leaderboards -= Action_RankInfo;
         MessageManager.Instance.Action_S2C_UserUpdate -= InitWindowData;
         MessageManager.Instance.Action_MSG_S2C_AddNotice -= UpdateNotices;

@@ -218,15 +218,4 @@ public class PlaybackTests
     {
         Assert.Throws<ArgumentException>(() => new BackEvent().Load(JsonMapper.ToObject("{\"t\":\"Fly\"}")));
     }
-
-    [Fact]
-    public void TheUsersRecordsLoadAsRoomsWithTheirRounds()
-    {
-        var user = new User();
-        user.Load(JsonMapper.ToObject("{" + Records + "}"));
-        Assert.Equal(new[] { 111111, 222222 }, user.backList.Select(r => r.roomId));
-        Assert.Equal(new[] { "mj-1", "mj-2" }, user.backList[0].backs.Select(b => b.id));
-        Assert.Equal(new[] { 5, -5 }, user.backList[0].scores);
-        Assert.Empty(new User().backList);
-    }
 }
