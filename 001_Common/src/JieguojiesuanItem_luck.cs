@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using System.Text;
+using UnityEngine;
 using TinyFrameWork;
 using Common;
 
@@ -9,7 +9,7 @@ using Common;
 /// </summary>
 public class JieguojiesuanItem_luck : UIBaseWindow
 {
-    public UILabel cardsLabel;
+    public Transform cardGrid;
 
     public override void InitWindowOnAwake()
     {
@@ -19,15 +19,19 @@ public class JieguojiesuanItem_luck : UIBaseWindow
     }
 
     /// <summary>
-    /// Lists the tiles as type-index pairs.
+    /// Draws each tile with its CardItem_Fuzhu, card0, card1 …; tiles left from a longer list are hidden.
     /// </summary>
     public void SetData(List<Card> cards)
     {
-        StringBuilder sb = new StringBuilder();
-        foreach (Card c in cards)
+        for (int i = 0; i < cards.Count; i++)
         {
-            sb.Append(c.type).Append('-').Append(c.index).Append(' ');
+            Transform card = cardGrid.Find("card" + i);
+            card.gameObject.SetActive(true);
+            card.GetComponent<CardItem_Fuzhu>().InitItem(cards[i], i * 2);
         }
-        cardsLabel.text = sb.ToString().TrimEnd();
+        for (int i = cards.Count; i < cardGrid.childCount; i++)
+        {
+            cardGrid.GetChild(i).gameObject.SetActive(false);
+        }
     }
 }

@@ -172,7 +172,9 @@ public class LobbyTests
         using var game = InLobby();
         game.Server(Room(0, true));
         Sees(game, "[GameMain");
-        game.Server("{\"mid\":4885,\"results\":[{\"userId\":\"10001\",\"score\":6},{\"userId\":\"10002\",\"score\":-6}],\"playNum\":1}");
+        game.Server("{\"mid\":4885,\"results\":[{\"userId\":\"10001\",\"score\":6},{\"userId\":\"10002\",\"score\":-6}],\"playNum\":1,"
+            + "\"luckCards\":[{\"type\":0,\"index\":5}]}");
+        Sees(game, "UIjieguojiesuan_luck/cardGrid/card0/TpyeNum: sprite w_5");
         Sees(game, "resultLabel: \"p1  6\\np2  -6\\n\"");
         game.Expect(774);
         game.Server("{\"mid\":6406,\"matchName\":\"Cup\",\"allUserNum\":16,\"curLun\":1,\"rank\":3,\"canLeave\":true}");
