@@ -29,7 +29,7 @@ public class UIPaijujieshu : UIBaseWindow
         base.ShowWindow();
         SHRoom room = User.Local.LocalUserSHRoom;
         xiaojujieshuItem[] items = { item0, item1, item2, item3, item4 };
-        List<ShResult> results = room.shResult ?? new List<ShResult>();
+        List<ShResult> results = new List<ShResult>(room.shResult ?? new List<ShResult>());
         if (results.Count == 0 && room.playerScores != null)
         {
             // The Niuniu final (5912) brings the scores by seat only.
@@ -42,6 +42,16 @@ public class UIPaijujieshu : UIBaseWindow
                 }
             }
         }
+        ShowRows(items, results);
+    }
+
+    /// <summary>
+    /// One row per result (the player's name, or the id when he has left, the id and the score);
+    /// the rows beyond the results are hidden. The hand result shows its rows the same way.
+    /// </summary>
+    public static void ShowRows(xiaojujieshuItem[] items, IReadOnlyList<ShResult> results)
+    {
+        SHRoom room = User.Local.LocalUserSHRoom;
         for (int i = 0; i < items.Length; i++)
         {
             items[i].gameObject.SetActive(i < results.Count);

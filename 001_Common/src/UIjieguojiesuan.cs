@@ -30,19 +30,7 @@ public class UIjieguojiesuan : UIBaseWindow
     {
         base.ShowWindow();
         SHRoom room = User.Local.LocalUserSHRoom;
-        xiaojujieshuItem[] items = { item0, item1, item2, item3 };
-        List<PlayerResult> results = room.playerResult ?? new List<PlayerResult>();
-        for (int i = 0; i < items.Length; i++)
-        {
-            items[i].gameObject.SetActive(i < results.Count);
-            if (i < results.Count)
-            {
-                Player p = room.GetPlayerFromID(results[i].userId);
-                items[i].LabelName.text = p != null ? p.nickName : results[i].userId;
-                items[i].LabelID.text = "ID:" + results[i].userId;
-                items[i].LabelSorce.text = results[i].score.ToString();
-            }
-        }
+        UIPaijujieshu.ShowRows(new[] { item0, item1, item2, item3 }, room.playerResult ?? new List<PlayerResult>());
         StringBuilder sb = new StringBuilder();
         if (room.luckCards != null)
         {
