@@ -24,7 +24,16 @@ public class Loading : UIBaseWindow
     /// </summary>
     void LoginSuccess()
     {
-        UIManager.GetInstance().ShowWindow(WindowID.WindowID_MainMenu);
+        Reopen(WindowID.WindowID_MainMenu);
+    }
+
+    /// <summary>
+    /// A window still open from before the login is hidden first, so that it shows the new login's data.
+    /// </summary>
+    UIBaseWindow Reopen(WindowID id)
+    {
+        UIManager.GetInstance().HideWindow(id);
+        return UIManager.GetInstance().ShowWindow(id);
     }
 
     /// <summary>
@@ -35,16 +44,16 @@ public class Loading : UIBaseWindow
         switch (User.Local.LocalUserSHRoom.roomType)
         {
             case 0:
-                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIGameMain) as BRIDEMEX.GameMain).Connection_Again();
+                (Reopen(WindowID.WindowID_UIGameMain) as BRIDEMEX.GameMain).Connection_Again();
                 break;
             case 1:
-                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIZGameMain) as BRIDEMEX.FennoDorMain).Connection_Again();
+                (Reopen(WindowID.WindowID_UIZGameMain) as BRIDEMEX.FennoDorMain).Connection_Again();
                 break;
             case 2:
-                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_DDZUIGameMain) as BRIDEMEX.DDZGameMain).Connection_Again();
+                (Reopen(WindowID.WindowID_DDZUIGameMain) as BRIDEMEX.DDZGameMain).Connection_Again();
                 break;
             case 3:
-                (UIManager.GetInstance().ShowWindow(WindowID.WindowID_UINNGameMain) as BRIDEMEX.NNGameMain).Connection_Again();
+                (Reopen(WindowID.WindowID_UINNGameMain) as BRIDEMEX.NNGameMain).Connection_Again();
                 break;
         }
     }

@@ -176,9 +176,9 @@ public class MainMenu : UIBaseWindow
             UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIGengxin);
             MessageManager.Instance.isShowUpgrade = false;
         }
-        // Handlers are added on every ShowWindow and removed in HideWindow. If ShowWindow runs
-        // twice without a hide in between, they are attached twice, and JoinSuccess opens the game
-        // window twice.
+        // Handlers are added on every ShowWindow and removed in HideWindow. UIManager runs
+        // ShowWindow only for a hidden window, so they are attached once, and JoinSuccess opens the
+        // game window once.
         MessageManager.Instance.Action_MSG_S2C_Match_List += Action_MSG_S2C_Match_List;
         MessageManager.Instance.Action_S2C_RoomInfo += JoinSuccess;
         MessageManager.Instance.Action_S2C_UserUpdate -= InitWindowData;

@@ -30,7 +30,7 @@ public class MahjongTests
         return "{\"type\":" + type + ",\"index\":" + index + "}";
     }
 
-    /// <summary>Logged in, the room typed in the lobby, start, dice and wall: the local hand is drawn.</summary>
+    /// <summary>Logged in, the room typed in the lobby, dice, start and wall: the local hand is drawn.</summary>
     static Session Dealt()
     {
         var game = new Session();
@@ -38,8 +38,8 @@ public class MahjongTests
         game.Until(() => game.Show().Contains("[MainMenu"), "no lobby");
         game.Server(Room());
         game.Until(() => GameMain.instance != null && GameMain.instance.gameObject.activeSelf, "no table");
-        game.Server("{\"mid\":4354,\"hand\":" + Hand + ",\"lastInCard\":" + C(9, 1) + ",\"userScores\":[0,0,0,0]}");
         game.Server("{\"mid\":4359,\"seed1\":3,\"seed2\":5,\"faPaiIndex\":0,\"zhuangId\":\"10001\"}");
+        game.Server("{\"mid\":4354,\"hand\":" + Hand + ",\"lastInCard\":" + C(9, 1) + ",\"userScores\":[0,0,0,0]}");
         game.Server("{\"mid\":4880,\"curwhosTurn\":0,\"handSize\":14,\"tableSize\":83,\"cardWall\":[{\"index\":0,\"size\":17}]}");
         game.Until(() => game.Show().Contains("Hand/MyIn(Clone)/TpyeNum: sprite bai"), "no hand drawn", 600);
         // The claim buttons start hidden, as the table's own ClearDothings leaves them.

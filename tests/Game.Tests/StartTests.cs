@@ -53,6 +53,19 @@ public class StartTests
     }
 
     [Fact]
+    public void ASecondLoginRefreshesTheOpenLobbyWhichThenOpensTheTableOnce()
+    {
+        using var game = new Session();
+        game.LogIn();
+        game.Until(() => game.Show().Contains("[MainMenu"), "no lobby");
+        game.Server("{\"mid\":4353,\"userId\":\"10001\",\"nickName\":\"player1\",\"img\":\"\",\"Curreny\":{\"value\":[20]},\"haveRoom\":false}");
+        game.Until(() => game.Show().Contains("CurrenyLabel: \"20\""), "the lobby kept the first login's cards");
+        game.Server("{\"mid\":8708,\"room\":" + Room + "}");
+        game.Until(() => game.Show().Contains("[DDZGameMain"), "no table");
+        Assert.DoesNotContain(MessageManager.Instance.Action_S2C_RoomInfo.GetInvocationList(), d => d.Method.Name == "JoinSuccess");
+    }
+
+    [Fact]
     public void ReturningToARunningGameReopensItsTable()
     {
         using var game = new Session();

@@ -88,6 +88,8 @@ namespace TinyFrameWork
         public UIBaseWindow ShowWindow(WindowID id, object data = null)
         {
             UIBaseWindow window = GetWindow(id);
+            if (window != null && window.gameObject.activeSelf)
+                return window;
             if (window == null)
                 window = CreateWindow(id);
             if (window.windowData.showMode == UIWindowShowMode.HideOther)
