@@ -2311,6 +2311,7 @@ public class MessageManager : MonoBehaviour
 			DoSkillThingsNum++;
 			Debuger.Log("有QiangMingGang过来");
 			Action_Show_QiangMingGangAndGuo();
+			M_HuK = DoSkillType.QiangGang;
 		}
 		// This runs after the FangGang check above. When both gangList and isCanFangGang are
 		// present, M_GangK ends as AnGang.

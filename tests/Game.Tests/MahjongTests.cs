@@ -42,8 +42,6 @@ public class MahjongTests
         game.Server("{\"mid\":4354,\"hand\":" + Hand + ",\"lastInCard\":" + C(9, 1) + ",\"userScores\":[0,0,0,0]}");
         game.Server("{\"mid\":4880,\"curwhosTurn\":0,\"handSize\":14,\"tableSize\":83,\"cardWall\":[{\"index\":0,\"size\":17}]}");
         game.Until(() => game.Show().Contains("Hand/MyIn(Clone)/TpyeNum: sprite bai"), "no hand drawn", 600);
-        // The claim buttons start hidden, as the table's own ClearDothings leaves them.
-        GameMain.instance.ClearDothings();
         return game;
     }
 
@@ -70,11 +68,12 @@ public class MahjongTests
 
     [Theory]
     [InlineData("{\"isCanDui\":true}", "PengSprite", "Peng")]
-    [InlineData("{\"isCanDui\":true}", "GuoSprite", "Guo")]
+    [InlineData("{\"isZimo\":true}", "GuoSprite", "Guo")]
     [InlineData("{\"isCanFangGang\":true}", "GangSprite", "FangGang")]
     [InlineData("{\"isCanFangGang\":true,\"gangList\":[{\"type\":0,\"index\":5}]}", "GangSprite", "AnGang")]
     [InlineData("{\"isCanQiangGang\":true,\"isZimo\":true}", "HuSprite", "ZiMo")]
     [InlineData("{\"isCanHu\":true}", "HuSprite", "Hu")]
+    [InlineData("{\"isQiangMingGang\":true}", "HuSprite", "QiangGang")]
     [InlineData("{\"chiList\":[{\"cards\":[{\"type\":0,\"index\":1},{\"type\":0,\"index\":2},{\"type\":0,\"index\":3}]}]}", "chisprite", "Chi")]
     [InlineData("{\"outTingCards\":[{\"type\":0,\"index\":1}]}", "tingSprite", "Ting")]
     [InlineData("{\"isCanAnYou\":true}", "tingSprite", "Ting")]

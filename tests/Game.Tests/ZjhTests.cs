@@ -104,7 +104,7 @@ public class ZjhTests
     [Fact]
     public void CompareSendsThePickedSeatsTableIndexAndShowsBothHandsAndLocksTheLocalLoser()
     {
-        using var game = AtTurn(selfIndex: 3);
+        using var game = AtTurn(turn: 3, selfIndex: 3);
         game.Type("click Bipai");
         Assert.True(Shown("BiPaiAreo2"));
         game.Type("click BiPaiAreo2");
@@ -126,12 +126,11 @@ public class ZjhTests
         game.Server(Info(0, 1, 1, 4, "10002", "10003", "10001", "10002", "10003", "10004"));
         game.Frames(5);
         game.Type("click Bipai");
+        Assert.Equal(new[] { 3 }, Enumerable.Range(0, 6).Where(i => Shown("BiPaiAreo" + i)));
+        Assert.False(FennoDorMain.instance.Genzhu.isEnabled);
         game.Type("click Bipai");
         Assert.DoesNotContain(Enumerable.Range(0, 6), i => Shown("BiPaiAreo" + i));
         Assert.True(FennoDorMain.instance.Genzhu.isEnabled);
-        game.Type("click Bipai");
-        Assert.Equal(new[] { 3 }, Enumerable.Range(0, 6).Where(i => Shown("BiPaiAreo" + i)));
-        Assert.False(FennoDorMain.instance.Genzhu.isEnabled);
     }
 
     [Fact]

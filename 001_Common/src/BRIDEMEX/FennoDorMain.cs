@@ -259,6 +259,7 @@ namespace BRIDEMEX
             UIEventListener.Get(BiPaiAreo[3].gameObject).onClick = ClickBiPaiAreo3;
             UIEventListener.Get(BiPaiAreo[4].gameObject).onClick = ClickBiPaiAreo4;
             UIEventListener.Get(BiPaiAreo[5].gameObject).onClick = ClickBiPaiAreo5;
+            SetBiPaiAreoDisable();
         }
         /// <summary>
         /// StopCoroutine is given a new iterator instance here, so it does not stop a

@@ -598,6 +598,8 @@ namespace BRIDEMEX
 			this.PengSprite.gameObject.SetActive(false);
 			this.GangSprite.gameObject.SetActive(false);
 			this.HuSprite.gameObject.SetActive(false);
+			this.TingSprite.gameObject.SetActive(false);
+			this.ChiSprite.gameObject.SetActive(false);
 			this.LeftHuSprite.gameObject.SetActive(false);
 			this.LeftGangSprite.gameObject.SetActive(false);
 			this.LeftPengSprite.gameObject.SetActive(false);
