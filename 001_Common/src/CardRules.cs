@@ -933,7 +933,9 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
 
 
         // An unrecognised previous play yields an empty list, so nothing is recommended.
-        if (PopEnable(LastCards.ToArray(), out RPtype))
+        // PopEnable arranges the previous play (a triple first), and the triple's rank decides.
+        PuckCard[] lastPokers = LastCards.ToArray();
+        if (PopEnable(lastPokers, out RPtype))
         {
 
             Debuger.LogError("最后一把牌类型RPtype=====" + RPtype);
@@ -979,7 +981,7 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                     }
                     break;
                 case PokerGroupType.三带一:
-                    GreaterCards = FindOnlyThreeRecommend(MyselfCards, LastCards[0].weight);
+                    GreaterCards = FindOnlyThreeRecommend(MyselfCards, lastPokers[0].weight);
                     if (GreaterCards != null && GreaterCards.Count > 0)
                     {
                         // The chosen triple is removed before the kicker is picked, so the single
@@ -1011,7 +1013,7 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                     }
                     break;
                 case PokerGroupType.三带二:
-                    GreaterCards = FindOnlyThreeRecommend(MyselfCards, LastCards[0].weight);
+                    GreaterCards = FindOnlyThreeRecommend(MyselfCards, lastPokers[0].weight);
                     if (GreaterCards != null && GreaterCards.Count > 0)
                     {
                         List<PuckCard> model2 = MyselfCards.Except(GreaterCards, new PuckCardListEquality()).ToList();
@@ -1279,7 +1281,9 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
 
         List<PuckCard> FindGreaterCards = new List<PuckCard>();
         PokerGroupType RPtype;//上家牌型
-        if (PopEnable( LastCards.ToArray(), out RPtype))
+        // PopEnable arranges the previous play (a triple first), and the triple's rank decides.
+        PuckCard[] lastPokers = LastCards.ToArray();
+        if (PopEnable( lastPokers, out RPtype))
         {
 
             Debuger.LogError("最后一把牌类型RPtype=====" + RPtype);
@@ -1353,7 +1357,7 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                     GreaterCards = Merge(GreaterCards, FindGreaterCards);
 
 
-                    FindGreaterCards = FindThreeBeltsOne(MyselfCards, LastCards[0].weight);
+                    FindGreaterCards = FindThreeBeltsOne(MyselfCards, lastPokers[0].weight);
 
                     GreaterCards = Merge(GreaterCards, FindGreaterCards);
 
@@ -1385,7 +1389,7 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                     GreaterCards = Merge(GreaterCards, FindGreaterCards);
 
 
-                    FindGreaterCards = FindThreeBeltsDouble(MyselfCards, LastCards[0].weight);
+                    FindGreaterCards = FindThreeBeltsDouble(MyselfCards, lastPokers[0].weight);
 
                     GreaterCards = Merge(GreaterCards, FindGreaterCards);
 

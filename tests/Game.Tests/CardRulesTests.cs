@@ -107,6 +107,7 @@ public class CardRulesTests
     [InlineData("3 5 8 8 K K 2", "6 6", "8 8|13 13")]
     [InlineData("3 5 8 8 8 8 K", "A", "8 8 8 8")]
     [InlineData("3 5 9 K 2 sj bj", "sj bj", "")]
+    [InlineData("4 9 9 9 J J J", "K 5 5 5", "9 9 9 4|11 11 11 4")]
     public void TheHintCyclesUpThroughTheHandsThatBeatTheLast(string hand, string last, string expected)
     {
         List<PuckCard> cards = Cards(hand);
@@ -126,6 +127,8 @@ public class CardRulesTests
     [InlineData("3 5 8 8 9 9 9 9", "6 6", "9 9 9 9 8 8")]
     [InlineData("3 4 5 6 7 8 K sj bj", "7 6 5 4 3", "bj sj 4 5 6 7 8")]
     [InlineData("3 5 9 K 2 sj bj", "sj bj", "")]
+    [InlineData("4 9 9 9 J J J", "K 5 5 5", "11 11 11 9 9 9 4")]
+    [InlineData("4 4 9 9 9", "K K 5 5 5", "9 9 9 4 4")]
     public void TheCardsThatCanFollowAreThoseOfABeatingHand(string hand, string last, string expected)
     {
         Assert.Equal(expected, Ranks(CardRules.MyselfCardsGreaterLastCards(Cards(hand), Cards(last))));

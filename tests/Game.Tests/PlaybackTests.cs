@@ -172,7 +172,7 @@ public class PlaybackTests
     }
 
     [Fact]
-    public void ZhuoMaziReplayWithoutALandlordKeepsTheDealAndExitsToTheLobby()
+    public void ZhuoMaziReplayWithoutALandlordKeepsTheDealAndExitsToTheLobbyAndTheNextPlaysFromTheDeal()
     {
         using var game = Lobby();
         game.Type("click UIButtonzhanji");
@@ -185,8 +185,18 @@ public class PlaybackTests
         game.Until(() => game.Show().Contains("[BackDDZGameMainPanel"), "no Zhuo Mazi replay");
         game.Type("click SpriteKuaiJin");
         Assert.Equal(2, Shown(game, "Areo1Hand/", "NumSprite").Length);
+        game.Type("click SpriteZanting");
         game.Type("click SpriteFanHui");
         Assert.StartsWith("[MainMenu", game.Show());
+        // Left while paused: the next replay still plays from the deal.
+        game.Type("click UIButtonzhanji");
+        game.Type("click ZhanjiItem0");
+        game.Type("click UIButton1");
+        game.Type("click UIButtonZhuoMaZi");
+        game.Expect(808);
+        game.Server(Ddz);
+        game.Until(() => game.Show().Contains("LabelJinDu: \"进度：1/5\""), "the reopened replay is not at the deal");
+        game.Until(() => game.Show().Contains("LabelJinDu: \"进度：2/5\""), "the reopened replay does not play", 150);
     }
 
     [Fact]

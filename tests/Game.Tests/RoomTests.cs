@@ -166,16 +166,18 @@ public class RoomTests
     }
 
     [Theory]
-    [InlineData("10001", true)]
-    [InlineData("10003", false)]
-    public void OnlyTheKickedPlayerLeavesTheTable(string kicked, bool leaves)
+    [InlineData(0, "Round2", "GameMain", "10001", true)]
+    [InlineData(0, "Round2", "GameMain", "10003", false)]
+    [InlineData(2, "0", "DDZGameMain", "10001", true)]
+    public void OnlyTheKickedPlayerLeavesTheTable(int type, string mode, string table, string kicked, bool leaves)
     {
         using var game = InLobby();
-        Open(game, RoomInfo(0, "Round2", "10002", Seat("10002", 0) + "," + Seat("10001", 1) + "," + Seat("10003", 2)), "GameMain");
+        Open(game, RoomInfo(type, mode, "10002", Seat("10002", 0) + "," + Seat("10001", 1) + "," + Seat("10003", 2)), table);
         game.Server("{\"mid\":4113,\"id\":\"" + kicked + "\"}");
         game.Frames(20);
         Assert.Equal(leaves, game.Show().Contains("[toast] 您被房主踢出房间"));
-        Assert.Equal(!leaves, game.Show().Contains("[GameMain "));
+        Assert.Equal(!leaves, game.Show().Contains("[" + table + " "));
+        Assert.Equal(leaves, game.Show().Contains("[MainMenu "));
     }
 
     [Theory]

@@ -924,8 +924,8 @@ namespace BRIDEMEX
         }
         /// <summary>
         /// RoleshandPuckCard has to run before playback starts, because it fills the snapshots and
-        /// sets MAXNum, which the progress label and clamping depend on. mLun is reset so that each
-        /// opening starts from the deal.
+        /// sets MAXNum, which the progress label and clamping depend on. mLun and the pause are
+        /// reset so that each opening plays from the deal.
         /// </summary>
         public void InitData()
         {
@@ -934,6 +934,7 @@ namespace BRIDEMEX
             LoadPlayerData();
             RoleshandPuckCard(); 
             mLun = 0;
+            isZanTing = false;
             ClearDDZRoomData();
             // The coroutine is stopped before starting it again, so reopening the window does not
             // leave two copies advancing mLun.

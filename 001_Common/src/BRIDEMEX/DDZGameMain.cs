@@ -629,6 +629,7 @@ namespace BRIDEMEX
             MessageManager.Instance.Action_MSG_S2C_RoomDisbandRequest += MSG_S2C_RoomDisbandRequest;//有人解散房间
             MessageManager.Instance.Action_MSG_S2C_Player_Online_Change += MSG_S2C_Player_Online_Change;//玩家上线或下线
             MessageManager.Instance.Action_MSG_S2C_RoomDisband += MSG_S2C_RoomDisband;//房间解散
+            MessageManager.Instance.Action_MSG_TiRen += Action_MSG_TiRen;
             MessageManager.Instance.Action_MSG_S2C_ChatVoice += UpdateMSG_S2C_ChatVoice;
             MessageManager.Instance.Action_MSG_S2C_ChatString += UpdateMSG_S2C_ChatString;
 
@@ -1996,6 +1997,7 @@ namespace BRIDEMEX
             MessageManager.Instance.Action_MSG_S2C_RoomDisbandRequest -= MSG_S2C_RoomDisbandRequest;//有人解散房间
             MessageManager.Instance.Action_MSG_S2C_Player_Online_Change -= MSG_S2C_Player_Online_Change;//玩家上线或下线
             MessageManager.Instance.Action_MSG_S2C_RoomDisband -= MSG_S2C_RoomDisband;//房间解散
+            MessageManager.Instance.Action_MSG_TiRen -= Action_MSG_TiRen;
             MessageManager.Instance.Action_MSG_S2C_ChatVoice -= UpdateMSG_S2C_ChatVoice;
             MessageManager.Instance.Action_MSG_S2C_ChatString -= UpdateMSG_S2C_ChatString;
 
@@ -2050,6 +2052,19 @@ namespace BRIDEMEX
             User.Local.Clean();
             UIManager.GetInstance().HideWindow(windowID);
             UIManager.GetInstance().ShowWindow(WindowID.WindowID_MainMenu);
+        }
+
+        /// <summary>
+        /// Only the kicked player (ID) leaves to the main menu, as at the mahjong table.
+        /// </summary>
+        private void Action_MSG_TiRen(string ID)
+        {
+            if (User.Local.id == ID)
+            {
+                UIToast.Instance.SetText("您被房主踢出房间", 3);
+                UIManager.GetInstance().HideWindow(windowID);
+                UIManager.GetInstance().ShowWindow(WindowID.WindowID_MainMenu);
+            }
         }
 
         public override void HideWindow(Action action = null)
