@@ -84,6 +84,15 @@ public static class Program
             case "show":
                 Console.WriteLine(Show());
                 return true;
+            case "key":
+                if (parts.Length < 2 || !Enum.TryParse(parts[1], out KeyCode key))
+                {
+                    Console.WriteLine("no key named " + (parts.Length > 1 ? parts[1] : ""));
+                    return true;
+                }
+                // Held down for the next frame only, as a key press is.
+                Input.SetKeyDown(key);
+                return true;
             case "click":
             case "press":
             case "release":
@@ -95,7 +104,7 @@ public static class Program
                 }
                 break;
             default:
-                Console.WriteLine("commands: click NAME, press NAME, release NAME, type NAME TEXT, show, quit");
+                Console.WriteLine("commands: click NAME, press NAME, release NAME, type NAME TEXT, key NAME, show, quit");
                 return true;
         }
         if (parts[0] == "click")

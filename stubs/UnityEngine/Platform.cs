@@ -1,5 +1,5 @@
-// Stand-in for Unity's player services: Application, PlayerPrefs (a JSON file), Screen, SystemInfo,
-// Input (keys/touches set by a caller, location from UNITY_LOCATION), Time, Debug, Resources.
+// Stand-in for Unity's player services: Application (platform from UNITY_PLATFORM), PlayerPrefs (a JSON file),
+// Screen, SystemInfo, Input (keys/touches set by a caller, location from UNITY_LOCATION), Time, Debug, Resources.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,7 +41,15 @@ namespace UnityEngine
 
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        /// <summary>The RuntimePlatform named by UNITY_PLATFORM (e.g. Android); unset, a desktop player.</summary>
+        public static RuntimePlatform platform
+        {
+            get
+            {
+                string name = Environment.GetEnvironmentVariable("UNITY_PLATFORM");
+                return string.IsNullOrEmpty(name) ? RuntimePlatform.LinuxPlayer : Enum.Parse<RuntimePlatform>(name);
+            }
+        }
 
         public static int targetFrameRate { get; set; } = -1;
 

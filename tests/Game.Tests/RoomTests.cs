@@ -1,5 +1,4 @@
 using LitJson;
-using TinyFrameWork;
 using UnityEngine;
 using Xunit;
 
@@ -251,17 +250,29 @@ public class RoomTests
         Assert.False(MessageManager.Instance.IsShowSameIP);
     }
 
-    [Fact]
-    public void TheQuitPromptStaysOrQuits()
+    [Theory]
+    [InlineData("cancelButton", false)]
+    [InlineData("okButton", true)]
+    public void OnAndroidTheBackKeysQuitPromptStaysOrQuitsAndHomeQuits(string button, bool quits)
     {
-        using var game = InLobby();
-        UIManager.GetInstance().ShowWindow(WindowID.WindowID_UITuiChu);
-        Assert.Contains("textLabel: \"确定要退出游戏吗？\"", game.Show());
-        game.Type("click cancelButton");
-        Assert.DoesNotContain("[UITuiChu", game.Show());
-        Assert.False(Engine.QuitRequested);
-        UIManager.GetInstance().ShowWindow(WindowID.WindowID_UITuiChu);
-        game.Type("click okButton");
-        Assert.True(Engine.QuitRequested);
+        System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+        try
+        {
+            using var game = InLobby();
+            game.Type("key Escape");
+            Assert.Contains("textLabel: \"确定要退出游戏吗？\"", game.Show());
+            game.Type("click " + button);
+            Assert.Equal(quits, Engine.QuitRequested);
+            if (!quits)
+            {
+                Assert.DoesNotContain("[UITuiChu", game.Show());
+                game.Type("key Home");
+                Assert.True(Engine.QuitRequested);
+            }
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
+        }
     }
 }
