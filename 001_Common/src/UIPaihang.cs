@@ -31,12 +31,15 @@ public class UIPaihang : UIBaseWindow
         base.ShowWindow();
         MessageManager.Instance.Action_MSG_S2C_Leaderboards -= FillList;
         MessageManager.Instance.Action_MSG_S2C_Leaderboards += FillList;
+        MessageManager.Instance.Action_MSG_S2C_Rank -= FillList;
+        MessageManager.Instance.Action_MSG_S2C_Rank += FillList;
         FillList();
     }
 
     public override void HideWindow(Action onComplete = null)
     {
         MessageManager.Instance.Action_MSG_S2C_Leaderboards -= FillList;
+        MessageManager.Instance.Action_MSG_S2C_Rank -= FillList;
         base.HideWindow(onComplete);
     }
 

@@ -49,7 +49,8 @@ public class LobbyTests
         Assert.DoesNotContain("bob", game.Show());
         game.Type("click worldButton");
         game.Expect(1557);
-        Sees(game, "WeixinNameLabel: \"bob\"");
+        game.Server("{\"mid\":5653,\"ranks\":[{\"userID\":\"10006\",\"img\":\"\",\"nickname\":\"fay\",\"rank\":0,\"score\":777}]}");
+        Sees(game, "WeixinNameLabel: \"fay\"");
     }
 
     [Fact]
