@@ -307,7 +307,7 @@ namespace BRIDEMEX
                     DZPuckCardItem = obj.GetComponent<DDZPuckCardItem>();
                     if (PuckCardList != null)
                     {
-                        if (PuckCardList.Count > i && PuckCardList[i].type != -1)//-1是已经打出
+                        if (PuckCardList.Count > i && PuckCardList[PuckCardList.Count - 1 - i].type != -1)//-1是已经打出
                         {
                             // Same vertical centering as the right hand: with 17 cards, y runs
                             // from -320 to 320.
