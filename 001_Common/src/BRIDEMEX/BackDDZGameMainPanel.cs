@@ -52,7 +52,7 @@ namespace BRIDEMEX
         /// </summary>
         private int[] counts = new int[7] { 00, 11, 14, 13, 13, 10, 12 };
         private float[] times = new float[7] { 0.00f, 0.50f, 0.50f, 0.50f, 0.50f, 0.50f, 0.50f };
-        private string[] names = new string[7] { string.Empty , "春天" , "飞机" , "连对" , "连对" , "炸弹" , "尾焰"};
+        private string[] names = new string[7] { string.Empty , "春天" , "飞机" , "连对" , "顺子" , "炸弹" , "尾焰"};
         private int sex = 1;
         private string topString = string.Empty;
 
