@@ -2029,6 +2029,7 @@ namespace BRIDEMEX
 
             Action_UpdateMoveHandCard -= Update_Action_UpdateMoveHandCard;
             Action_UpdateEndHandCard -= Update_Action_UpdateEndHandCard;
+            MessageManager.Instance.Action_S2C_RoomInfo -= Action_S2C_RoomInfo_My;
 
             base.DestroyWindow();
         }
@@ -2069,6 +2070,7 @@ namespace BRIDEMEX
 
         public override void HideWindow(Action action = null)
         {
+            MessageManager.Instance.Action_S2C_RoomInfo -= Action_S2C_RoomInfo_My;
             base.HideWindow(action);
         }
 
