@@ -102,6 +102,14 @@ public class ZjhTests
     }
 
     [Fact]
+    public void AtTheTopStakeRaiseStaysOffOnTheOwnTurn()
+    {
+        using var game = AtTurn(curBet: 10);
+        Assert.True(FennoDorMain.instance.Genzhu.isEnabled);
+        Assert.False(FennoDorMain.instance.Jiazhu.isEnabled);
+    }
+
+    [Fact]
     public void CompareSendsThePickedSeatsTableIndexAndShowsBothHandsAndLocksTheLocalLoser()
     {
         using var game = AtTurn(turn: 3, selfIndex: 3);

@@ -461,10 +461,14 @@ namespace BRIDEMEX
             }
             // Only the player whose turn it is gets call, raise, compare and fold. The look button
             // is left alone here, so it can stay usable out of turn. After the blanket enable, the
-            // round limits for look and compare are applied again.
+            // raise cap and the round limits for look and compare are applied again.
             if (User.Local.LocalUserSHRoom.curwhosTurn == PlayerSelf.tableIndex)
             {
                 SetWhosTurnsDisableButton(true);
+                if (User.Local.LocalUserSHRoom.roomZjhInfo.curBet >= 10)
+                {
+                    this.SetDisableButton(Jiazhu, false);
+                }
                 if (Room.roomZjhInfo.curLun < Room.hsRoomSetting.menNum)
                 {
                     this.SetDisableButton(Kanpai, false);
