@@ -1970,7 +1970,7 @@ namespace BRIDEMEX
 				this.IsClickTing = true;
 				this.ClearDothings();
 				this.SendStateToSer(DoSkillType.Ting, 0);
-				this.updateCard.SetMyHandCard(User.Local.LocalUserSHRoom.GetSelfPlayer().cards, User.Local.LocalUserSHRoom.GetSelfPlayer().lastInCard, true);
+				base.StartCoroutine(this.updateCard.SetMyHandCard(User.Local.LocalUserSHRoom.GetSelfPlayer().cards, User.Local.LocalUserSHRoom.GetSelfPlayer().lastInCard, true));
 			};
 			this.ChiSprite = GameUtility.FindDeepChild(base.gameObject, "NormalGame/UserCardPanel/Bottom/UIPannelHu/chisprite");
 			UIEventListener.Get(this.ChiSprite.gameObject).onClick = delegate(GameObject a)
@@ -2813,6 +2813,19 @@ namespace BRIDEMEX
 			MessageManager.Instance.Action_MSG_FanHun -= this.Action_MSG_FanHun;
 			MessageManager.Instance.Action_MSG_S2C_DoSkill -= this.ShowDoThings;
 			MessageManager.Instance.Action_MSG_S2C_RoomDisband -= this.MSG_S2C_RoomDisband;
+			MessageManager.Instance.Action_Show_ChiAndGuo -= this.UpdateShowChiMy;
+			MessageManager.Instance.Action_MSG_S2C_FindHuaPai -= this.ShowBuHua;
+			MessageManager.Instance.Action_MSG_S2C_RandomSieve -= this.Action_RandomSieve;
+			MessageManager.Instance.Action_MSG_S2C_ShowJiaBei -= this.Action_MyMSG_S2C_ShowJiaBei;
+			MessageManager.Instance.Action_MSG_S2C_JiaBei -= this.Action_MSG_S2C_JiaBei;
+			MessageManager.Instance.Action_MSG_S2C_JinPai -= this.Action_MSG_S2C_KaiJin;
+			MessageManager.Instance.Action_MSG_S2C_TggGameOver -= this.Action_MSG_S2C_TggGameOver;
+			MMOGameSocket.Instance.OnConnectUpdatePing -= this.updatePing;
+			MessageManager.Instance.Action_MSG_S2C_Match_RoundEnd -= this.UpdateAction_MSG_S2C_Match_RoundEnd;
+			MessageManager.Instance.Action_MSG_S2C_Match_Result -= this.UpdateAction_MSG_S2C_Match_Result;
+			MessageManager.Instance.Action_MSG_S2C_Match_EnterRoom -= this.Update_MSG_S2C_Match_EnterRoom;
+			MessageManager.Instance.Action_MSG_S2C_Match_Info -= this.Update_Action_MSG_S2C_Match_Info;
+			MessageManager.Instance.Action_S2C_RoomInfo -= this.Action_S2C_RoomInfo_My;
 			base.DestroyWindow();
 		}
 
