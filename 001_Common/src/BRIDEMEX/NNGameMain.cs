@@ -860,6 +860,10 @@ namespace BRIDEMEX
 
         private void Action_MSG_S2C_BiPai(string userId, string oppoUserId, string winUser)
         {
+            if (User.Local.LocalUserSHRoom.roomType != 3)
+            {
+                return;
+            }
             UIManager.GetInstance().HideWindow(WindowID.WindowID_UIBipai);
             uiBipai = UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIBipai) as UIBipai;
             uiBipai.InitUIBipaiData(userId, oppoUserId, winUser);
@@ -1890,6 +1894,16 @@ namespace BRIDEMEX
 
             MessageManager.Instance.Action_MSG_S2C_RoomZjhInfo -= Action_MSG_S2C_RoomZjhInfo;
             MessageManager.Instance.Action_MSG_S2C_BiPai -= Action_MSG_S2C_BiPai;
+
+            MessageManager.Instance.Action_MSG_S2C_Nn_QiangZhuang -= Action_MSG_S2C_Nn_QiangZhuang;
+            MessageManager.Instance.Action_MSG_S2C_DdzQiangDizhu -= Action_MSG_S2C_DdzQiangDizhu;
+            MessageManager.Instance.Action_MSG_S2C_Nn_ShowZhuang -= Action_MSG_S2C_Nn_ShowZhuang;
+            MessageManager.Instance.Action_MSG_S2C_Nn_StartBet -= Action_MSG_S2C_Nn_StartBet;
+            MessageManager.Instance.Action_S2C_Niu_Bet -= Action_S2C_Niu_Bet;
+            MessageManager.Instance.Action_MSG_S2C_NN_GAME_END -= Action_MSG_S2C_NN_GAME_END;
+            MessageManager.Instance.Action_MSG_S2C_NN_ALL_END -= Action_MSG_S2C_NN_ALL_END;
+            MessageManager.Instance.Action_MSG_S2C_ShowNiu -= Action_MSG_S2C_ShowNiu;
+            MessageManager.Instance.Action_S2C_StartShow -= Action_S2C_StartShow;
             base.DestroyWindow();
         }
 
