@@ -4109,7 +4109,7 @@ namespace BRIDEMEX
                     lastIncard = ListCard[ListCard.Count - 1];
                     if (ListCard != null && ListCard.Count != 0)
                     {
-                        for (int i = 0; i < MyInCar_Prefab.Count; i++)
+                        for (int i = 0; i < MyInCar_Prefab.Count && i < ListCard.Count; i++)
                         {
 
                             card = ListCard[i];
