@@ -163,6 +163,14 @@ public class ZjhTests
     }
 
     [Fact]
+    public void AHandEndWithoutTheOtherSeatsHandsStillShowsTheResult()
+    {
+        using var game = AtTurn();
+        game.Server("{\"mid\":5668,\"winUserId\":\"10001\",\"myhand\":" + Kings + "}");
+        game.Until(() => game.Show().Contains("[UIxiaojujieshu WindowID_UIxiaojujieshuzjh]"), "no hand result", 60);
+    }
+
+    [Fact]
     public void OutOfTurnOnlyLookIsSent()
     {
         using var game = AtTurn(turn: 1);

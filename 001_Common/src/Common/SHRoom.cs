@@ -342,8 +342,8 @@ namespace Common
                     bings.Add (card);
                 }
                 this.MyEndPuckCards = bings;
+                Debuger.Log ("MyEndPuckCards.Count  拼三张手牌张数：============" + this.MyEndPuckCards.Count); 
             }
-            Debuger.Log ("MyEndPuckCards.Count  拼三张手牌张数：============" + this.MyEndPuckCards.Count); 
         }
 
         public void LoadZJHendhand0PuckCard(JsonData jsonData)
@@ -362,8 +362,8 @@ namespace Common
                     bings.Add (card);
                 }
                 this.hand0EndPuckCards = bings;
+                Debuger.Log ("hand0EndPuckCards.Count拼三张手牌张数：============" + this.hand0EndPuckCards.Count); 
             }
-            Debuger.Log ("hand0EndPuckCards.Count拼三张手牌张数：============" + this.hand0EndPuckCards.Count); 
         }
 
         public void LoadZJHendhand1PuckCard(JsonData jsonData)
@@ -382,8 +382,8 @@ namespace Common
                     bings.Add (card);
                 }
                 this.hand1EndPuckCards = bings;
+                Debuger.Log ("hand1EndPuckCards.Count拼三张手牌张数：============" + this.hand1EndPuckCards.Count); 
             }
-            Debuger.Log ("hand1EndPuckCards.Count拼三张手牌张数：============" + this.hand1EndPuckCards.Count); 
         }
 
         public void LoadZJHendhand2PuckCard(JsonData jsonData)
@@ -793,8 +793,8 @@ namespace Common
                 this.lastOutUserId = (String)jsonData ["lastOutUserId"];
             }
             if (jsonData.HasValue ("lastOutCard")) {
-                Debuger.LogError ("jsonData[lastOutCard].ToString()========" + jsonData ["lastOutCard"].ToString ());
-                if (jsonData ["lastOutCard"] != null || !"null".Equals (jsonData ["lastOutCard"].ToString ())) {
+                Debuger.LogError ("jsonData[lastOutCard].ToString()========" + jsonData ["lastOutCard"]);
+                if (jsonData ["lastOutCard"] != null && !"null".Equals (jsonData ["lastOutCard"].ToString ())) {
                     // ClearDDZRoomData sets lastOutCard to null, so it is recreated here before
                     // Load is called on it.
                     if (this.lastOutCard == null) {
