@@ -675,7 +675,8 @@ public class LoadPlayer : MonoBehaviour
 		{
 			if (this.m_player.tableIndex == WhosTurns)
 			{
-				base.StartCoroutine(this.UpdataDaojishi(true));
+				base.StopCoroutine("UpdataDaojishi");
+				base.StartCoroutine("UpdataDaojishi", true);
 			}
 			else
 			{
@@ -712,8 +713,8 @@ public class LoadPlayer : MonoBehaviour
 
 	/// <summary>
 	/// The fill drops 0.01 every 0.1 s, so a full sweep takes about 10 s, then refills and loops
-	/// forever. It is started with an IEnumerator, so only StopAllCoroutines or deactivation ends
-	/// it.
+	/// forever. It is started by name, so UpdateDaojishiState stops it by name before starting it
+	/// again.
 	/// </summary>
 	private IEnumerator UpdataDaojishi(bool isStart)
 	{
@@ -799,12 +800,10 @@ public class LoadPlayer : MonoBehaviour
 							this.ChatSpriteBiaoqing.gameObject.SetActive(true);
 							this.ChatSpriteString.gameObject.SetActive(false);
 							Debuger.Log("str=======================" + text2);
-							// StopAllCoroutines halts every coroutine on this component, not just
-							// chat ones: the turn countdown, the fill timer, the alarm blink and
-							// any gift animation. Their visuals stay in whatever state they were
-							// in.
-							base.StopAllCoroutines();
-							base.StartCoroutine(this.UpdataWIFI(text2));
+							// Only the previous emote animation is stopped, so the other
+							// coroutines on this component keep running.
+							base.StopCoroutine("UpdataWIFI");
+							base.StartCoroutine("UpdataWIFI", text2);
 							this.ChatSpriteString.width = 0;
 							return;
 						}
@@ -817,7 +816,8 @@ public class LoadPlayer : MonoBehaviour
 				}
 				else if (text.IndexOf("yunyin") > -1 && text.IndexOf("end") > -1)
 				{
-					base.StopAllCoroutines();
+					base.StopCoroutine("UpdataWIFI");
+					base.StopCoroutine("IEnumeratorChatSpriteString");
 					base.StartCoroutine("IEnumeratorChatSpriteString");
 					if (chartdata.Length > 9)
 					{

@@ -17,13 +17,18 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo m = Engine.FindMessage(GetType(), methodName, null);
+            return StartCoroutine(methodName, null);
+        }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            MethodInfo m = Engine.FindMessage(GetType(), methodName, value);
             if (m == null)
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            return StartCoroutine(Engine.Call(this, m, null) as IEnumerator, methodName);
+            return StartCoroutine(Engine.Call(this, m, value == null ? null : new[] { value }) as IEnumerator, methodName);
         }
 
         private Coroutine StartCoroutine(IEnumerator routine, string methodName)
