@@ -70,6 +70,7 @@ public class LoadPlayer_niuniu : MonoBehaviour
 	};
 	private int mgiftid;
 	private TweenPosition LiWuDongHuaTweenPosition;
+	private Coroutine daojishiCoroutine;
 	private void Start()
 	{
 	}
@@ -513,8 +514,12 @@ public class LoadPlayer_niuniu : MonoBehaviour
 		{
 			if (this.m_player.tableIndex == WhosTurns)
 			{
-				// Each call starts another countdown without stopping the one already running.
-				base.StartCoroutine(this.UpdataDaojishi(true));
+				// Each call stops the countdown already running before starting a new one.
+				if (this.daojishiCoroutine != null)
+				{
+					base.StopCoroutine(this.daojishiCoroutine);
+				}
+				this.daojishiCoroutine = base.StartCoroutine(this.UpdataDaojishi(true));
 			}
 			else
 			{
@@ -649,10 +654,11 @@ public class LoadPlayer_niuniu : MonoBehaviour
 							this.ChatSpriteBiaoqing.gameObject.SetActive(true);
 							this.ChatSpriteString.gameObject.SetActive(false);
 							Debuger.Log("str=======================" + text2);
-							// Stops every coroutine on this seat, including a running turn
-							// countdown and gift frame loop, not only earlier chat animations.
-							base.StopAllCoroutines();
-							base.StartCoroutine(this.UpdataWIFI(text2));
+							// Stops only earlier chat animations on this seat; the turn
+							// countdown and gift frame loop keep running.
+							base.StopCoroutine("UpdataWIFI");
+							base.StopCoroutine("IEnumeratorChatSpriteString");
+							base.StartCoroutine("UpdataWIFI", text2);
 							this.ChatSpriteString.width = 0;
 							return;
 						}
@@ -664,7 +670,8 @@ public class LoadPlayer_niuniu : MonoBehaviour
 				{
 					if (text.IndexOf("yunyin") > -1 && text.IndexOf("end") > -1)
 					{
-						base.StopAllCoroutines();
+						base.StopCoroutine("UpdataWIFI");
+						base.StopCoroutine("IEnumeratorChatSpriteString");
 						// Started by name so the bubble hides after 5 seconds; the hide coroutine
 						// runs for every chat kind.
 						base.StartCoroutine("IEnumeratorChatSpriteString");
