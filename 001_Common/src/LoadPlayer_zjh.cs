@@ -367,7 +367,8 @@ public class LoadPlayer_zjh : MonoBehaviour
         if (m_player!=null)
         if (m_player.tableIndex==WhosTurns)
         {
-                base.StartCoroutine(this.UpdataDaojishi(true));
+                base.StopCoroutine("UpdataDaojishi");
+                base.StartCoroutine("UpdataDaojishi", true);
         }
         else
         {
@@ -498,10 +499,9 @@ public class LoadPlayer_zjh : MonoBehaviour
                             ChatSpriteBiaoqing.gameObject.SetActive(true);
                             ChatSpriteString.gameObject.SetActive(false);
                             Debuger.Log("str======================="+mstr);
-                            // This also stops any countdown or score-change coroutine running on
-                            // this component, not only an earlier emoticon.
-                            base.StopAllCoroutines();
-                            base.StartCoroutine(UpdataWIFI(mstr));
+                            // This stops an earlier emoticon still playing on this component.
+                            base.StopCoroutine("UpdataWIFI");
+                            base.StartCoroutine("UpdataWIFI", mstr);
                             ChatSpriteString.width = 0;
                         }
                         else
@@ -513,7 +513,8 @@ public class LoadPlayer_zjh : MonoBehaviour
                 }
                 else if (str.IndexOf("yunyin") > -1 && str.IndexOf("end") > -1)
                 {
-                    base.StopAllCoroutines();
+                    base.StopCoroutine("UpdataWIFI");
+                    base.StopCoroutine("IEnumeratorChatSpriteString");
 
                     base.StartCoroutine("IEnumeratorChatSpriteString");
                     if (chartdata.Length > 9)
