@@ -279,7 +279,7 @@ public class MMOGameSocket : MonoBehaviour
 
     void ConnectCallback(IAsyncResult ar)
     {
-        m_NotifyConnectOK = true;
+        m_NotifyConnectOK = ((Socket)ar.AsyncState).Connected;
     }
     public void CloseAndJoin()
     {
@@ -554,7 +554,7 @@ public class MMOGameSocket : MonoBehaviour
                     HeaderSize = 4;
                 if (m_ReceiveMS.Length > HeaderSize)
                 {
-                    while (true)
+                    while (m_ReceiveMS.Length >= HeaderSize)
                     {
                         m_ReceiveMS.Position = 0;
                         Int32 messageLen = m_ReceiveMS.ReadInt();

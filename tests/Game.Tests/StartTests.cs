@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -87,5 +92,64 @@ public class StartTests
         game.Server("{\"mid\":4361}");
         game.Expect(1556);
         Assert.Contains("[Loading", game.Show());
+    }
+
+    static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            Engine.RunFrame(1f / 30f);
+            Thread.Sleep(5);
+        }
+    }
+
+    [Fact]
+    public void ARefusedConnectIsNotReportedAsMade()
+    {
+        Engine.Reset();
+        var closed = new TcpListener(IPAddress.Parse(Session.Host), 0);
+        closed.Start();
+        closed.Stop();
+        bool made = false;
+        MMOGameSocket.Instance.OnConnect = ok => made |= ok;
+        MMOGameSocket.Instance.BeginConnectServer(Session.Host, ((IPEndPoint)closed.LocalEndpoint).Port);
+        Frames(10);
+        Assert.False(made);
+        Engine.Reset();
+    }
+
+    [Fact]
+    public void AReadEndingInsideTheNextLengthWaitsForTheRestOfThatMessage()
+    {
+        Engine.Reset();
+        EventDispatcher.Instance.ClearEvents();
+        var listener = new TcpListener(IPAddress.Parse(Session.Host), 0);
+        listener.Start();
+        string[] sent = { "{\"mid\":4356,\"msg\":\"a\"}", "{\"mid\":4356,\"msg\":\"" + new string('b', 234) + "\"}" };
+        var got = new List<string>();
+        EventDispatcher.Instance.AddEventListener(4356, (id, buffer) => got.Add(Encoding.UTF8.GetString(buffer)));
+        MMOGameSocket.Instance.BeginConnectServer(Session.Host, ((IPEndPoint)listener.LocalEndpoint).Port);
+        using (TcpClient peer = listener.AcceptTcpClient())
+        {
+            // The second message's length (1 + 255) has a low byte of 0, and the first read ends after it.
+            var bytes = new List<byte>();
+            foreach (string json in sent)
+            {
+                byte[] payload = Encoding.UTF8.GetBytes(json);
+                bytes.AddRange(System.BitConverter.GetBytes(payload.Length + 1));
+                bytes.Add(0);
+                bytes.AddRange(payload);
+            }
+            int split = 4 + 1 + sent[0].Length + 1;
+            peer.GetStream().Write(bytes.ToArray(), 0, split);
+            Thread.Sleep(200);
+            peer.GetStream().Write(bytes.ToArray(), split, bytes.Count - split);
+            Thread.Sleep(200);
+            Frames(5);
+        }
+        listener.Stop();
+        MMOGameSocket.Instance.CloseAndJoin();
+        Engine.Reset();
+        Assert.Equal(sent, got);
     }
 }
