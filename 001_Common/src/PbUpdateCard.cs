@@ -178,7 +178,7 @@ public class PbUpdateCard : MonoBehaviour {
                     temp.RemoveAt(RemoveId);
                     // The new card takes over the running count of the entry it replaces. Three
                     // equal tiles give 1, then 2, then 3.
-                    card.SameNum = card.SameNum + n;
+                    card.SameNum = n + 1;
                     temp.Add(card);
                 }
              
@@ -334,7 +334,7 @@ public class PbUpdateCard : MonoBehaviour {
     /// steps.
     /// </summary>
     public void UpdateRightHand(List<Card> ListCard, Card LastCard = null) {
-        Debuger.Log("右边的牌数量为：" + ListCard.Count);
+        Debuger.Log("右边的牌数量为：" + (ListCard == null ? 0 : ListCard.Count));
         if (ListCard == null || ListCard.Count == 0)
         {
             
@@ -418,6 +418,7 @@ public class PbUpdateCard : MonoBehaviour {
     /// Lays out the top seat's hand left to right from x=-323, 56 units apart, at 0.8 scale.
     /// </summary>
     public void UpdateTopHand(List<Card> ListCard, Card LastCard = null) {
+        if (ListCard == null) return;
         int cout = ListCard.Count;
         int prefabNum = TopInCar_Prefab.Count;
         if (LastCard != null) {
@@ -607,6 +608,7 @@ public class PbUpdateCard : MonoBehaviour {
     /// has grown since the last call, which BottomCardCount tracks.
     /// </summary>
     public void UpdateBottomOut(List<Card> ListCard) {
+        if (ListCard == null) return;
         int cout = ListCard.Count;
         int prefabNum = BottomOut_Prefab.Count;
         int currentNum = BottomOutCardList.Count;
@@ -682,6 +684,7 @@ public class PbUpdateCard : MonoBehaviour {
     /// left.
     /// </summary>
     public void UpdateLeftOut(List<Card> ListCard) {
+        if (ListCard == null) return;
       
         int cout = ListCard.Count;
         int prefabNum = LeftOut_Prefab.Count;
@@ -758,6 +761,7 @@ public class PbUpdateCard : MonoBehaviour {
     /// new column 50 units to the right.
     /// </summary>
     public void UpdateRightOut(List<Card> ListCard) {
+        if (ListCard == null) return;
         int cout = ListCard.Count;
         int prefabNum = RightOut_Prefab.Count;
         int currentNum = RightOutCardList.Count;
@@ -828,6 +832,7 @@ public class PbUpdateCard : MonoBehaviour {
     /// </summary>
     public void UpdateTopOut(List<Card> ListCard)
     {
+        if (ListCard == null) return;
         int cout = ListCard.Count;
         int prefabNum = TopOut_Prefab.Count;
         int currentNum = TopOutCardList.Count;

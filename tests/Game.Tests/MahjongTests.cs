@@ -229,6 +229,8 @@ public class MahjongTests
     {
         List<Card> sorted = Rules().sortCard(Cards(0, 1, 0, 1, 0, 2, 0, 1));
         Assert.Equal(new[] { 3, 1 }, sorted.Select(c => c.SameNum));
+        PbUpdateCard replay = new GameObject("replay").AddComponent<PbUpdateCard>();
+        Assert.Equal(3, replay.sortCard(Cards(0, 1, 0, 1, 0, 1)).Single().SameNum);
     }
 
     [Theory]
