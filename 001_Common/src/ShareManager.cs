@@ -120,15 +120,19 @@ public class ShareManager : MonoBehaviour
 
     public void CaptureWeChatMoments()
     {
-        // The coroutine has not yet written the file when the share below is sent, so the image
-        // shared may be the previous capture.
-        StartCoroutine(GetCapture());
+        // The share is sent once the coroutine has written the file.
         ShareContent content = new ShareContent();
 
         content.SetText("快来挑战我吧！");
         content.SetShareType((int)ContentType.Image);
         content.SetImagePath(Application.persistentDataPath + "/Shot4Share.jpg");
-        ssdk.ShareContent(PlatformType.WeChat, content);
+        StartCoroutine(ShareAfterCapture(PlatformType.WeChatMoments, content));
+    }
+
+    private IEnumerator ShareAfterCapture(PlatformType platform, ShareContent content)
+    {
+        yield return StartCoroutine(GetCapture());
+        ssdk.ShareContent(platform, content);
     }
     public void GetSimpleLocalStorage()
     {
@@ -161,13 +165,12 @@ public class ShareManager : MonoBehaviour
 
     public void CaptureWeChat()
     {
-        StartCoroutine(GetCapture());
         ShareContent content = new ShareContent();
 
         content.SetText("快来挑战我吧！");
         content.SetShareType((int)ContentType.Image);
         content.SetImagePath(Application.persistentDataPath + "/Shot4Share.jpg");
-        ssdk.ShareContent(PlatformType.WeChat, content);
+        StartCoroutine(ShareAfterCapture(PlatformType.WeChat, content));
     }
 
    

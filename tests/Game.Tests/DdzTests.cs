@@ -204,6 +204,8 @@ public class DdzTests
         game.Until(() => game.Show().Contains("[DDZPaijujieshu"), "no final result");
         Assert.Contains("PaijujieshuItem2/Labelname: \"player3\"", game.Show());
         Assert.Contains("PaijujieshuItem0/LabelidScore: \"-4\"", game.Show());
+        game.Type("click UIfenxiang");
+        Assert.Equal(2, (int)game.Expect(1558)["type"]);
         game.Type("click UIquxiao");
         game.Expect(822);
         game.Until(() => game.Show().StartsWith("[MainMenu"), "not back in the lobby");
