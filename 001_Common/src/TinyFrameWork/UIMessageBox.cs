@@ -67,6 +67,8 @@ public class UIMessageBox : UIBaseWindow
         // IsLock is set true on both show and hide.
         IsLock = true;
         NGUITools.SetActive(gameObject, false);
+        if (onComplete != null)
+            onComplete();
     }
 
     public virtual void SetCenterBtnCallBack(UIEventListener.VoidDelegate callBack)
