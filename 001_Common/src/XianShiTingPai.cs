@@ -12,6 +12,7 @@ public class XianShiTingPai : MonoBehaviour
 	public GameObject uilabel;          //可胡牌的特殊标志预设物体
 	public Transform  gridtran;         //可胡的显示牌的grid
 	public UISprite   bgsprite;         //可显示列表的背景板对象
+	private GameObject anyTileLabel;    //上次显示的听任意牌标志
 
 
 	//添加卡牌
@@ -39,6 +40,11 @@ public class XianShiTingPai : MonoBehaviour
 		// Depth 100 keeps the grid panel drawn above the normal table panels.
 		gridtran.GetComponent<UIPanel>().depth = 100;
 		//清楚原来的牌
+		if (anyTileLabel != null)
+		{
+			Destroy(anyTileLabel);
+			anyTileLabel = null;
+		}
 		for (int i = gridtran.childCount - 1; i >= 0; i--)
 		{
 			// Children are destroyed from the last index down so removing one does not shift the
@@ -66,6 +72,7 @@ public class XianShiTingPai : MonoBehaviour
                     
                     //如果list大于20直接显示听任意牌，设置对象及赋值初始化赋值
                     GameObject tingpaicardlabel = Instantiate(uilabel);
+                    anyTileLabel = tingpaicardlabel;
                     tingpaicardlabel.transform.SetParent(bgsprite.transform);
                     tingpaicardlabel.SetActive(true);
                     tingpaicardlabel.transform.localPosition = Vector2.zero;
@@ -174,9 +181,8 @@ public class XianShiTingPai : MonoBehaviour
                 }
                 else
                 {
-                    // For more than one group of four, the centred case adds weizhi.x again on top
-                    // of weizhi.
-                    transform.position = weizhi + new Vector2(weizhi.x, 0.1f * b);
+                    // For more than one group of four, the centred case only raises weizhi.
+                    transform.position = weizhi + new Vector2(0, 0.1f * b);
                 }
 
             }
