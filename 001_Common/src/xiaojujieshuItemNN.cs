@@ -62,8 +62,9 @@ public class xiaojujieshuItemNN : MonoBehaviour
             LabelName.text = player.nickName;
             LabelID.text = "ID:" + player.userId;
 
-            // Each miss clears nnJuEnd before the next step, so a non-empty list leaves either the
+            // Each miss clears nnJuEnd before the next step, so the search leaves either the
             // match or null.
+            nnJuEnd = null;
             for (int i = 0; i < User.Local.LocalUserSHRoom.userNnJuEndList.Count; i++)
             {
                 nnJuEnd = User.Local.LocalUserSHRoom.userNnJuEndList[i];
@@ -74,11 +75,18 @@ public class xiaojujieshuItemNN : MonoBehaviour
                 nnJuEnd = null;
             }
             // SetNiuNiuNum reads the nnJuEnd field, so it must run after the search above.
-            LabelSorce.text = nnJuEnd.winScore.ToString();
-            SetNiuNiuNum();
+            LabelSorce.text = nnJuEnd != null ? nnJuEnd.winScore.ToString() : string.Empty;
+            if (nnJuEnd != null)
+            {
+                SetNiuNiuNum();
+            }
+            else
+            {
+                NiuNiuNum.spriteName = string.Empty;
+            }
 
             // Null cards show five empty slots. Otherwise cards needs at least five entries.
-            if (nnJuEnd.cards != null)
+            if (nnJuEnd != null && nnJuEnd.cards != null)
 	        {		 
                 PackCard0.InitCard(nnJuEnd.cards[0], 5);
                 PackCard1.InitCard(nnJuEnd.cards[1], 5);
