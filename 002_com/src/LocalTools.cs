@@ -186,14 +186,15 @@ public class LocalTools
     }
 
     /// <summary>
-    /// Writes val straight to the file but leaves the in-memory list unchanged, so Select returns
-    /// the old rows until the file is loaded again.
+    /// Writes val straight to the file and replaces the in-memory list with the rows parsed from
+    /// val.
     /// </summary>
     static void AddALL(String path, String val)
     {
         if (data.ContainsKey(path))
         {
             File.WriteAllBytes(Util.persistentDataPath + "cm/" + path, BufferManager.Encode(Encoding.UTF8.GetBytes(val)));
+            data[path] = getJsonList(val);
         }
     }
 }

@@ -140,6 +140,7 @@ public class ComLibraryTests : EmailInterFace, FriendInterFace, ShopInterFace, S
         Assert.Equal("bea", LocalTools.Select("t.db").Single().data["name"]);
         LocalTools.SaveYinQing("t.db", 4, "[{\"z\":1}]", null, null);
         Assert.Equal("[{\"z\":1}]", Text(cm + "t.db"));
+        Assert.Equal(1L, LocalTools.Select("t.db").Single().data["z"]);
         LocalTools.data.Remove("t.db");
 
         ConfigToolsManager.Init(cm);
