@@ -18,6 +18,7 @@ namespace ixranix.Scripts.Lib.Manager {
         /// again later to get them.
         /// </summary>
         public byte[] SetImage(string url) {
+            lock (array) {
             if (array.ContainsKey(url)) {
                 return array[url];
             }else {
@@ -26,14 +27,17 @@ namespace ixranix.Scripts.Lib.Manager {
                         byte[] data = client.DownloadData(o.ToString());
                         // Another download of the same url may finish first, and Add would throw
                         // on the duplicate key.
-                        if (array.ContainsKey(url)) {
-                            array[url] = data;
-                        }
-                        else {
-                            array.Add(url, data);
+                        lock (array) {
+                            if (array.ContainsKey(url)) {
+                                array[url] = data;
+                            }
+                            else {
+                                array.Add(url, data);
+                            }
                         }
                 }, url);
                 return null;
+            }
             }
         }
     }
