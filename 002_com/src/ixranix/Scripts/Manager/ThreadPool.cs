@@ -27,6 +27,10 @@ namespace ixranix.Scripts.Manager {
             m.threadId = getThread;
             ParameterizedThreadStart start=new ParameterizedThreadStart(Action);
             Thread thread=new Thread(start);
+            m.thread = thread;
+            lock (this.data) {
+                this.data[m.threadId] = m;
+            }
             // Action reads the "call" and "data" keys back from this table, so the names must
             // match.
             thread.Start(table);
