@@ -82,7 +82,7 @@ namespace BRIDEMEX
         /// Sprite name prefixes for the frame animations. The frame number is appended, so prefix +
         /// 1..counts[id] must exist in the atlas.
         /// </summary>
-        private string[] names = new string[] { "", "春天", "飞机", "连对", "连对", "炸弹", "尾焰" };
+        private string[] names = new string[] { "", "春天", "飞机", "连对", "顺子", "炸弹", "尾焰" };
         /// <summary>
         /// Cards in the local hand that can beat the last hand played. This is recomputed whenever
         /// it becomes the local player's turn to follow.
