@@ -294,13 +294,13 @@ public class MessageManager : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.S))
         {
             DateTime now3 = DateTime.Now; 
-            Debuger.LogError((object)string.Format("{0:d}", now3));
+            Debuger.LogError(string.Format("{0:d}", now3));
         }
 
         if (Input.GetKeyDown(KeyCode.A))
         {
             DateTime now2 = DateTime.Now;
-            Debuger.LogError((object)(now2.ToString() + "\n" + now2.ToFileTime().ToString() + "\n" + now2.ToFileTimeUtc().ToString() + "\n" + now2.ToLocalTime().ToString() + "\n" + now2.ToLongDateString().ToString() + "\n" + now2.ToLongTimeString().ToString() + "\n" + now2.ToOADate().ToString() + "\n" + now2.ToShortDateString().ToString() + "\n" + now2.ToShortTimeString().ToString() + "\n" + now2.ToUniversalTime().ToString() + "\n" + now2.Year.ToString() + "\n" + now2.Date.ToString() + "\n" + now2.DayOfWeek.ToString() + "\n" + now2.DayOfYear.ToString() + "\n" + now2.Hour.ToString() + "\n" + now2.Millisecond.ToString() + "\n" + now2.Minute.ToString() + "\n" + now2.Month.ToString() + "\n" + now2.Second.ToString() + "\n" + now2.Ticks.ToString() + "\n" + now2.TimeOfDay.ToString() + "\n" + now2.ToString() + "\n" + now2.AddYears(1).ToString() + "\n" + now2.AddDays(1.1).ToString() + "\n" + now2.AddHours(1.1).ToString() + "\n" + now2.AddMilliseconds(1.1).ToString() + "\n" + now2.AddMonths(1).ToString() + "\n" + now2.AddSeconds(1.1).ToString() + "\n" + now2.AddMinutes(1.1).ToString() + "\n" + now2.AddTicks(1000L).ToString() + "\n" + now2.CompareTo(now2).ToString() + "\n" + now2.Equals(now2).ToString() + "\n" + now2.GetHashCode().ToString() + "\n" + ((object)now2).GetType().ToString() + "\n" + now2.GetTypeCode().ToString() + "\n" + string.Format("{0:d}", now2) + "\n" + string.Format("{0}", now2) + "\n" + string.Format("{0:f}", now2) + "\n" + string.Format("{0:F}", now2) + "\n" + string.Format("{0:g}", now2) + "\n" + string.Format("{0:G}", now2) + "\n" + string.Format("{0:M}", now2) + "\n" + string.Format("{0:R}", now2) + "\n" + string.Format("{0:s}", now2) + "\n" + string.Format("{0:t}", now2) + "\n" + string.Format("{0:T}", now2) + "\n" + string.Format("{0:u}", now2) + "\n" + string.Format("{0:U}", now2) + "\n" + string.Format("{0:Y}", now2) + "\n" + string.Format("{0}", now2) + "\n" + string.Format("{0:HH：mm：ss}", now2) + "\n" + string.Format("{0:yyyy年MM月dd日}", now2)));
+            Debuger.LogError(now2.ToString() + "\n" + now2.ToFileTime().ToString() + "\n" + now2.ToFileTimeUtc().ToString() + "\n" + now2.ToLocalTime().ToString() + "\n" + now2.ToLongDateString().ToString() + "\n" + now2.ToLongTimeString().ToString() + "\n" + now2.ToOADate().ToString() + "\n" + now2.ToShortDateString().ToString() + "\n" + now2.ToShortTimeString().ToString() + "\n" + now2.ToUniversalTime().ToString() + "\n" + now2.Year.ToString() + "\n" + now2.Date.ToString() + "\n" + now2.DayOfWeek.ToString() + "\n" + now2.DayOfYear.ToString() + "\n" + now2.Hour.ToString() + "\n" + now2.Millisecond.ToString() + "\n" + now2.Minute.ToString() + "\n" + now2.Month.ToString() + "\n" + now2.Second.ToString() + "\n" + now2.Ticks.ToString() + "\n" + now2.TimeOfDay.ToString() + "\n" + now2.ToString() + "\n" + now2.AddYears(1).ToString() + "\n" + now2.AddDays(1.1).ToString() + "\n" + now2.AddHours(1.1).ToString() + "\n" + now2.AddMilliseconds(1.1).ToString() + "\n" + now2.AddMonths(1).ToString() + "\n" + now2.AddSeconds(1.1).ToString() + "\n" + now2.AddMinutes(1.1).ToString() + "\n" + now2.AddTicks(1000L).ToString() + "\n" + now2.CompareTo(now2).ToString() + "\n" + now2.Equals(now2).ToString() + "\n" + now2.GetHashCode().ToString() + "\n" + now2.GetType().ToString() + "\n" + now2.GetTypeCode().ToString() + "\n" + string.Format("{0:d}", now2) + "\n" + string.Format("{0}", now2) + "\n" + string.Format("{0:f}", now2) + "\n" + string.Format("{0:F}", now2) + "\n" + string.Format("{0:g}", now2) + "\n" + string.Format("{0:G}", now2) + "\n" + string.Format("{0:M}", now2) + "\n" + string.Format("{0:R}", now2) + "\n" + string.Format("{0:s}", now2) + "\n" + string.Format("{0:t}", now2) + "\n" + string.Format("{0:T}", now2) + "\n" + string.Format("{0:u}", now2) + "\n" + string.Format("{0:U}", now2) + "\n" + string.Format("{0:Y}", now2) + "\n" + string.Format("{0}", now2) + "\n" + string.Format("{0:HH：mm：ss}", now2) + "\n" + string.Format("{0:yyyy年MM月dd日}", now2));
         }
 
     }
@@ -310,7 +310,7 @@ public class MessageManager : MonoBehaviour
 	/// </summary>
 	private IEnumerator InitializeGame()
 	{
-		yield return (object)WaitFor.Seconds(0.1f);
+		yield return WaitFor.Seconds(0.1f);
 		bool isConnectServer = ConnectLoginServer();
 		MMOGameSocket.Instance.OnConnectFail = new System.Action(OnConnectFail);
 		MMOGameSocket.Instance.OnConnect = new Action<bool>(OnConnect);
@@ -864,7 +864,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_Info(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_Info-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_Info-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.match_RoundEnd.Load(jsonData);
 		if (Action_MSG_S2C_Match_Info != null)
@@ -876,7 +876,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_GiveUp(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_GiveUp-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_GiveUp-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (Action_MSG_S2C_Match_GiveUp != null)
 		{
@@ -887,12 +887,12 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_EnterRoom(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_EnterRoom-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_EnterRoom-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("roomId"))
 		{
 			int num = jsonData.TryGet("roomId", 0);
-			Debuger.LogError((object)("roomId==============" + num));
+			Debuger.LogError("roomId==============" + num);
 			// Entering a match room clears the local matchId before the room id is handed on.
 			User.Local.matchId = 0;
 			if (Action_MSG_S2C_Match_EnterRoom != null)
@@ -905,13 +905,13 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_Leave(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_Leave-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_Leave-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		int num = 0;
 		if (jsonData.HasValue("matchId"))
 		{
 			num = jsonData.TryGet("matchId", 0);
-			Debuger.LogError((object)("matchId======" + num));
+			Debuger.LogError("matchId======" + num);
 		}
 		// The local matchId is cleared only when the server reports a nonzero one.
 		if (num != 0)
@@ -927,7 +927,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_Result(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_Result-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_Result-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.match_Result.Load(jsonData);
 		if (Action_MSG_S2C_Match_Result != null)
@@ -939,7 +939,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_RoundEnd(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_RoundEnd-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_RoundEnd-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.match_RoundEnd.Load(jsonData);
 		if (Action_MSG_S2C_Match_RoundEnd != null)
@@ -951,7 +951,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_List(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_List-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_List-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LoadmatchList(jsonData);
 		if (Action_MSG_S2C_Match_List != null)
@@ -963,7 +963,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Match_Start(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Match_Start-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Match_Start-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (Action_MSG_S2C_Match_Start != null)
 		{
@@ -974,7 +974,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Join_Match(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debug.LogError((object)("MSG_S2C_Join_Match-----" + jsonStr));
+		Debug.LogError("MSG_S2C_Join_Match-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LoadmatchId(jsonData);
 		if (Action_MSG_S2C_Join_Match != null)
@@ -986,7 +986,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_NoPeopleQiang(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_NoPeopleQiang-----" + jsonStr));
+		Debuger.Log("MSG_S2C_NoPeopleQiang-----" + jsonStr);
 		// IsLastNum stays true until MSG_S2C_StartGame resets it. MSG_S2C_Ddz_ALL_END reads it.
 		IsLastNum = true;
 		if (Action_MSG_S2C_NoPeopleQiang != null)
@@ -999,7 +999,7 @@ public class MessageManager : MonoBehaviour
 	{
 		AllOver = true;
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Ddz_ALL_END-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Ddz_ALL_END-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadDdzAllResult(jsonData);
 		if (jsonData.HasValue("isDisband"))
@@ -1027,7 +1027,7 @@ public class MessageManager : MonoBehaviour
 			User.Local.LocalUserSHRoom.playerList[i].state = "None";
 		}
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Ddz_GAME_END-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Ddz_GAME_END-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadDdzResult(jsonData);
 		if (Action_MSG_S2C_Ddz_GAME_END != null)
@@ -1039,7 +1039,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_DdzTable(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_DdzTable-----" + jsonStr));
+		Debuger.Log("MSG_S2C_DdzTable-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadddzInfoList(jsonData);
 		if (Action_MSG_S2C_DdzTable != null)
@@ -1051,7 +1051,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_DdzHandOut(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_DdzHandOut-----" + jsonStr));
+		Debuger.Log("MSG_S2C_DdzHandOut-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1077,7 +1077,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_DdzDiPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_DdzDiPai-----" + jsonStr));
+		Debuger.Log("MSG_S2C_DdzDiPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoaddiPaidiZhuId(jsonData);
 		if (Action_MSG_S2C_DdzDiPai != null)
@@ -1089,7 +1089,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_NN_ALL_END(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_NN_ALL_END-----" + jsonStr));
+		Debuger.Log("MSG_S2C_NN_ALL_END-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadplayerScores(jsonData);
 		if (Action_MSG_S2C_NN_ALL_END != null)
@@ -1101,7 +1101,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_NN_GAME_END(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_NN_GAME_END-----" + jsonStr));
+		Debuger.Log("MSG_S2C_NN_GAME_END-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.IsGameIng = false;
 		for (int i = 0; i < User.Local.LocalUserSHRoom.playerList.Count; i++)
@@ -1118,7 +1118,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_ShowNiu(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_ShowNiu-----" + jsonStr));
+		Debuger.Log("MSG_S2C_ShowNiu-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1135,7 +1135,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_StartShow(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_StartShow-----" + jsonStr));
+		Debuger.Log("MSG_S2C_StartShow-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.GetSelfPlayer().LoadNNhand(jsonData);
 		if (Action_S2C_StartShow != null)
@@ -1147,7 +1147,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Niu_Bet(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debug.Log((object)("MSG_S2C_Niu_Be 人物信息-----" + jsonStr));
+		Debug.Log("MSG_S2C_Niu_Be 人物信息-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1164,7 +1164,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Nn_StartBet(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Nn_StartBet-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Nn_StartBet-----" + jsonStr);
 		User.Local.LocalUserSHRoom.IsGameIng = true;
 		if (Action_MSG_S2C_Nn_StartBet != null)
 		{
@@ -1175,7 +1175,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RoomNnInfo(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("S2C_RoomNnInfo-----" + jsonStr));
+		Debuger.Log("S2C_RoomNnInfo-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoaduserNuInfoList(jsonData);
 	}
@@ -1183,7 +1183,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Nn_ShowZhuang(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Nn_ShowZhuang-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Nn_ShowZhuang-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadRoomzhuangId(jsonData);
 		if (Action_MSG_S2C_Nn_ShowZhuang != null)
@@ -1195,7 +1195,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_DdzQiangDizhu(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_DdzQiangDizhu-----" + jsonStr));
+		Debuger.Log("MSG_S2C_DdzQiangDizhu-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1212,13 +1212,13 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Nn_QiangZhuang(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Nn_QiangZhuang-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Nn_QiangZhuang-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		int num = 0;
 		if (jsonData.HasValue("nnType"))
 		{
 			num = jsonData.TryGet("nnType", 0);
-			Debuger.LogError((object)("nnType======" + num));
+			Debuger.LogError("nnType======" + num);
 		}
 		// The room is marked running only when a listener is subscribed.
 		if (Action_MSG_S2C_Nn_QiangZhuang != null)
@@ -1232,13 +1232,13 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Real_Auth(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Real_Auth-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Real_Auth-----" + jsonStr);
 	}
 
 	private void MSG_S2C_BiPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_BiPai-----" + jsonStr));
+		Debuger.Log("MSG_S2C_BiPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1264,7 +1264,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_ZjhAllOver(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_ZjhAllOver-----" + jsonStr));
+		Debuger.Log("MSG_S2C_ZjhAllOver-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (Action_MSG_S2C_ZjhAllOver != null)
 		{
@@ -1275,7 +1275,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_ZjhEnd(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.LogError((object)("MSG_S2C_ZjhEnd-----" + jsonStr));
+		Debuger.LogError("MSG_S2C_ZjhEnd-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("winUserId"))
@@ -1314,12 +1314,12 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_ZjhSkill(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_ZjhSkill-----" + jsonStr));
+		Debuger.Log("MSG_S2C_ZjhSkill-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		DoSkillType arg = DoSkillType.None;
 		if (jsonData.HasValue("type"))
 		{
-			Debuger.Log((object)("jsonData[type]====" + jsonData["type"].ToString()));
+			Debuger.Log("jsonData[type]====" + jsonData["type"].ToString());
 			// Enum.Parse throws when the type name is not a DoSkillType member.
 			arg = (DoSkillType)Enum.Parse(typeof(DoSkillType), jsonData["type"].ToString());
 		}
@@ -1332,7 +1332,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("value"))
 		{
 			num = jsonData.TryGet("value", 0);
-			Debuger.LogError((object)("value======" + num));
+			Debuger.LogError("value======" + num);
 		}
 		if (Action_MSG_S2C_ZjhSkill != null)
 		{
@@ -1343,7 +1343,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RoomZjhInfo(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_RoomZjhInfo-----" + jsonStr));
+		Debuger.Log("MSG_S2C_RoomZjhInfo-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoaduserZjhInfoList(jsonData);
 		if (Action_MSG_S2C_RoomZjhInfo != null)
@@ -1355,7 +1355,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_JinPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_JinPai-----" + jsonStr));
+		Debuger.Log("MSG_S2C_JinPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("jinPai"))
 		{
@@ -1370,7 +1370,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_JiaBei(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_JiaBei-----" + jsonStr));
+		Debuger.Log("MSG_S2C_JiaBei-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadPlayerBeiList(jsonData);
 		if (Action_MSG_S2C_JiaBei != null)
@@ -1383,7 +1383,7 @@ public class MessageManager : MonoBehaviour
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		Debuger.Log((object)("MSG_S2C_ShowJiaBei----显示加倍 消息过来了" + jsonStr));
+		Debuger.Log("MSG_S2C_ShowJiaBei----显示加倍 消息过来了" + jsonStr);
 		if (Action_MSG_S2C_ShowJiaBei != null)
 		{
 			Action_MSG_S2C_ShowJiaBei();
@@ -1393,7 +1393,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Feedback(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Feedback-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Feedback-----" + jsonStr);
 		if (Action_MSG_S2C_Feedback != null)
 		{
 			Action_MSG_S2C_Feedback();
@@ -1403,7 +1403,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Upgrade_Info(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Upgrade_Info-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Upgrade_Info-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.wxinfo.Load(jsonData);
 		isShowUpgrade = true;
@@ -1416,7 +1416,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Share_Reward(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Share_Reward-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Share_Reward-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		int num = 0;
 		int num2 = 0;
@@ -1424,12 +1424,12 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("gold"))
 		{
 			num = jsonData.TryGet("gold", 0);
-			Debuger.LogError((object)("gold======" + num));
+			Debuger.LogError("gold======" + num);
 		}
 		if (jsonData.HasValue("type"))
 		{
 			num2 = jsonData.TryGet("type", 0);
-			Debuger.LogError((object)("type======" + num2));
+			Debuger.LogError("type======" + num2);
 			// Type 2 selects the moments wording; any other type selects the friend wording. If
 			// the type is absent, the toast starts with only the amount.
 			text = ((num2 != 2) ? "分享给朋友成功，获得" : "分享到朋友圈成功，获得");
@@ -1440,7 +1440,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Rank(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Rank-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Rank-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LoadRank(jsonData);
 		if (Action_MSG_S2C_Rank != null)
@@ -1452,14 +1452,14 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Type_Request(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Type_Request-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Type_Request-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (!jsonData.HasValue("type"))
 		{
 			return;
 		}
 		int num = jsonData.TryGet("type", 0);
-		Debuger.Log((object)("为0是微信登陆   为1是游客登录     type======" + num));
+		Debuger.Log("为0是微信登陆   为1是游客登录     type======" + num);
 		num = 0;
 		Loading loading;
 
@@ -1486,7 +1486,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TanPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_TanPai-----" + jsonStr));
+		Debuger.Log("MSG_S2C_TanPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadplayerHands(jsonData);
 		// 4918 also carries the flowers (MSG_S2C_FindHuaPai): only a reveal has playerHands.
@@ -1499,15 +1499,15 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_DaBao(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_DaBao-----" + jsonStr));
-		Debug.LogError((object)("MSG_S2C_DaBao-----" + jsonStr));
+		Debuger.Log("MSG_S2C_DaBao-----" + jsonStr);
+		Debug.LogError("MSG_S2C_DaBao-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		Card card = null;
 		if (jsonData.HasValue("baoCard"))
 		{
 			card = new Card(JsonMapper.ToObject(jsonData["baoCard"].ToJson()));
-			Debuger.Log((object)("宝牌==================type=====" + card.type + "        index=====" + card.index));
-			Debug.LogError((object)("宝牌==================type=====" + card.type + "        index=====" + card.index));
+			Debuger.Log("宝牌==================type=====" + card.type + "        index=====" + card.index);
+			Debug.LogError("宝牌==================type=====" + card.type + "        index=====" + card.index);
 		}
 		// A missing baoCard sets the room's baoCard to null.
 		User.Local.LocalUserSHRoom.baoCard = card;
@@ -1520,14 +1520,14 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Youjin_Card(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Youjin_Card-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Youjin_Card-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 	}
 
 	private void MSG_S2C_FindHuaPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_FindHuaPai-----" + jsonStr));
+		Debuger.Log("MSG_S2C_FindHuaPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string arg = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1546,7 +1546,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_LeaveRoom(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_LeaveRoom-----" + jsonStr));
+		Debuger.Log("MSG_S2C_LeaveRoom-----" + jsonStr);
 		UIManager.GetInstance().ShowWindow(WindowID.WindowID_MainMenu);
 		UIToast.Instance.SetText("你已退出房间！", 3);
 	}
@@ -1554,7 +1554,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_DayReward(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_DayReward-----" + jsonStr));
+		Debuger.Log("MSG_S2C_DayReward-----" + jsonStr);
 	}
 
 	/// <summary>
@@ -1563,7 +1563,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_SameUserLogin(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_SameUserLogin-----" + jsonStr));
+		Debuger.Log("MSG_S2C_SameUserLogin-----" + jsonStr);
 		ShareManager.Instance.isSameUserLogin = true;
 		MMOGameSocket.Instance.CloseAndJoin();
 	}
@@ -1571,7 +1571,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Room_State_Update(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Room_State_Update-----" + jsonStr));
+		Debuger.Log("MSG_S2C_Room_State_Update-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("state"))
@@ -1589,7 +1589,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_GiftBuy(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("购买成功MSG_S2C_GiftBuy-----" + jsonStr));
+		Debuger.Log("购买成功MSG_S2C_GiftBuy-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		UIToast.Instance.SetText("购买成功！", 3);
 	}
@@ -1597,7 +1597,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TggRank(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("推杠杠排行榜MSG_S2C_TggRank-----" + jsonStr));
+		Debuger.Log("推杠杠排行榜MSG_S2C_TggRank-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.Loadtggranks(jsonData);
 		if (Action_MSG_S2C_TggRank != null)
@@ -1609,7 +1609,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TGG_ZHOUSHI(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("推杠杠走势MSG_S2C_TGG_ZHOUSHI-----" + jsonStr));
+		Debuger.Log("推杠杠走势MSG_S2C_TGG_ZHOUSHI-----" + jsonStr);
 		JsonData data = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.Loadzoushi(data);
 	}
@@ -1617,7 +1617,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TggEnd(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("推杠杠全部结束MSG_S2C_TggEnd-----" + jsonStr));
+		Debuger.Log("推杠杠全部结束MSG_S2C_TggEnd-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadtggResult(jsonData);
 		UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIGGPaijujieshu);
@@ -1626,7 +1626,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TggGameOver(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("每一条结束消息MSG_S2C_TggGameOver-----" + jsonStr));
+		Debuger.Log("每一条结束消息MSG_S2C_TggGameOver-----" + jsonStr);
 		JsonData data = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadplayNum(data);
 		if (Action_MSG_S2C_TggGameOver != null)
@@ -1638,14 +1638,14 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TggRound(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("结算积分MSG_S2C_TggRound-----" + jsonStr));
+		Debuger.Log("结算积分MSG_S2C_TggRound-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("userId"))
 		{
 			string text = (string)jsonData["userId"];
 			User.Local.LocalUserSHRoom.GetPlayerFromID(text).Loadchangescoreandlastscore(jsonData);
-			Debuger.Log((object)("cccplayer.tableindex" + User.Local.LocalUserSHRoom.GetPlayerFromID(text).tableIndex));
-			Debuger.Log((object)("cccplayer.lastscore" + User.Local.LocalUserSHRoom.GetPlayerFromID(text).lastscore));
+			Debuger.Log("cccplayer.tableindex" + User.Local.LocalUserSHRoom.GetPlayerFromID(text).tableIndex);
+			Debuger.Log("cccplayer.lastscore" + User.Local.LocalUserSHRoom.GetPlayerFromID(text).lastscore);
 		}
 		if (Action_MSG_S2C_TggRound != null)
 		{
@@ -1656,7 +1656,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Bet(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("下注返回消息MSG_S2C_Bet-----" + jsonStr));
+		Debuger.Log("下注返回消息MSG_S2C_Bet-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1675,7 +1675,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TggFaPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("发牌MSG_S2C_TggFaPai-----" + jsonStr));
+		Debuger.Log("发牌MSG_S2C_TggFaPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadBingList(jsonData);
 		if (Action_MSG_S2C_TggFaPai != null)
@@ -1687,7 +1687,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TggStartBet(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("服务器发开始下注消息MSG_S2C_TggStartBet-----" + jsonStr));
+		Debuger.Log("服务器发开始下注消息MSG_S2C_TggStartBet-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (Action_MSG_S2C_TggStartBet != null)
 		{
@@ -1698,13 +1698,13 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RoomDisband(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_RoomDisband-----" + jsonStr));
+		Debuger.Log("MSG_S2C_RoomDisband-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("firstId"))
 		{
 			text = (string)jsonData["firstId"];
-			Debuger.Log((object)("申请解散房间玩家id:=====" + text));
+			Debuger.Log("申请解散房间玩家id:=====" + text);
 		}
 		if (Action_MSG_S2C_RoomDisband != null)
 		{
@@ -1715,7 +1715,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RoomDisbandReply(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_RoomDisbandReply-----有人拒绝解散房间-" + jsonStr));
+		Debuger.Log("MSG_S2C_RoomDisbandReply-----有人拒绝解散房间-" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (Action_MSG_S2C_RoomDisbandReply != null)
 		{
@@ -1726,7 +1726,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RoomDisbandRequest(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_RoomDisbandRequest------" + jsonStr));
+		Debuger.Log("MSG_S2C_RoomDisbandRequest------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string arg = "-1";
 		string arg2 = "-1";
@@ -1736,19 +1736,19 @@ public class MessageManager : MonoBehaviour
 		{
 			num = jsonData.TryGet("lastSecond", 600);
 			User.Local.LocalUserSHRoom.lastSecond = num;
-			Debuger.Log((object)("lastSecond=======================================" + num));
+			Debuger.Log("lastSecond=======================================" + num);
 		}
 		if (jsonData.HasValue("replyList"))
 		{
 			if (jsonData.HasValue("firstId"))
 			{
 				arg = (string)jsonData["firstId"];
-				Debuger.Log((object)("申请解散房间玩家id:=====" + arg));
+				Debuger.Log("申请解散房间玩家id:=====" + arg);
 			}
 			if (jsonData.HasValue("breakId"))
 			{
 				arg2 = (string)jsonData["breakId"];
-				Debuger.Log((object)("掉线了申请解散房间玩家id:=====" + arg2));
+				Debuger.Log("掉线了申请解散房间玩家id:=====" + arg2);
 			}
 			JsonData data = jsonData["replyList"];
 			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
@@ -1773,7 +1773,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_SHRoomPlayBack(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_SHRoomPlayBack---房间回放根据房间回放id获取信息---" + jsonStr));
+		Debuger.Log("MSG_S2C_SHRoomPlayBack---房间回放根据房间回放id获取信息---" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		// Type 0 loads the mahjong playback and type 3 loads the Ddz playback. Other types are
 		// still forwarded to the callback with nothing loaded. A message with no type does
@@ -1794,7 +1794,7 @@ public class MessageManager : MonoBehaviour
 				JsonData data2 = jsonData["playback"];
 				User.Local.ddzPlayBack.Load(JsonMapper.ToObject(data2.ToJson()));
 			}
-			Debuger.LogError((object)("type=======" + num));
+			Debuger.LogError("type=======" + num);
 			if (Action_MSG_S2C_SHRoomPlayBack != null)
 			{
 				Action_MSG_S2C_SHRoomPlayBack(num);
@@ -1807,7 +1807,7 @@ public class MessageManager : MonoBehaviour
 		// A GPS report is sent on every reconnect message before it is parsed.
 		MSG_S2C_GPS();
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_C2S_BreakConnect------" + jsonStr));
+		Debuger.Log("MSG_C2S_BreakConnect------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("jinCard"))
 		{
@@ -1827,7 +1827,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("userScores"))
 		{
 			JsonData data3 = jsonData["userScores"];
-			Debuger.Log((object)("Currenydata=====================" + data3.ToString()));
+			Debuger.Log("Currenydata=====================" + data3.ToString());
 			JsonData jsonData2 = JsonMapper.ToObject(data3.ToJson());
 			List<int> list = new List<int>(jsonData2.Count);
 			for (int i = 0; i < jsonData2.Count; i++)
@@ -1849,7 +1849,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_SH_ALL_GAME_OVER(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_SH_ALL_GAME_OVER------" + jsonStr));
+		Debuger.Log("MSG_S2C_SH_ALL_GAME_OVER------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadShResult(jsonData);
 		AllOver = true;
@@ -1871,23 +1871,23 @@ public class MessageManager : MonoBehaviour
 			User.Local.LocalUserSHRoom.playerList[i].state = "None";
 		}
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_SH_GAME_END------" + jsonStr));
+		Debuger.Log("MSG_S2C_SH_GAME_END------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.Loadresults(jsonData);
 		if (jsonData.HasValue("baoCard"))
 		{
-			Debuger.Log((object)("jsonData[baoCard]========" + jsonData["baoCard"].ToString()));
+			Debuger.Log("jsonData[baoCard]========" + jsonData["baoCard"].ToString());
 			// An empty baoCard string leaves the previous baoCard in place.
 			if (jsonData["baoCard"].ToString() != null && !jsonData["baoCard"].ToString().Equals(string.Empty))
 			{
 				User.Local.LocalUserSHRoom.baoCard = new Card(JsonMapper.ToObject(jsonData["baoCard"].ToJson()));
-				Debuger.Log((object)(" User.Local.LocalUserSHRoom.baoCard.type=====  " + User.Local.LocalUserSHRoom.baoCard.type));
+				Debuger.Log(" User.Local.LocalUserSHRoom.baoCard.type=====  " + User.Local.LocalUserSHRoom.baoCard.type);
 			}
 		}
 		if (jsonData.HasValue("playerScores"))
 		{
 			JsonData data = jsonData["playerScores"];
-			Debuger.Log((object)("Currenydata=====================" + data.ToString()));
+			Debuger.Log("Currenydata=====================" + data.ToString());
 			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
 			List<int> list = new List<int>(jsonData2.Count);
 			for (int j = 0; j < jsonData2.Count; j++)
@@ -1908,7 +1908,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Chat(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Chat------" + jsonStr));
+		Debuger.Log("MSG_S2C_Chat------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -1980,7 +1980,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_Player_Online_Change(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_Player_Online_Change------" + jsonStr));
+		Debuger.Log("MSG_S2C_Player_Online_Change------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("userId"))
 		{
@@ -2000,7 +2000,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_FaPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("被通知哪一门出牌MSG_S2C_FaPai------" + jsonStr));
+		Debuger.Log("被通知哪一门出牌MSG_S2C_FaPai------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadcurwhosTurnAndtableSize(JsonMapper.ToObject(jsonStr));
 		if (Action_MSG_S2C_FaPai != null)
@@ -2012,7 +2012,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_ChuPai(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_MSG_S2C_ChuPai------" + jsonStr));
+		Debuger.Log("MSG_MSG_S2C_ChuPai------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.LoadcurwhosTurn(JsonMapper.ToObject(jsonStr));
 		if (Action_MSG_S2C_ChuPai != null)
@@ -2128,7 +2128,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_PlayerEvent(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_PlayerEvent------" + jsonStr));
+		Debuger.Log("MSG_S2C_PlayerEvent------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		bool flag = false;
 		bool flag2 = false;
@@ -2250,7 +2250,7 @@ public class MessageManager : MonoBehaviour
 				}
 			}
 		}
-		Debuger.Log((object)"Message_有碰过来了  0");
+		Debuger.Log("Message_有碰过来了  0");
 		// M_GangK and M_HuK are reset to Guo before this event's flags are applied. A later GangK
 		// or HuK press in MSG_C2S_DoSkill then resolves to a skill offered by this event only,
 		// never one left over from an earlier event.
@@ -2280,11 +2280,11 @@ public class MessageManager : MonoBehaviour
 			DoSkillThingsNum++;
 			Action_Show_CanAnYouAndGuo(DoSkillThingsNum);
 		}
-		Debuger.Log((object)"Message_有碰过来了  1");
+		Debuger.Log("Message_有碰过来了  1");
 		if (flag3 && Action_Show_DuiAndGuo != null)
 		{
 			DoSkillThingsNum++;
-			Debuger.Log((object)"Message_有碰过来了  2");
+			Debuger.Log("Message_有碰过来了  2");
 			Action_Show_DuiAndGuo(DoSkillThingsNum);
 		}
 		if (flag11 && Action_Show_TingAndGuo != null)
@@ -2339,12 +2339,12 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_TableHands(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_TableHands------" + jsonStr));
-		Debuger.Log((object)("MSG_S2C_TableHandstimes------" + DateTime.Now.ToString()));
+		Debuger.Log("MSG_S2C_TableHands------" + jsonStr);
+		Debuger.Log("MSG_S2C_TableHandstimes------" + DateTime.Now.ToString());
 		User.Local.LocalUserSHRoom.LoadTableHands(JsonMapper.ToObject(jsonStr));
 		if (Action_MSG_S2C_TableHands != null)
 		{
-			Debuger.Log((object)"Action_MSG_S2C_TableHands!=null------");
+			Debuger.Log("Action_MSG_S2C_TableHands!=null------");
 			Action_MSG_S2C_TableHands();
 		}
 	}
@@ -2352,7 +2352,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_HandUpdate2Out(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_HandUpdate2Out------" + jsonStr));
+		Debuger.Log("MSG_S2C_HandUpdate2Out------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.GetSelfPlayer().lastInCard = null;
 		// roomType 0 loads a mahjong hand; every other room type loads a poker hand.
@@ -2374,7 +2374,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_HandUpdate(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_HandUpdate------" + jsonStr));
+		Debuger.Log("MSG_S2C_HandUpdate------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LocalUserSHRoom.GetSelfPlayer().lastInCard = null;
 		User.Local.LocalUserSHRoom.GetSelfPlayer().Loadhand(jsonData);
@@ -2389,8 +2389,8 @@ public class MessageManager : MonoBehaviour
 		// boolMSG_S2C_HandOut is cleared 1 s after each discard message.
 		StartCoroutine(CDSendCard());
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_HandOut------" + jsonStr));
-		Debuger.Log((object)("MSG_S2C_HandOuttimes------" + DateTime.Now.ToString()));
+		Debuger.Log("MSG_S2C_HandOut------" + jsonStr);
+		Debuger.Log("MSG_S2C_HandOuttimes------" + DateTime.Now.ToString());
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("userId"))
@@ -2477,7 +2477,7 @@ public class MessageManager : MonoBehaviour
 					}
 					AudioClip clip = BundleManager.LoadAudioClip(path, ".ogg", "sounds");
 					MusicManager.Instance.PlayAudioSource(clip);
-					Debuger.Log((object)"这里配女音-----------这个是牌-outCard---------g_1tiao-------");
+					Debuger.Log("这里配女音-----------这个是牌-outCard---------g_1tiao-------");
 				}
 			}
 			else
@@ -2577,7 +2577,7 @@ public class MessageManager : MonoBehaviour
 				}
 				AudioClip clip3 = BundleManager.LoadAudioClip(path, ".ogg", "sounds");
 				MusicManager.Instance.PlayAudioSource(clip3);
-				Debuger.Log((object)"这里配女音-----------这个是牌-outCard---------g_1tiao-------");
+				Debuger.Log("这里配女音-----------这个是牌-outCard---------g_1tiao-------");
 			}
 		}
 		else
@@ -2632,7 +2632,7 @@ public class MessageManager : MonoBehaviour
 
 	public IEnumerator CDSendCard()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		boolMSG_S2C_HandOut = false;
 	}
 
@@ -2643,7 +2643,7 @@ public class MessageManager : MonoBehaviour
 	{
 		IsLastNum = false;
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_StartGame------" + jsonStr));
+		Debuger.Log("MSG_S2C_StartGame------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		// Hints from the previous round are cleared here. jinpaiCar and fancard keep their old
 		// values when the message omits them.
@@ -2665,7 +2665,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("userScores"))
 		{
 			JsonData data3 = jsonData["userScores"];
-			Debuger.Log((object)("Currenydata=====================" + data3.ToString()));
+			Debuger.Log("Currenydata=====================" + data3.ToString());
 			JsonData jsonData2 = JsonMapper.ToObject(data3.ToJson());
 			List<int> list = new List<int>(jsonData2.Count);
 			for (int i = 0; i < jsonData2.Count; i++)
@@ -2723,7 +2723,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RandomSieve(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_RandomSieve------" + jsonStr));
+		Debuger.Log("MSG_S2C_RandomSieve------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		int arg = 0;
 		int arg2 = 0;
@@ -2756,7 +2756,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_IpSame(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_IpSame------" + jsonStr));
+		Debuger.Log("MSG_S2C_IpSame------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		IsShowSameIP = true;
 	}
@@ -2781,7 +2781,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_RoomCreate(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_RoomCreate------" + jsonStr));
+		Debuger.Log("MSG_S2C_RoomCreate------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 	}
 
@@ -2826,7 +2826,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_FreindInfo(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_FreindInfo------" + jsonStr));
+		Debuger.Log("MSG_S2C_FreindInfo------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		User.Local.LoadotherUser(jsonData);
 		UIManager.GetInstance().HideWindow(WindowID.WindowID_UIUserInformation);
@@ -2849,7 +2849,7 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_SubmitAdvice(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_SubmitAdvice------" + jsonStr));
+		Debuger.Log("MSG_S2C_SubmitAdvice------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("result"))
 		{
@@ -2864,9 +2864,9 @@ public class MessageManager : MonoBehaviour
 	private void MSG_S2C_AddMail(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_AddMail------" + jsonStr));
+		Debuger.Log("MSG_S2C_AddMail------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		Debuger.Log((object)("User.Local.UserMails=====" + User.Local.UserMails.Count));
+		Debuger.Log("User.Local.UserMails=====" + User.Local.UserMails.Count);
 		if (jsonData.HasValue("mail"))
 		{
 			JsonData data = JsonMapper.ToObject(jsonData["mail"].ToJson());
@@ -2874,15 +2874,15 @@ public class MessageManager : MonoBehaviour
 			mail.Load(data);
 			User.Local.UserMails.Add(mail);
 		}
-		Debuger.Log((object)("User.Local.UserMails=====" + User.Local.UserMails.Count));
+		Debuger.Log("User.Local.UserMails=====" + User.Local.UserMails.Count);
 	}
 
 	private void MSG_S2C_AddNotice(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_S2C_AddNotice------" + jsonStr));
+		Debuger.Log("MSG_S2C_AddNotice------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		Debuger.Log((object)("User.Local.UserNotices=====" + User.Local.UserNotices.Count));
+		Debuger.Log("User.Local.UserNotices=====" + User.Local.UserNotices.Count);
 		if (jsonData.HasValue("notice"))
 		{
 			JsonData data = JsonMapper.ToObject(jsonData["notice"].ToJson());
@@ -2894,13 +2894,13 @@ public class MessageManager : MonoBehaviour
 		{
 			Action_MSG_S2C_AddNotice();
 		}
-		Debuger.Log((object)("User.Local.UserNotices=====" + User.Local.UserNotices.Count));
+		Debuger.Log("User.Local.UserNotices=====" + User.Local.UserNotices.Count);
 	}
 
 	private void MSG_S2C_UserUpdate(int msgID, byte[] buffer)
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_C2S_RECV_COMMON-----json=====" + jsonStr));
+		Debuger.Log("MSG_C2S_RECV_COMMON-----json=====" + jsonStr);
 		// Only a message id already present in statusDict is marked Success; unknown ids are not
 		// added.
 		if (statusDict.ContainsKey(msgID))
@@ -2917,7 +2917,7 @@ public class MessageManager : MonoBehaviour
 		bool flag = false;
 		if (jsonData.HasValue("haveRoom"))
 		{
-			Debuger.Log((object)("是不是有断线重连：haveRoom=====" + flag));
+			Debuger.Log("是不是有断线重连：haveRoom=====" + flag);
             flag = jsonData.TryGet("haveRoom", false);
             
 		}
@@ -2931,7 +2931,7 @@ public class MessageManager : MonoBehaviour
 	{
 		MSG_S2C_GPS();
 		string jsonStr = Encoding.UTF8.GetString(buffer);
-		Debuger.Log((object)("MSG_C2S_RECV_COMMON-----json=====" + jsonStr));
+		Debuger.Log("MSG_C2S_RECV_COMMON-----json=====" + jsonStr);
 		if (statusDict.ContainsKey(msgID))
 		{
 			statusDict[msgID] = E_Status.Success;
@@ -2949,13 +2949,13 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("haveRoom"))
 		{
 			flag = jsonData.TryGet("haveRoom", false);
-			Debuger.Log((object)("是不是有断线重连：haveRoom=====" + flag));
+			Debuger.Log("是不是有断线重连：haveRoom=====" + flag);
 		}
 		// When haveRoom is true, the login-complete callback is skipped and the room is restored
 		// through the reconnect message instead.
 		if (!flag)
 		{
-			Debuger.Log((object)("22222是不是有断线重连：haveRoom=====" + flag));
+			Debuger.Log("22222是不是有断线重连：haveRoom=====" + flag);
 			if (Action_MSG_C2S_RECV_COMMON != null)
 			{
 				Debuger.Log("Action_MSG_C2S_RECV_COMMON-----------------------");
@@ -2968,7 +2968,7 @@ public class MessageManager : MonoBehaviour
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		Debuger.Log((object)("MSG_S2C_ErrorMsg-----json=====" + jsonStr));
+		Debuger.Log("MSG_S2C_ErrorMsg-----json=====" + jsonStr);
 		string text = string.Empty;
 		if (jsonData.HasValue("msg"))
 		{
@@ -2976,7 +2976,7 @@ public class MessageManager : MonoBehaviour
 		}
 		if (text.Contains("IP相同，请保持警惕！"))
 		{
-			Debuger.LogError((object)"IP相同，请保持警惕！");
+			Debuger.LogError("IP相同，请保持警惕！");
 			UIToast.Instance.SetText(text + string.Empty, 3);
 		}
 		else
@@ -2996,7 +2996,7 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("type"))
 		{
 			int num = jsonData.TryGet("type", -1);
-			Debuger.Log((object)("排行榜类型m_type======" + num));
+			Debuger.Log("排行榜类型m_type======" + num);
 			if (num == 0)
 			{
 				if (jsonData.HasValue("ranks"))
@@ -3012,7 +3012,7 @@ public class MessageManager : MonoBehaviour
 						list.Add(rankingListItem);
 					}
 					User.Local.RankingListes = list;
-					Debuger.Log((object)("排行榜数量mUserNotices==================" + list.Count));
+					Debuger.Log("排行榜数量mUserNotices==================" + list.Count);
 				}
 			}
 			else if (num == 1 && jsonData.HasValue("ranks"))
@@ -3034,7 +3034,7 @@ public class MessageManager : MonoBehaviour
 		{
 			Action_MSG_S2C_Leaderboards();
 		}
-		Debuger.Log((object)("MSG_S2C_Leaderboards-----json=====" + jsonStr));
+		Debuger.Log("MSG_S2C_Leaderboards-----json=====" + jsonStr);
 	}
 
 	/// <summary>
@@ -3054,15 +3054,15 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_C2S_Login(string wechat = "", string wechat2 = "", int mvcode = 0, int logintype = 0)
 	{
-		Debuger.Log((object)("mvcode====" + mvcode + "     logintype====" + logintype));
+		Debuger.Log("mvcode====" + mvcode + "     logintype====" + logintype);
 		// Login is command 257.
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(Prepare(257, wechat, wechat2, mvcode, logintype)));
-		Debuger.Log((object)"MSG_C2S_C2S_Login");
+		Debuger.Log("MSG_C2S_C2S_Login");
 	}
 
 	public void MSG_C2S_GiftBuy(E_UserStorage e_UserStorage)
 	{
-		Debuger.Log((object)("MSG_C2S_GiftBuy   e_UserStorage===" + e_UserStorage));
+		Debuger.Log("MSG_C2S_GiftBuy   e_UserStorage===" + e_UserStorage);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_GiftBuyPrepare(1025, (int)e_UserStorage)));
 	}
 
@@ -3103,7 +3103,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Leaderboards(int type, int mstart = 0, int mend = 0)
 	{
-		Debuger.Log((object)"MSG_C2S_Leaderboards");
+		Debuger.Log("MSG_C2S_Leaderboards");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_C2S_Leaderboards(775, type, mstart, mend)));
 	}
 
@@ -3120,7 +3120,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_RemoveMail(string e_UserStorage)
 	{
-		Debuger.Log((object)"MSG_C2S_RemoveMail");
+		Debuger.Log("MSG_C2S_RemoveMail");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_RemoveMail(8708, e_UserStorage)));
 	}
 
@@ -3135,7 +3135,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Feedback(string e_UserStorage, string dianhua)
 	{
-		Debuger.Log((object)"MSG_C2S_SubmitAdvice");
+		Debuger.Log("MSG_C2S_SubmitAdvice");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Feedback(1559, e_UserStorage, dianhua)));
 	}
 
@@ -3151,7 +3151,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_FreindInfo(string e_UserStorage)
 	{
-		Debuger.Log((object)"MSG_C2S_FreindInfo");
+		Debuger.Log("MSG_C2S_FreindInfo");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_FreindInfo(1312, e_UserStorage)));
 	}
 
@@ -3166,7 +3166,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_GiftGive(string uid, int liwuid)
 	{
-		Debuger.Log((object)"C2S_GiftGive");
+		Debuger.Log("C2S_GiftGive");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_GiftGive(1026, uid, liwuid)));
 	}
 
@@ -3337,8 +3337,8 @@ public class MessageManager : MonoBehaviour
 	/// </summary>
 	public void MSG_C2S_RoomCreateHuaShui(int mroomMode, int mhaveFeng, int mdi = 0, int mhua = 0, int betLimit = 0, int mmenNum = 0, int muserNum = 0, int mtype = 0, int mnnType = 0, int mbeiTop = 0)
 	{
-		Debuger.Log((object)("mroomMode===" + mroomMode + "  mhaveFeng===" + mhaveFeng + "  mdi===" + mdi + "  mhua===" + mhua + "  mmenNum===" + mmenNum + "  muserNum===" + muserNum + "  mtype===" + mtype + "  mnnType===" + mnnType + "  mbeiTop===" + mbeiTop));
-		Debuger.Log((object)"C2S_RoomCreateHuaShui");
+		Debuger.Log("mroomMode===" + mroomMode + "  mhaveFeng===" + mhaveFeng + "  mdi===" + mdi + "  mhua===" + mhua + "  mmenNum===" + mmenNum + "  muserNum===" + muserNum + "  mtype===" + mtype + "  mnnType===" + mnnType + "  mbeiTop===" + mbeiTop);
+		Debuger.Log("C2S_RoomCreateHuaShui");
 		User.Local.LocalUserSHRoom = null;
 		User.Local.Clean();
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_RoomCreateHuaShui(516, mtype, mroomMode, mhaveFeng, mdi, mhua, betLimit, mmenNum, muserNum, mnnType, mbeiTop)));
@@ -3367,7 +3367,7 @@ public class MessageManager : MonoBehaviour
 	/// </summary>
 	public void MSG_C2S_RoomCreateTuiGangGang(int mroomMode = 0, int mbetLimit = 0, string mheZhuang = "12345")
 	{
-		Debuger.Log((object)"C2S_RoomCreateTuiGangGang");
+		Debuger.Log("C2S_RoomCreateTuiGangGang");
 		User.Local.LocalUserSHRoom = null;
 		User.Local.Clean();
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_RoomCreateTuiGangGang(516, 2, mroomMode, mbetLimit, mheZhuang)));
@@ -3390,7 +3390,7 @@ public class MessageManager : MonoBehaviour
 	/// </summary>
 	public void MSG_C2S_RoomJoin(int roomId = 0, int roomType = 1)
 	{
-		Debuger.Log((object)("C2S_RoomJoin  roomId==" + roomId + "   roomType===" + roomType));
+		Debuger.Log("C2S_RoomJoin  roomId==" + roomId + "   roomType===" + roomType);
 		User.Local.LocalUserSHRoom = null;
 		User.Local.Clean();
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_RoomJoin(259, roomId, roomType)));
@@ -3408,7 +3408,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Ready()
 	{
-		Debuger.Log((object)"C2S_Ready");
+		Debuger.Log("C2S_Ready");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Ready(774)));
 	}
 
@@ -3422,8 +3422,8 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_HandOutCard(Card caid, bool ting = false)
 	{
-		Debuger.LogError((object)("MSG_C2S_HandOutCard mtype====" + caid.type + "    mindex===" + caid.index + "isSelfTurn==="+ isSelfTurn));
-		Debuger.Log((object)("MSG_S2C_HandOuttimes------" + DateTime.Now.ToString()));
+		Debuger.LogError("MSG_C2S_HandOutCard mtype====" + caid.type + "    mindex===" + caid.index + "isSelfTurn==="+ isSelfTurn);
+		Debuger.Log("MSG_S2C_HandOuttimes------" + DateTime.Now.ToString());
 		// The discard is dropped unless isSelfTurn is set. Clearing it after sending means a
 		// second tap before the next turn sends nothing.
 		if (!isSelfTurn)
@@ -3439,7 +3439,7 @@ public class MessageManager : MonoBehaviour
     
 	public void MSG_C2S_HandOut(int mtype, int mindex)
 	{
-		Debuger.LogError((object)("MSG_C2S_HandOut mtype====" + mtype + "    mindex" + mindex));
+		Debuger.LogError("MSG_C2S_HandOut mtype====" + mtype + "    mindex" + mindex);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_HandOut(513, mtype, mindex)));
 	}
 
@@ -3487,7 +3487,7 @@ public class MessageManager : MonoBehaviour
         {
             mtype = DoSkillType.Guo;
         }
-        Debuger.Log((object)("C2S_DoSkill玩家发送事件：========" + mtype));
+        Debuger.Log("C2S_DoSkill玩家发送事件：========" + mtype);
         MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_DoSkill(777, mtype.ToString(), mchiIndex)));
         // Only a real action ends the local turn. Sending Guo leaves isSelfTurn as it was.
         if (mtype != DoSkillType.Guo)
@@ -3508,7 +3508,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_RoomDisbandRequest()
 	{
-		Debuger.Log((object)"C2S_RoomDisbandRequest");
+		Debuger.Log("C2S_RoomDisbandRequest");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_RoomDisbandRequest(770)));
 	}
 
@@ -3522,7 +3522,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_RoomDisbandReply(int reply)
 	{
-		Debuger.Log((object)"C2S_RoomDisbandReply");
+		Debuger.Log("C2S_RoomDisbandReply");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_RoomDisbandReply(772, reply)));
 	}
 
@@ -3543,7 +3543,7 @@ public class MessageManager : MonoBehaviour
 	public void MSG_C2S_SHRoomPlayBack(string id, int type)
 	{
 		PlayBackId = id;
-		Debuger.Log((object)("C2S_SHRoomPlayBack根据id获取回放id==" + id + "    type=====" + type));
+		Debuger.Log("C2S_SHRoomPlayBack根据id获取回放id==" + id + "    type=====" + type);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_SHRoomPlayBack(808, id, type)));
 	}
 
@@ -3567,7 +3567,7 @@ public class MessageManager : MonoBehaviour
 		{
 			return;
 		}
-		Debuger.Log((object)"MSG_C2S_ChatString");
+		Debuger.Log("MSG_C2S_ChatString");
 		isNoChatString = true;
 		StartCoroutine("IEnumeratorChatSpriteString");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_ChatString(519, 0, mdatatype)));
@@ -3576,7 +3576,7 @@ public class MessageManager : MonoBehaviour
 
 	private IEnumerator IEnumeratorChatSpriteString()
 	{
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		isNoChatString = false;
 	}
 
@@ -3595,7 +3595,7 @@ public class MessageManager : MonoBehaviour
 	/// </summary>
 	public void MSG_C2S_ChatVoice(string mdatatype)
 	{
-		Debuger.Log((object)"MSG_C2S_ChatVoice");
+		Debuger.Log("MSG_C2S_ChatVoice");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_ChatVoice(519, 1, mdatatype)));
 	}
 
@@ -3611,7 +3611,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_StartTgg()
 	{
-		Debuger.Log((object)"C2S_StartTgg");
+		Debuger.Log("C2S_StartTgg");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_StartTgg(773)));
 	}
 
@@ -3625,7 +3625,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Bet(int mindex, int mbet)
 	{
-		Debuger.Log((object)"C2S_Bet");
+		Debuger.Log("C2S_Bet");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Bet(791, mindex, mbet)));
 	}
 
@@ -3641,7 +3641,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_TggRank()
 	{
-		Debuger.Log((object)"C2S_TggRank");
+		Debuger.Log("C2S_TggRank");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_TggRank(806)));
 	}
 
@@ -3655,7 +3655,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_DayReward()
 	{
-		Debuger.Log((object)"C2S_DayReward");
+		Debuger.Log("C2S_DayReward");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_DayReward(819)));
 	}
 
@@ -3669,7 +3669,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_LeaveRoom()
 	{
-		Debuger.Log((object)"C2S_LeaveRoom");
+		Debuger.Log("C2S_LeaveRoom");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_LeaveRoom(820)));
 	}
 
@@ -3683,7 +3683,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Type_Request()
 	{
-		Debuger.Log((object)"C2S_Type_Request");
+		Debuger.Log("C2S_Type_Request");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Type_Request(1556)));
 	}
 
@@ -3697,7 +3697,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Share_Reward(int mtype = 0)
 	{
-		Debuger.Log((object)"C2S_Share_Reward");
+		Debuger.Log("C2S_Share_Reward");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Share_Reward(1558, mtype)));
 	}
 
@@ -3712,7 +3712,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_WarnPrompt()
 	{
-		Debuger.Log((object)"C2S_WarnPrompt");
+		Debuger.Log("C2S_WarnPrompt");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_WarnPrompt(822)));
 	}
 
@@ -3726,7 +3726,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Rank()
 	{
-		Debuger.Log((object)"C2S_Rank······");
+		Debuger.Log("C2S_Rank······");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Rank(1557)));
 	}
 
@@ -3740,7 +3740,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_JiaBei(int Bei)
 	{
-		Debuger.Log((object)("MSG_C2S_JiaBei玩家发送加倍消息：========" + Bei));
+		Debuger.Log("MSG_C2S_JiaBei玩家发送加倍消息：========" + Bei);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_JiaBei(1560, Bei)));
 	}
 
@@ -3784,7 +3784,7 @@ public class MessageManager : MonoBehaviour
     /// </summary>
     public void MSG_C2S_ZjhSkill(DoSkillType doSkillType, int value = 0)
 	{
-		Debuger.Log((object)("C2S_ZjhSkill========" + value));
+		Debuger.Log("C2S_ZjhSkill========" + value);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_ZjhSkill(1569, doSkillType.ToString(), value)));
 	}
 
@@ -3800,7 +3800,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Real_Auth(string name, string id,string TelephoneNum)
 	{
-		Debuger.Log((object)("MSG_C2S_Real_Auth=======name=" + name + "   id==== " + id));
+		Debuger.Log("MSG_C2S_Real_Auth=======name=" + name + "   id==== " + id);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Real_Auth(521, name, id, TelephoneNum)));
 	}
 
@@ -3817,8 +3817,8 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_DdzQiangDizhu(int mqiang)
 	{
-		Debuger.Log((object)("我自己的桌面id====" + User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex));
-		Debuger.Log((object)("MSG_C2S_DdzQiangDizhu =======mqiang=" + mqiang));
+		Debuger.Log("我自己的桌面id====" + User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex);
+		Debuger.Log("MSG_C2S_DdzQiangDizhu =======mqiang=" + mqiang);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_DdzQiangDizhu(1793, mqiang)));
 	}
 
@@ -3833,7 +3833,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Niu_Bet(int mscore)
 	{
-		Debuger.Log((object)("MSG_C2S_DdzQiangDizhu =======mscore =" + mscore));
+		Debuger.Log("MSG_C2S_DdzQiangDizhu =======mscore =" + mscore);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Niu_Bet(1812, mscore)));
 	}
 
@@ -3848,7 +3848,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_ShowNiu()
 	{
-		Debuger.Log((object)"MSG_C2S_DdzQiangDizhu-------------------------- ");
+		Debuger.Log("MSG_C2S_DdzQiangDizhu-------------------------- ");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_ShowNiu(1814)));
 	}
 
@@ -3865,7 +3865,7 @@ public class MessageManager : MonoBehaviour
 	/// </summary>
 	public void MSG_C2S_DdzHandOut(string moutCards = "")
 	{
-		Debuger.Log((object)("C2S_DdzHandOut-------moutCards==" + moutCards));
+		Debuger.Log("C2S_DdzHandOut-------moutCards==" + moutCards);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_DdzHandOut(1795, moutCards)));
 	}
 
@@ -3880,7 +3880,7 @@ public class MessageManager : MonoBehaviour
 
 	public void C2S_Match_List()
 	{
-		Debuger.Log((object)"C2S_Match_List -------");
+		Debuger.Log("C2S_Match_List -------");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Match_List(2308)));
 	}
 
@@ -3894,7 +3894,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Join_Match(int matchId = 0)
 	{
-		Debuger.Log((object)("C2S_Join_Match-------matchId==" + matchId));
+		Debuger.Log("C2S_Join_Match-------matchId==" + matchId);
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Join_Match(2305, matchId)));
 	}
 
@@ -3909,7 +3909,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Match_Leave()
 	{
-		Debuger.Log((object)"C2S_Match_Leave-------");
+		Debuger.Log("C2S_Match_Leave-------");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Match_Leave(2322)));
 	}
 
@@ -3923,7 +3923,7 @@ public class MessageManager : MonoBehaviour
 
 	public void MSG_C2S_Match_GiveUp()
 	{
-		Debuger.Log((object)"C2S_Match_GiveUp-------");
+		Debuger.Log("C2S_Match_GiveUp-------");
 		MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(C2S_Match_GiveUp(2324)));
 	}
 
