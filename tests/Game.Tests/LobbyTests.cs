@@ -2,7 +2,7 @@ using LitJson;
 using Xunit;
 
 /// <summary>
-/// The lobby's windows of issue 11: leaderboard, mail and notices, daily reward, feedback, wheel,
+/// The lobby's windows: leaderboard, mail and notices, daily reward, feedback, wheel,
 /// real-name check, upgrade and info pages, match mode and the Tui Gang Gang result.
 /// </summary>
 [Collection("engine")]
