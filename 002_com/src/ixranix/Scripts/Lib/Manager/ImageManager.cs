@@ -19,25 +19,25 @@ namespace ixranix.Scripts.Lib.Manager {
         /// </summary>
         public byte[] SetImage(string url) {
             lock (array) {
-            if (array.ContainsKey(url)) {
-                return array[url];
-            }else {
-                ThreadPool.Instance.OpenThread(o => {
-                        WebClient client = new WebClient();
-                        byte[] data = client.DownloadData(o.ToString());
-                        // Another download of the same url may finish first, and Add would throw
-                        // on the duplicate key.
-                        lock (array) {
-                            if (array.ContainsKey(url)) {
-                                array[url] = data;
+                if (array.ContainsKey(url)) {
+                    return array[url];
+                }else {
+                    ThreadPool.Instance.OpenThread(o => {
+                            WebClient client = new WebClient();
+                            byte[] data = client.DownloadData(o.ToString());
+                            // Another download of the same url may finish first, and Add would throw
+                            // on the duplicate key.
+                            lock (array) {
+                                if (array.ContainsKey(url)) {
+                                    array[url] = data;
+                                }
+                                else {
+                                    array.Add(url, data);
+                                }
                             }
-                            else {
-                                array.Add(url, data);
-                            }
-                        }
-                }, url);
-                return null;
-            }
+                    }, url);
+                    return null;
+                }
             }
         }
     }
