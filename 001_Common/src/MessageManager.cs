@@ -628,29 +628,29 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("outting"))
 		{
-			JsonData jsonData2 = jsonData["outting"];
+			JsonData outtingData = jsonData["outting"];
 			// The node is round-tripped through its text form to get a standalone JsonData before
 			// indexing.
-			jsonData2 = JsonMapper.ToObject(jsonData2.ToJson());
-			for (int i = 0; i < jsonData2.Count; i++)
+			outtingData = JsonMapper.ToObject(outtingData.ToJson());
+			for (int i = 0; i < outtingData.Count; i++)
 			{
 				TingPaiXianShi tingPaiXianShi = new TingPaiXianShi();
 				// Entries without an outCard are skipped. An entry with an outCard but no
 				// tingCards is still added, with an empty list.
-				if (jsonData2[i].HasValue("outCard"))
+				if (outtingData[i].HasValue("outCard"))
 				{
-					JsonData jsonData3 = jsonData2[i]["outCard"];
+					JsonData outCardData = outtingData[i]["outCard"];
 					Debug.Log("=======1==========");
-					tingPaiXianShi.TingPaiCard = new Card(jsonData3);
-					if (jsonData2[i].HasValue("tingCards"))
+					tingPaiXianShi.TingPaiCard = new Card(outCardData);
+					if (outtingData[i].HasValue("tingCards"))
 					{
 						Debug.Log("=======2==========");
-						JsonData jsonData4 = jsonData2[i]["tingCards"];
+						JsonData tingCardsData = outtingData[i]["tingCards"];
 						Debug.Log("=======3==========");
-						for (int j = 0; j < jsonData4.Count; j++)
+						for (int j = 0; j < tingCardsData.Count; j++)
 						{
-							JsonData jsonData5 = jsonData4[j];
-							Card card = new Card(jsonData5);
+							JsonData tingCardData = tingCardsData[j];
+							Card card = new Card(tingCardData);
 							tingPaiXianShi.tingpaiList.Add(card);
 							Debug.Log("=======chainData.LastNum==========" + card.LastNum);
 						}
@@ -694,11 +694,11 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debug.Log("json!!!!!!!!!!!!!!!!:" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = jsonData.TryGet("id", string.Empty);
-		Debug.Log("ID!!!!!!!!!!!!!!!!:" + text);
+		string kickedId = jsonData.TryGet("id", string.Empty);
+		Debug.Log("ID!!!!!!!!!!!!!!!!:" + kickedId);
 		if (Action_MSG_TiRen != null)
 		{
-			Action_MSG_TiRen(text);
+			Action_MSG_TiRen(kickedId);
 		}
 	}
 
@@ -713,11 +713,11 @@ public class MessageManager : MonoBehaviour
 		jinweiduDic.Clear();
 		for (int i = 0; i < 4; i++)
 		{
-			string text = string.Empty;
+			string playerId = string.Empty;
 			jinweidu jinweidu = new jinweidu();
 			if (jsonData.HasValue("player" + i))
 			{
-				text = jsonData.TryGet("player" + i, string.Empty);
+				playerId = jsonData.TryGet("player" + i, string.Empty);
 			}
 			if (jsonData.HasValue("jingdu" + i))
 			{
@@ -727,12 +727,12 @@ public class MessageManager : MonoBehaviour
 			{
 				jinweidu.weidu = jsonData.TryGet("weidu" + i, 1.0);
 			}
-			if (text != string.Empty)
+			if (playerId != string.Empty)
 			{
 				// Dictionary.Add throws if two seats carry the same player id.
-				jinweiduDic.Add(text, jinweidu);
+				jinweiduDic.Add(playerId, jinweidu);
 				// The GPS panels read the seated players' weidu/jingdu.
-				Player player = User.Local.LocalUserSHRoom.GetPlayerFromID(text);
+				Player player = User.Local.LocalUserSHRoom.GetPlayerFromID(playerId);
 				if (player != null)
 				{
 					player.weidu = jinweidu.weidu;
@@ -747,14 +747,14 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		// -1 reaches the callback when the message has no "jiang" field.
-		int num = -1;
+		int jiangValue = -1;
 		if (jsonData.HasValue("jiang"))
 		{
-			num = jsonData.TryGet("jiang", 0);
+			jiangValue = jsonData.TryGet("jiang", 0);
 		}
 		if (Action_MSG_S2C_Cheat_Action != null)
 		{
-			Action_MSG_S2C_Cheat_Action(num);
+			Action_MSG_S2C_Cheat_Action(jiangValue);
 		}
 	}
 
@@ -762,19 +762,19 @@ public class MessageManager : MonoBehaviour
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		int num = -1;
+		int jiangPinValue = -1;
 		if (jsonData.HasValue("jiangPin"))
 		{
-			num = jsonData.TryGet("jiangPin", 0);
-			JsonData jsonData2 = jsonData["jiangPin"];
+			jiangPinValue = jsonData.TryGet("jiangPin", 0);
+			JsonData jiangPinData = jsonData["jiangPin"];
 			// JiangPin is rebuilt from scratch. Each array element is read through int.Parse on
 			// its text, which throws on non-numeric entries.
 			User.Local.LocalUserSHRoom.JiangPin.Clear();
 			for (int i = 0; i < JsonMapper.ToObject(jsonData["jiangPin"].ToJson()).Count; i++)
 			{
-				JsonData jsonData3 = JsonMapper.ToObject(jsonData["jiangPin"].ToJson())[i];
-				int num2 = int.Parse(jsonData3.ToString());
-				User.Local.LocalUserSHRoom.JiangPin.Add(num2);
+				JsonData entryData = JsonMapper.ToObject(jsonData["jiangPin"].ToJson())[i];
+				int entryValue = int.Parse(entryData.ToString());
+				User.Local.LocalUserSHRoom.JiangPin.Add(entryValue);
 			}
 			Debug.Log("=======chainData.LastNum==========" + User.Local.LocalUserSHRoom.JiangPin.Count);
 		}
@@ -804,8 +804,8 @@ public class MessageManager : MonoBehaviour
 		}
 		if (jsonData.HasValue("wanfa"))
 		{
-			JsonData data = jsonData["wanfa"];
-			daiKaiCunCu.fangjianxinxi.Load(JsonMapper.ToObject(data.ToJson()));
+			JsonData wanfaData = jsonData["wanfa"];
+			daiKaiCunCu.fangjianxinxi.Load(JsonMapper.ToObject(wanfaData.ToJson()));
 		}
 		if (jsonData.HasValue("roomDate"))
 		{
@@ -816,38 +816,38 @@ public class MessageManager : MonoBehaviour
 		if (jsonData.HasValue("player0"))
 		{
 			Debug.Log("======代开接收数据====6======================================================");
-			JsonData data2 = jsonData["player0"];
-			Player player = new Player();
-			player.Load(JsonMapper.ToObject(data2.ToJson()));
-			daiKaiCunCu.playerList.Add(player);
+			JsonData player0Data = jsonData["player0"];
+			Player player0 = new Player();
+			player0.Load(JsonMapper.ToObject(player0Data.ToJson()));
+			daiKaiCunCu.playerList.Add(player0);
 		}
 		if (jsonData.HasValue("player1"))
 		{
-			JsonData data3 = jsonData["player1"];
-			Player player2 = new Player();
-			player2.Load(JsonMapper.ToObject(data3.ToJson()));
-			daiKaiCunCu.playerList.Add(player2);
+			JsonData player1Data = jsonData["player1"];
+			Player player1 = new Player();
+			player1.Load(JsonMapper.ToObject(player1Data.ToJson()));
+			daiKaiCunCu.playerList.Add(player1);
 		}
 		if (jsonData.HasValue("player2"))
 		{
-			JsonData data4 = jsonData["player2"];
-			Player player3 = new Player();
-			player3.Load(JsonMapper.ToObject(data4.ToJson()));
-			daiKaiCunCu.playerList.Add(player3);
+			JsonData player2Data = jsonData["player2"];
+			Player player2 = new Player();
+			player2.Load(JsonMapper.ToObject(player2Data.ToJson()));
+			daiKaiCunCu.playerList.Add(player2);
 		}
 		if (jsonData.HasValue("player3"))
 		{
-			JsonData data5 = jsonData["player3"];
-			Player player4 = new Player();
-			player4.Load(JsonMapper.ToObject(data5.ToJson()));
-			daiKaiCunCu.playerList.Add(player4);
+			JsonData player3Data = jsonData["player3"];
+			Player player3 = new Player();
+			player3.Load(JsonMapper.ToObject(player3Data.ToJson()));
+			daiKaiCunCu.playerList.Add(player3);
 		}
 		if (jsonData.HasValue("player4"))
 		{
-			JsonData data6 = jsonData["player4"];
-			Player player5 = new Player();
-			player5.Load(JsonMapper.ToObject(data6.ToJson()));
-			daiKaiCunCu.playerList.Add(player5);
+			JsonData player4Data = jsonData["player4"];
+			Player player4 = new Player();
+			player4.Load(JsonMapper.ToObject(player4Data.ToJson()));
+			daiKaiCunCu.playerList.Add(player4);
 		}
 		if (daikaiList.ContainsKey(daiKaiCunCu.fangjianId))
 		{
@@ -891,13 +891,13 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("roomId"))
 		{
-			int num = jsonData.TryGet("roomId", 0);
-			Debuger.LogError("roomId==============" + num);
+			int roomId = jsonData.TryGet("roomId", 0);
+			Debuger.LogError("roomId==============" + roomId);
 			// Entering a match room clears the local matchId before the room id is handed on.
 			User.Local.matchId = 0;
 			if (Action_MSG_S2C_Match_EnterRoom != null)
 			{
-				Action_MSG_S2C_Match_EnterRoom(num);
+				Action_MSG_S2C_Match_EnterRoom(roomId);
 			}
 		}
 	}
@@ -907,14 +907,14 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_Match_Leave-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		int num = 0;
+		int leftMatchId = 0;
 		if (jsonData.HasValue("matchId"))
 		{
-			num = jsonData.TryGet("matchId", 0);
-			Debuger.LogError("matchId======" + num);
+			leftMatchId = jsonData.TryGet("matchId", 0);
+			Debuger.LogError("matchId======" + leftMatchId);
 		}
 		// The local matchId is cleared only when the server reports a nonzero one.
-		if (num != 0)
+		if (leftMatchId != 0)
 		{
 			User.Local.matchId = 0;
 		}
@@ -1004,10 +1004,10 @@ public class MessageManager : MonoBehaviour
 		User.Local.LocalUserSHRoom.LoadDdzAllResult(jsonData);
 		if (jsonData.HasValue("isDisband"))
 		{
-			int num = jsonData.TryGet("isDisband", 0);
+			int isDisband = jsonData.TryGet("isDisband", 0);
 			// The end-of-all callback fires when isDisband is 1, and again when IsLastNum is set.
 			// When both hold, it fires twice.
-			if (num == 1 && Action_MSG_S2C_Ddz_ALL_END != null)
+			if (isDisband == 1 && Action_MSG_S2C_Ddz_ALL_END != null)
 			{
 				Action_MSG_S2C_Ddz_ALL_END();
 			}
@@ -1053,14 +1053,14 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_DdzHandOut-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
 		// An empty userId is still looked up when the field is absent.
-		User.Local.LocalUserSHRoom.GetPlayerFromID(text).LoadhandSizeAndHand(jsonData);
-		if (text.Equals(User.Local.id))
+		User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoadhandSizeAndHand(jsonData);
+		if (userId.Equals(User.Local.id))
 		{
 			User.Local.LocalUserSHRoom.GetSelfPlayer().SetPuckcardsDeleteOutHand();
 			if (Action_MSG_S2C_HandUpdates != null)
@@ -1070,7 +1070,7 @@ public class MessageManager : MonoBehaviour
 		}
 		if (Action_MSG_S2C_DdzHandOut != null)
 		{
-			Action_MSG_S2C_DdzHandOut(text);
+			Action_MSG_S2C_DdzHandOut(userId);
 		}
 	}
 
@@ -1120,15 +1120,15 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_ShowNiu-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
-		User.Local.LocalUserSHRoom.GetPlayerFromID(text).LoadNNhand(jsonData);
+		User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoadNNhand(jsonData);
 		if (Action_MSG_S2C_ShowNiu != null)
 		{
-			Action_MSG_S2C_ShowNiu(text);
+			Action_MSG_S2C_ShowNiu(userId);
 		}
 	}
 
@@ -1149,15 +1149,15 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debug.Log("MSG_S2C_Niu_Be 人物信息-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
-		User.Local.LocalUserSHRoom.GetPlayerFromID(text).Load(jsonData);
+		User.Local.LocalUserSHRoom.GetPlayerFromID(userId).Load(jsonData);
 		if (Action_S2C_Niu_Bet != null)
 		{
-			Action_S2C_Niu_Bet(text);
+			Action_S2C_Niu_Bet(userId);
 		}
 	}
 
@@ -1197,15 +1197,15 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_DdzQiangDizhu-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
-		User.Local.LocalUserSHRoom.GetPlayerFromID(text).Load(jsonData);
+		User.Local.LocalUserSHRoom.GetPlayerFromID(userId).Load(jsonData);
 		if (Action_MSG_S2C_DdzQiangDizhu != null)
 		{
-			Action_MSG_S2C_DdzQiangDizhu(text);
+			Action_MSG_S2C_DdzQiangDizhu(userId);
 		}
 	}
 
@@ -1214,18 +1214,18 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_Nn_QiangZhuang-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		int num = 0;
+		int nnType = 0;
 		if (jsonData.HasValue("nnType"))
 		{
-			num = jsonData.TryGet("nnType", 0);
-			Debuger.LogError("nnType======" + num);
+			nnType = jsonData.TryGet("nnType", 0);
+			Debuger.LogError("nnType======" + nnType);
 		}
 		// The room is marked running only when a listener is subscribed.
 		if (Action_MSG_S2C_Nn_QiangZhuang != null)
 		{
 			User.Local.LocalUserSHRoom.IsGameIng = true;
 			User.Local.LocalUserSHRoom.state = RoomState.Running.ToString();
-			Action_MSG_S2C_Nn_QiangZhuang(num);
+			Action_MSG_S2C_Nn_QiangZhuang(nnType);
 		}
 	}
 
@@ -1240,24 +1240,24 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_BiPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
-		string text2 = string.Empty;
+		string oppoUserId = string.Empty;
 		if (jsonData.HasValue("oppoUserId"))
 		{
-			text2 = (string)jsonData["oppoUserId"];
+			oppoUserId = (string)jsonData["oppoUserId"];
 		}
-		string text3 = string.Empty;
+		string winUserId = string.Empty;
 		if (jsonData.HasValue("winUser"))
 		{
-			text3 = (string)jsonData["winUser"];
+			winUserId = (string)jsonData["winUser"];
 		}
 		if (Action_MSG_S2C_BiPai != null)
 		{
-			Action_MSG_S2C_BiPai(text, text2, text3);
+			Action_MSG_S2C_BiPai(userId, oppoUserId, winUserId);
 		}
 	}
 
@@ -1277,10 +1277,10 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.LogError("MSG_S2C_ZjhEnd-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string winUserId = string.Empty;
 		if (jsonData.HasValue("winUserId"))
 		{
-			text = (string)jsonData["winUserId"];
+			winUserId = (string)jsonData["winUserId"];
 		}
 		User.Local.LocalUserSHRoom.LoadZJHendMyHandPuckCard(jsonData);
 		User.Local.LocalUserSHRoom.LoadZJHendhand0PuckCard(jsonData);
@@ -1307,7 +1307,7 @@ public class MessageManager : MonoBehaviour
 		User.Local.LocalUserSHRoom.state = RoomState.Wait.ToString();
 		if (Action_MSG_S2C_ZjhEnd != null)
 		{
-			Action_MSG_S2C_ZjhEnd(text);
+			Action_MSG_S2C_ZjhEnd(winUserId);
 		}
 	}
 
@@ -1316,27 +1316,27 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_ZjhSkill-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		DoSkillType arg = DoSkillType.None;
+		DoSkillType skillType = DoSkillType.None;
 		if (jsonData.HasValue("type"))
 		{
 			Debuger.Log("jsonData[type]====" + jsonData["type"].ToString());
 			// Enum.Parse throws when the type name is not a DoSkillType member.
-			arg = (DoSkillType)Enum.Parse(typeof(DoSkillType), jsonData["type"].ToString());
+			skillType = (DoSkillType)Enum.Parse(typeof(DoSkillType), jsonData["type"].ToString());
 		}
-		string arg2 = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			arg2 = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
-		int num = 0;
+		int skillValue = 0;
 		if (jsonData.HasValue("value"))
 		{
-			num = jsonData.TryGet("value", 0);
-			Debuger.LogError("value======" + num);
+			skillValue = jsonData.TryGet("value", 0);
+			Debuger.LogError("value======" + skillValue);
 		}
 		if (Action_MSG_S2C_ZjhSkill != null)
 		{
-			Action_MSG_S2C_ZjhSkill(arg, arg2, num);
+			Action_MSG_S2C_ZjhSkill(skillType, userId, skillValue);
 		}
 	}
 
@@ -1418,23 +1418,23 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_Share_Reward-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		int num = 0;
-		int num2 = 0;
-		string text = string.Empty;
+		int gold = 0;
+		int shareType = 0;
+		string toastText = string.Empty;
 		if (jsonData.HasValue("gold"))
 		{
-			num = jsonData.TryGet("gold", 0);
-			Debuger.LogError("gold======" + num);
+			gold = jsonData.TryGet("gold", 0);
+			Debuger.LogError("gold======" + gold);
 		}
 		if (jsonData.HasValue("type"))
 		{
-			num2 = jsonData.TryGet("type", 0);
-			Debuger.LogError("type======" + num2);
+			shareType = jsonData.TryGet("type", 0);
+			Debuger.LogError("type======" + shareType);
 			// Type 2 selects the moments wording; any other type selects the friend wording. If
 			// the type is absent, the toast starts with only the amount.
-			text = ((num2 != 2) ? "分享给朋友成功，获得" : "分享到朋友圈成功，获得");
+			toastText = ((shareType != 2) ? "分享给朋友成功，获得" : "分享到朋友圈成功，获得");
 		}
-		UIToast.Instance.SetText(text + num + "房卡！", 3);
+		UIToast.Instance.SetText(toastText + gold + "房卡！", 3);
 	}
 
 	private void MSG_S2C_Rank(int msgID, byte[] buffer)
@@ -1458,12 +1458,12 @@ public class MessageManager : MonoBehaviour
 		{
 			return;
 		}
-		int num = jsonData.TryGet("type", 0);
-		Debuger.Log("为0是微信登陆   为1是游客登录     type======" + num);
-		num = 0;
+		int loginType = jsonData.TryGet("type", 0);
+		Debuger.Log("为0是微信登陆   为1是游客登录     type======" + loginType);
+		loginType = 0;
 		Loading loading;
 
-		if (num != 0)
+		if (loginType != 0)
 		{
 			ShareManager.Instance.IsNoHaveChat = true;
 			ShareManager.Instance.isAndroid = false;
@@ -1529,17 +1529,17 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_FindHuaPai-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string arg = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
 			// The player lookup runs only when userId is present. Without it the message is the
 			// hand reveal that shares id 4918 (MSG_S2C_TanPai), and no flowers are shown.
-			arg = (string)jsonData["userId"];
-			User.Local.LocalUserSHRoom.GetPlayerFromID(arg).LoadPlayerhuaPaiList(jsonData);
+			userId = (string)jsonData["userId"];
+			User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoadPlayerhuaPaiList(jsonData);
 		}
-		if (arg.Length > 0 && Action_MSG_S2C_FindHuaPai != null)
+		if (userId.Length > 0 && Action_MSG_S2C_FindHuaPai != null)
 		{
-			Action_MSG_S2C_FindHuaPai(arg);
+			Action_MSG_S2C_FindHuaPai(userId);
 		}
 	}
 
@@ -1573,13 +1573,13 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_Room_State_Update-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string roomState = string.Empty;
 		if (jsonData.HasValue("state"))
 		{
-			text = (string)jsonData["state"];
+			roomState = (string)jsonData["state"];
 		}
 		// A missing state field sets the room state to the empty string.
-		User.Local.LocalUserSHRoom.state = text;
+		User.Local.LocalUserSHRoom.state = roomState;
 		if (Action_MSG_S2C_Room_State_Update != null)
 		{
 			Action_MSG_S2C_Room_State_Update(User.Local.LocalUserSHRoom.state);
@@ -1642,10 +1642,10 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("userId"))
 		{
-			string text = (string)jsonData["userId"];
-			User.Local.LocalUserSHRoom.GetPlayerFromID(text).Loadchangescoreandlastscore(jsonData);
-			Debuger.Log("cccplayer.tableindex" + User.Local.LocalUserSHRoom.GetPlayerFromID(text).tableIndex);
-			Debuger.Log("cccplayer.lastscore" + User.Local.LocalUserSHRoom.GetPlayerFromID(text).lastscore);
+			string userId = (string)jsonData["userId"];
+			User.Local.LocalUserSHRoom.GetPlayerFromID(userId).Loadchangescoreandlastscore(jsonData);
+			Debuger.Log("cccplayer.tableindex" + User.Local.LocalUserSHRoom.GetPlayerFromID(userId).tableIndex);
+			Debuger.Log("cccplayer.lastscore" + User.Local.LocalUserSHRoom.GetPlayerFromID(userId).lastscore);
 		}
 		if (Action_MSG_S2C_TggRound != null)
 		{
@@ -1658,17 +1658,17 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("下注返回消息MSG_S2C_Bet-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
-			User.Local.LocalUserSHRoom.GetPlayerFromID(text).LoadplayerBet(JsonMapper.ToObject(jsonData["playerBet"].ToJson()));
-			User.Local.LocalUserSHRoom.GetPlayerFromID(text).Loadplayerbetindex(jsonData);
+			userId = (string)jsonData["userId"];
+			User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoadplayerBet(JsonMapper.ToObject(jsonData["playerBet"].ToJson()));
+			User.Local.LocalUserSHRoom.GetPlayerFromID(userId).Loadplayerbetindex(jsonData);
 		}
 		User.Local.LocalUserSHRoom.LoadroomBet(jsonData);
 		if (Action_MSG_S2C_Bet != null)
 		{
-			Action_MSG_S2C_Bet(text);
+			Action_MSG_S2C_Bet(userId);
 		}
 	}
 
@@ -1700,15 +1700,15 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_RoomDisband-----" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string firstId = string.Empty;
 		if (jsonData.HasValue("firstId"))
 		{
-			text = (string)jsonData["firstId"];
-			Debuger.Log("申请解散房间玩家id:=====" + text);
+			firstId = (string)jsonData["firstId"];
+			Debuger.Log("申请解散房间玩家id:=====" + firstId);
 		}
 		if (Action_MSG_S2C_RoomDisband != null)
 		{
-			Action_MSG_S2C_RoomDisband(text);
+			Action_MSG_S2C_RoomDisband(firstId);
 		}
 	}
 
@@ -1728,45 +1728,45 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_RoomDisbandRequest------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string arg = "-1";
-		string arg2 = "-1";
+		string firstId = "-1";
+		string breakId = "-1";
 		// 600 seconds is used when the server sends no lastSecond.
-		int num = 600;
+		int secondsLeft = 600;
 		if (jsonData.HasValue("lastSecond"))
 		{
-			num = jsonData.TryGet("lastSecond", 600);
-			User.Local.LocalUserSHRoom.lastSecond = num;
-			Debuger.Log("lastSecond=======================================" + num);
+			secondsLeft = jsonData.TryGet("lastSecond", 600);
+			User.Local.LocalUserSHRoom.lastSecond = secondsLeft;
+			Debuger.Log("lastSecond=======================================" + secondsLeft);
 		}
 		if (jsonData.HasValue("replyList"))
 		{
 			if (jsonData.HasValue("firstId"))
 			{
-				arg = (string)jsonData["firstId"];
-				Debuger.Log("申请解散房间玩家id:=====" + arg);
+				firstId = (string)jsonData["firstId"];
+				Debuger.Log("申请解散房间玩家id:=====" + firstId);
 			}
 			if (jsonData.HasValue("breakId"))
 			{
-				arg2 = (string)jsonData["breakId"];
-				Debuger.Log("掉线了申请解散房间玩家id:=====" + arg2);
+				breakId = (string)jsonData["breakId"];
+				Debuger.Log("掉线了申请解散房间玩家id:=====" + breakId);
 			}
-			JsonData data = jsonData["replyList"];
-			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
-			for (int i = 0; i < jsonData2.Count; i++)
+			JsonData replyListData = jsonData["replyList"];
+			JsonData replyList = JsonMapper.ToObject(replyListData.ToJson());
+			for (int i = 0; i < replyList.Count; i++)
 			{
-				JsonData jsonData3 = jsonData2[i];
+				JsonData reply = replyList[i];
 				// Reply entries beyond the current player count are ignored. Each reply is applied
 				// to the player with that userId, not by its position.
-				if (i < User.Local.LocalUserSHRoom.playerList.Count && jsonData3.HasValue("userId"))
+				if (i < User.Local.LocalUserSHRoom.playerList.Count && reply.HasValue("userId"))
 				{
-					string userId = (string)jsonData3["userId"];
-					User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoaddisbandReply(jsonData3);
+					string userId = (string)reply["userId"];
+					User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoaddisbandReply(reply);
 				}
 			}
 		}
 		if (Action_MSG_S2C_RoomDisbandRequest != null)
 		{
-			Action_MSG_S2C_RoomDisbandRequest(arg, arg2, num);
+			Action_MSG_S2C_RoomDisbandRequest(firstId, breakId, secondsLeft);
 		}
 	}
 
@@ -1780,24 +1780,24 @@ public class MessageManager : MonoBehaviour
 		// nothing.
 		if (jsonData.HasValue("type"))
 		{
-			int num = jsonData.TryGet("type", 0);
-			if (num == 0)
+			int playbackType = jsonData.TryGet("type", 0);
+			if (playbackType == 0)
 			{
 				if (jsonData.HasValue("playback"))
 				{
-					JsonData data = jsonData["playback"];
-					User.Local.playback.Load(JsonMapper.ToObject(data.ToJson()));
+					JsonData playbackData = jsonData["playback"];
+					User.Local.playback.Load(JsonMapper.ToObject(playbackData.ToJson()));
 				}
 			}
-			else if (num == 3 && jsonData.HasValue("playback"))
+			else if (playbackType == 3 && jsonData.HasValue("playback"))
 			{
-				JsonData data2 = jsonData["playback"];
-				User.Local.ddzPlayBack.Load(JsonMapper.ToObject(data2.ToJson()));
+				JsonData ddzPlaybackData = jsonData["playback"];
+				User.Local.ddzPlayBack.Load(JsonMapper.ToObject(ddzPlaybackData.ToJson()));
 			}
-			Debuger.LogError("type=======" + num);
+			Debuger.LogError("type=======" + playbackType);
 			if (Action_MSG_S2C_SHRoomPlayBack != null)
 			{
-				Action_MSG_S2C_SHRoomPlayBack(num);
+				Action_MSG_S2C_SHRoomPlayBack(playbackType);
 			}
 		}
 	}
@@ -1811,14 +1811,14 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("jinCard"))
 		{
-			JsonData data = jsonData["jinCard"];
-			Card card = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToJson()));
-			jinpaiCar = card;
+			JsonData jinCardData = jsonData["jinCard"];
+			Card jinCard = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToJson()));
+			jinpaiCar = jinCard;
 		}
 		if (jsonData.HasValue("room"))
 		{
-			JsonData data2 = jsonData["room"];
-			User.Local.LocalUserSHRoom.LoadRoom(JsonMapper.ToObject(data2.ToJson()));
+			JsonData roomData = jsonData["room"];
+			User.Local.LocalUserSHRoom.LoadRoom(JsonMapper.ToObject(roomData.ToJson()));
 		}
 		// The room node is loaded before the top-level fields, so the top-level values are the
 		// ones that remain.
@@ -1826,17 +1826,17 @@ public class MessageManager : MonoBehaviour
 		User.Local.LocalUserSHRoom.GetSelfPlayer().Loadhand(jsonData);
 		if (jsonData.HasValue("userScores"))
 		{
-			JsonData data3 = jsonData["userScores"];
-			Debuger.Log("Currenydata=====================" + data3.ToString());
-			JsonData jsonData2 = JsonMapper.ToObject(data3.ToJson());
-			List<int> list = new List<int>(jsonData2.Count);
-			for (int i = 0; i < jsonData2.Count; i++)
+			JsonData userScoresData = jsonData["userScores"];
+			Debuger.Log("Currenydata=====================" + userScoresData.ToString());
+			JsonData userScores = JsonMapper.ToObject(userScoresData.ToJson());
+			List<int> list = new List<int>(userScores.Count);
+			for (int i = 0; i < userScores.Count; i++)
 			{
-				JsonData item = jsonData2[i];
+				JsonData scoreData = userScores[i];
 				// Score position i is taken as table index i. Seats with no player are skipped.
 				if (User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(i) != null)
 				{
-					User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(i).LoaduserScores((int)item);
+					User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(i).LoaduserScores((int)scoreData);
 				}
 			}
 		}
@@ -1855,8 +1855,8 @@ public class MessageManager : MonoBehaviour
 		AllOver = true;
 		if (jsonData.HasValue("isDisband"))
 		{
-			int num = jsonData.TryGet("isDisband", 0);
-			if (num == 1 && Action_MSG_S2C_SH_ALL_GAME_OVER != null)
+			int isDisband = jsonData.TryGet("isDisband", 0);
+			if (isDisband == 1 && Action_MSG_S2C_SH_ALL_GAME_OVER != null)
 			{
 				Action_MSG_S2C_SH_ALL_GAME_OVER();
 			}
@@ -1886,16 +1886,16 @@ public class MessageManager : MonoBehaviour
 		}
 		if (jsonData.HasValue("playerScores"))
 		{
-			JsonData data = jsonData["playerScores"];
-			Debuger.Log("Currenydata=====================" + data.ToString());
-			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
-			List<int> list = new List<int>(jsonData2.Count);
-			for (int j = 0; j < jsonData2.Count; j++)
+			JsonData playerScoresData = jsonData["playerScores"];
+			Debuger.Log("Currenydata=====================" + playerScoresData.ToString());
+			JsonData playerScores = JsonMapper.ToObject(playerScoresData.ToJson());
+			List<int> list = new List<int>(playerScores.Count);
+			for (int j = 0; j < playerScores.Count; j++)
 			{
-				JsonData item = jsonData2[j];
+				JsonData scoreData = playerScores[j];
 				if (User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(j) != null)
 				{
-					User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(j).LoaduserScores((int)item);
+					User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(j).LoaduserScores((int)scoreData);
 				}
 			}
 		}
@@ -1910,34 +1910,34 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_Chat------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = (string)jsonData["userId"];
+			userId = (string)jsonData["userId"];
 		}
 		if (jsonData.HasValue("type"))
 		{
-			int num = jsonData.TryGet("type", 0);
+			int chatType = jsonData.TryGet("type", 0);
 			// Type 1 is voice and goes only to the voice callback. Any other type is text, which
 			// is also added to the chat history.
-			if (num == 1)
+			if (chatType == 1)
 			{
 				if (jsonData.HasValue("data"))
 				{
-					string arg = (string)jsonData["data"];
+					string voiceData = (string)jsonData["data"];
 					if (Action_MSG_S2C_ChatVoice != null)
 					{
-						Action_MSG_S2C_ChatVoice(text, arg);
+						Action_MSG_S2C_ChatVoice(userId, voiceData);
 					}
 				}
 			}
 			else if (jsonData.HasValue("data"))
 			{
-				string text2 = (string)jsonData["data"];
-				AddLiantainjilu(text, text2);
+				string chatText = (string)jsonData["data"];
+				AddLiantainjilu(userId, chatText);
 				if (Action_MSG_S2C_ChatString != null)
 				{
-					Action_MSG_S2C_ChatString(text, text2);
+					Action_MSG_S2C_ChatString(userId, chatText);
 				}
 			}
 		}
@@ -1945,16 +1945,16 @@ public class MessageManager : MonoBehaviour
 
 	public void AddLiantainjilu(string id, string chartdata)
 	{
-		string text = chartdata;
-		int num = -1;
-		int num2 = -1;
-		string text2 = null;
+		string originalText = chartdata;
+		int idStart = -1;
+		int idEnd = -1;
+		string chatId = null;
 		// Messages that contain both "biaoqing" and "end" are not recorded in the history.
-		if (text.IndexOf("biaoqing") > -1 && text.IndexOf("end") > -1)
+		if (originalText.IndexOf("biaoqing") > -1 && originalText.IndexOf("end") > -1)
 		{
 			return;
 		}
-		if (text.IndexOf("yunyin") > -1 && text.IndexOf("end") > -1)
+		if (originalText.IndexOf("yunyin") > -1 && originalText.IndexOf("end") > -1)
 		{
 			// StopAllCoroutines also stops CDSendCard and any running chat cooldown, and then only
 			// the chat cooldown is restarted.
@@ -1964,12 +1964,12 @@ public class MessageManager : MonoBehaviour
 			// markers. The +6 skips "yunyin": for "yunyin12end" the extracted id is "12".
 			if (chartdata.Length > 9)
 			{
-				num = text.IndexOf("yunyin") + 6;
-				num2 = text.IndexOf("end");
-				text2 = text.Substring(num, num2 - num);
-				if (text2 != null)
+				idStart = originalText.IndexOf("yunyin") + 6;
+				idEnd = originalText.IndexOf("end");
+				chatId = originalText.Substring(idStart, idEnd - idStart);
+				if (chatId != null)
 				{
-					chartdata = MusicManager.Instance.GetStringChatesFromID(text2);
+					chartdata = MusicManager.Instance.GetStringChatesFromID(chatId);
 				}
 			}
 		}
@@ -1984,11 +1984,11 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("userId"))
 		{
-			string text = (string)jsonData["userId"];
+			string userId = (string)jsonData["userId"];
 			// Online changes for ids not in the room are ignored, but the callback still fires.
-			if (User.Local.LocalUserSHRoom.GetPlayerFromID(text) != null)
+			if (User.Local.LocalUserSHRoom.GetPlayerFromID(userId) != null)
 			{
-				User.Local.LocalUserSHRoom.GetPlayerFromID(text).LoadisOnline(JsonMapper.ToObject(jsonStr));
+				User.Local.LocalUserSHRoom.GetPlayerFromID(userId).LoadisOnline(JsonMapper.ToObject(jsonStr));
 			}
 		}
 		if (Action_MSG_S2C_Player_Online_Change != null)
@@ -2026,101 +2026,101 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debug.Log("MSG_S2C_DoSkill------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
-		string arg = string.Empty;
+		string typeText = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("type"))
 		{
-			text = jsonData["type"].ToString();
+			typeText = jsonData["type"].ToString();
 		}
 		if (jsonData.HasValue("userId"))
 		{
-			arg = jsonData["userId"].ToString();
+			userId = jsonData["userId"].ToString();
 		}
 		if (jsonData.HasValue("card"))
 		{
 			ZiMomCard = new Card(JsonMapper.ToObject(jsonData["card"].ToJson()));
 		}
-		Debug.Log("动作类型======：" + text);
+		Debug.Log("动作类型======：" + typeText);
 		// Both results default to Guo, so an unrecognised type string reaches the callback as Guo,
 		// Guo.
-		DoSkillType arg2 = DoSkillType.Guo;
-		DoSkillType arg3 = DoSkillType.Guo;
-		if (text.Equals(DoSkillType.Peng.ToString()))
+		DoSkillType skillType = DoSkillType.Guo;
+		DoSkillType ziMoType = DoSkillType.Guo;
+		if (typeText.Equals(DoSkillType.Peng.ToString()))
 		{
-			arg2 = DoSkillType.PengK;
+			skillType = DoSkillType.PengK;
 		}
-		else if (DoSkillType.AnGang.ToString().Equals(text))
+		else if (DoSkillType.AnGang.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.AnGangK;
+			skillType = DoSkillType.AnGangK;
 		}
-		else if (DoSkillType.FangGang.ToString().Equals(text))
+		else if (DoSkillType.FangGang.ToString().Equals(typeText))
 		{
 			// FangGang and GuoLuGang both collapse to GangK for the UI.
-			arg2 = DoSkillType.GangK;
+			skillType = DoSkillType.GangK;
 		}
-		else if (DoSkillType.GuoLuGang.ToString().Equals(text))
+		else if (DoSkillType.GuoLuGang.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.GangK;
+			skillType = DoSkillType.GangK;
 		}
-		else if (DoSkillType.Hu.ToString().Equals(text))
+		else if (DoSkillType.Hu.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.HuK;
+			skillType = DoSkillType.HuK;
 		}
-		else if (DoSkillType.ZiMo.ToString().Equals(text))
+		else if (DoSkillType.ZiMo.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.HuK;
-			arg3 = DoSkillType.ZiMo;
+			skillType = DoSkillType.HuK;
+			ziMoType = DoSkillType.ZiMo;
 		}
-		else if (DoSkillType.GangTouKaiHua.ToString().Equals(text))
+		else if (DoSkillType.GangTouKaiHua.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.HuK;
-			arg3 = DoSkillType.ZiMo;
+			skillType = DoSkillType.HuK;
+			ziMoType = DoSkillType.ZiMo;
 		}
-		else if (DoSkillType.QiangGang.ToString().Equals(text))
+		else if (DoSkillType.QiangGang.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.HuK;
+			skillType = DoSkillType.HuK;
 		}
-		else if (DoSkillType.Ting.ToString().Equals(text))
+		else if (DoSkillType.Ting.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.Ting;
+			skillType = DoSkillType.Ting;
 		}
-		else if (DoSkillType.AnGang.ToString().Equals(text))
+		else if (DoSkillType.AnGang.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.AnGang;
+			skillType = DoSkillType.AnGang;
 		}
-		else if (DoSkillType.Chi.ToString().Equals(text))
+		else if (DoSkillType.Chi.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.Chi;
+			skillType = DoSkillType.Chi;
 		}
-		else if (DoSkillType.PreLiuJu.ToString().Equals(text))
+		else if (DoSkillType.PreLiuJu.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.PreLiuJu;
+			skillType = DoSkillType.PreLiuJu;
 		}
-		else if (DoSkillType.LiuJu.ToString().Equals(text))
+		else if (DoSkillType.LiuJu.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.LiuJu;
-			Debug.Log("流局" + arg2);
+			skillType = DoSkillType.LiuJu;
+			Debug.Log("流局" + skillType);
 		}
-		else if (text == "LiuJu")
+		else if (typeText == "LiuJu")
 		{
-			arg2 = DoSkillType.LiuJu;
-			Debug.Log("流局" + arg2);
+			skillType = DoSkillType.LiuJu;
+			Debug.Log("流局" + skillType);
 		}
-		else if (DoSkillType.Dan.ToString().Equals(text))
+		else if (DoSkillType.Dan.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.Dan;
+			skillType = DoSkillType.Dan;
 		}
-		else if (DoSkillType.MoBao.ToString().Equals(text))
+		else if (DoSkillType.MoBao.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.MoBao;
+			skillType = DoSkillType.MoBao;
 		}
-		else if (DoSkillType.DuiBao.ToString().Equals(text))
+		else if (DoSkillType.DuiBao.ToString().Equals(typeText))
 		{
-			arg2 = DoSkillType.DuiBao;
+			skillType = DoSkillType.DuiBao;
 		}
 		if (Action_MSG_S2C_DoSkill != null)
 		{
-			Action_MSG_S2C_DoSkill(arg, arg2, arg3);
+			Action_MSG_S2C_DoSkill(userId, skillType, ziMoType);
 		}
 	}
 
@@ -2130,123 +2130,123 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_PlayerEvent------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
-		bool flag4 = false;
-		bool flag5 = false;
-		bool flag6 = false;
-		bool flag7 = false;
-		bool flag8 = false;
-		bool flag9 = false;
-		bool flag10 = false;
-		bool flag11 = false;
-		bool flag12 = false;
-		bool flag13 = false;
+		bool isCanHu = false;
+		bool isCanFangGang = false;
+		bool isCanDui = false;
+		bool isCanAnGang = false;
+		bool isCanGuoluGang = false;
+		bool isZimo = false;
+		bool isCanQiangGang = false;
+		bool isCanAnYou = false;
+		bool isQiangMingGang = false;
+		bool canGang = false;
+		bool canTing = false;
+		bool canChi = false;
+		bool canDan = false;
 		if (jsonData.HasValue("event"))
 		{
-			JsonData data = jsonData["event"];
-			JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
-			if (jsonData2.HasValue("danList"))
+			JsonData eventData = jsonData["event"];
+			JsonData eventInfo = JsonMapper.ToObject(eventData.ToJson());
+			if (eventInfo.HasValue("danList"))
 			{
-				JsonData jsonData3 = jsonData2["danList"];
-				List<CardHeap> list = new List<CardHeap>(jsonData3.Count);
-				for (int i = 0; i < jsonData3.Count; i++)
+				JsonData danListData = eventInfo["danList"];
+				List<CardHeap> danHeaps = new List<CardHeap>(danListData.Count);
+				for (int i = 0; i < danListData.Count; i++)
 				{
-					JsonData jsonData4 = jsonData3[i];
-					CardHeap item = new CardHeap(jsonData4);
-					list.Add(item);
+					JsonData danData = danListData[i];
+					CardHeap danHeap = new CardHeap(danData);
+					danHeaps.Add(danHeap);
 				}
-				User.Local.LocalUserSHRoom.GetSelfPlayer().danList = list;
+				User.Local.LocalUserSHRoom.GetSelfPlayer().danList = danHeaps;
 				if (User.Local.LocalUserSHRoom.GetSelfPlayer().danList != null && User.Local.LocalUserSHRoom.GetSelfPlayer().danList.Count > 0)
 				{
-					flag13 = true;
+					canDan = true;
 				}
 			}
-			if (jsonData2.HasValue("gangList"))
+			if (eventInfo.HasValue("gangList"))
 			{
-				JsonData jsonData5 = jsonData2["gangList"];
-				List<Card> list2 = new List<Card>(jsonData5.Count);
-				for (int j = 0; j < jsonData5.Count; j++)
+				JsonData gangListData = eventInfo["gangList"];
+				List<Card> gangCards = new List<Card>(gangListData.Count);
+				for (int j = 0; j < gangListData.Count; j++)
 				{
-					JsonData jsonData6 = jsonData5[j];
-					Card item2 = new Card(jsonData6);
-					list2.Add(item2);
+					JsonData gangCardData = gangListData[j];
+					Card gangCard = new Card(gangCardData);
+					gangCards.Add(gangCard);
 				}
-				User.Local.LocalUserSHRoom.GetSelfPlayer().teshugangList = list2;
+				User.Local.LocalUserSHRoom.GetSelfPlayer().teshugangList = gangCards;
 				if (User.Local.LocalUserSHRoom.GetSelfPlayer().teshugangList != null && User.Local.LocalUserSHRoom.GetSelfPlayer().teshugangList.Count > 0)
 				{
-					flag10 = true;
+					canGang = true;
 				}
 			}
-			if (jsonData2.HasValue("isQiangMingGang"))
+			if (eventInfo.HasValue("isQiangMingGang"))
 			{
-				flag9 = jsonData2.TryGet("isQiangMingGang", false);
+				isQiangMingGang = eventInfo.TryGet("isQiangMingGang", false);
 			}
-			if (jsonData2.HasValue("chiList"))
+			if (eventInfo.HasValue("chiList"))
 			{
-				JsonData jsonData7 = jsonData2["chiList"];
-				List<CardHeap> list3 = new List<CardHeap>(jsonData7.Count);
-				for (int k = 0; k < jsonData7.Count; k++)
+				JsonData chiListData = eventInfo["chiList"];
+				List<CardHeap> chiHeaps = new List<CardHeap>(chiListData.Count);
+				for (int k = 0; k < chiListData.Count; k++)
 				{
-					JsonData jsonData8 = jsonData7[k];
-					CardHeap item3 = new CardHeap(jsonData8);
-					list3.Add(item3);
+					JsonData chiData = chiListData[k];
+					CardHeap chiHeap = new CardHeap(chiData);
+					chiHeaps.Add(chiHeap);
 				}
-				User.Local.LocalUserSHRoom.GetSelfPlayer().chiList = list3;
+				User.Local.LocalUserSHRoom.GetSelfPlayer().chiList = chiHeaps;
 				if (User.Local.LocalUserSHRoom.GetSelfPlayer().chiList != null && User.Local.LocalUserSHRoom.GetSelfPlayer().chiList.Count > 0)
 				{
-					flag12 = true;
+					canChi = true;
 				}
 			}
-			if (jsonData2.HasValue("isCanAnYou"))
+			if (eventInfo.HasValue("isCanAnYou"))
 			{
-				flag8 = jsonData2.TryGet("isCanAnYou", false);
+				isCanAnYou = eventInfo.TryGet("isCanAnYou", false);
 			}
-			if (jsonData2.HasValue("isZimo"))
+			if (eventInfo.HasValue("isZimo"))
 			{
-				flag6 = jsonData2.TryGet("isZimo", false);
+				isZimo = eventInfo.TryGet("isZimo", false);
 			}
-			if (jsonData2.HasValue("isCanHu"))
+			if (eventInfo.HasValue("isCanHu"))
 			{
-				flag = jsonData2.TryGet("isCanHu", false);
+				isCanHu = eventInfo.TryGet("isCanHu", false);
 			}
-			if (jsonData2.HasValue("isCanFangGang"))
+			if (eventInfo.HasValue("isCanFangGang"))
 			{
-				flag2 = jsonData2.TryGet("isCanFangGang", false);
+				isCanFangGang = eventInfo.TryGet("isCanFangGang", false);
 			}
-			if (jsonData2.HasValue("isCanDui"))
+			if (eventInfo.HasValue("isCanDui"))
 			{
-				flag3 = jsonData2.TryGet("isCanDui", false);
+				isCanDui = eventInfo.TryGet("isCanDui", false);
 			}
-			if (jsonData2.HasValue("isCanAnGang"))
+			if (eventInfo.HasValue("isCanAnGang"))
 			{
-				flag4 = jsonData2.TryGet("isCanAnGang", false);
+				isCanAnGang = eventInfo.TryGet("isCanAnGang", false);
 			}
-			if (jsonData2.HasValue("isCanGuoluGang"))
+			if (eventInfo.HasValue("isCanGuoluGang"))
 			{
-				flag5 = jsonData2.TryGet("isCanGuoluGang", false);
+				isCanGuoluGang = eventInfo.TryGet("isCanGuoluGang", false);
 			}
-			if (jsonData2.HasValue("isCanQiangGang"))
+			if (eventInfo.HasValue("isCanQiangGang"))
 			{
-				flag7 = jsonData2.TryGet("isCanQiangGang", false);
+				isCanQiangGang = eventInfo.TryGet("isCanQiangGang", false);
 			}
-			if (jsonData2.HasValue("outTingCards"))
+			if (eventInfo.HasValue("outTingCards"))
 			{
-				JsonData jsonData9 = jsonData2["outTingCards"];
-				List<Card> list4 = new List<Card>(jsonData9.Count);
-				for (int l = 0; l < jsonData9.Count; l++)
+				JsonData outTingCardsData = eventInfo["outTingCards"];
+				List<Card> outTingCardList = new List<Card>(outTingCardsData.Count);
+				for (int l = 0; l < outTingCardsData.Count; l++)
 				{
-					JsonData jsonData10 = jsonData9[l];
-					Card item4 = new Card(jsonData10);
-					list4.Add(item4);
+					JsonData outTingCardData = outTingCardsData[l];
+					Card outTingCard = new Card(outTingCardData);
+					outTingCardList.Add(outTingCard);
 				}
-				User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards = list4;
+				User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards = outTingCardList;
 				Debug.Log("User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards===============" + User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards.Count);
 				if (User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards != null && User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards.Count > 0)
 				{
 					Debug.Log("User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards===============" + User.Local.LocalUserSHRoom.GetSelfPlayer().outTingCards.Count);
-					flag11 = true;
+					canTing = true;
 				}
 			}
 		}
@@ -2263,50 +2263,50 @@ public class MessageManager : MonoBehaviour
 		// Hu offers are applied in the order QiangGang, ZiMo, Hu, and each one overwrites M_HuK.
 		// When several are set, the last applied wins: plain Hu beats ZiMo, and ZiMo beats
 		// QiangGang.
-		if (flag7 && Action_Show_HuAndGuo != null)
+		if (isCanQiangGang && Action_Show_HuAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Action_Show_HuAndGuo(DoSkillThingsNum);
 			M_HuK = DoSkillType.QiangGang;
 		}
-		if (flag2 && Action_Show_GangAndGuo != null)
+		if (isCanFangGang && Action_Show_GangAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Action_Show_GangAndGuo(DoSkillThingsNum);
 			M_GangK = DoSkillType.FangGang;
 		}
-		if (flag8 && Action_Show_CanAnYouAndGuo != null)
+		if (isCanAnYou && Action_Show_CanAnYouAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Action_Show_CanAnYouAndGuo(DoSkillThingsNum);
 		}
 		Debuger.Log("Message_有碰过来了  1");
-		if (flag3 && Action_Show_DuiAndGuo != null)
+		if (isCanDui && Action_Show_DuiAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Debuger.Log("Message_有碰过来了  2");
 			Action_Show_DuiAndGuo(DoSkillThingsNum);
 		}
-		if (flag11 && Action_Show_TingAndGuo != null)
+		if (canTing && Action_Show_TingAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Debuger.Log("有听过来了");
 			Action_Show_TingAndGuo(DoSkillThingsNum);
 		}
-		if (flag13 && Action_Show_DanAndGuo != null)
+		if (canDan && Action_Show_DanAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Debuger.Log("有蛋过来");
 			Action_Show_DanAndGuo(DoSkillThingsNum);
 		}
-		if (flag12 && Action_Show_ChiAndGuo != null)
+		if (canChi && Action_Show_ChiAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Debuger.Log("有吃过来");
 			Action_Show_ChiAndGuo(DoSkillThingsNum);
 		}
 		// QiangMingGang adds to the count but its callback takes no count argument.
-		if (flag9 && Action_Show_QiangMingGangAndGuo != null)
+		if (isQiangMingGang && Action_Show_QiangMingGangAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Debuger.Log("有QiangMingGang过来");
@@ -2315,20 +2315,20 @@ public class MessageManager : MonoBehaviour
 		}
 		// This runs after the FangGang check above. When both gangList and isCanFangGang are
 		// present, M_GangK ends as AnGang.
-		if (flag10 && Action_Show_GangAndGuo != null)
+		if (canGang && Action_Show_GangAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Debuger.Log("CanGang");
 			M_GangK = DoSkillType.AnGang;
 			Action_Show_GangAndGuo(DoSkillThingsNum);
 		}
-		if (flag6 && Action_Show_HuAndGuo != null)
+		if (isZimo && Action_Show_HuAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Action_Show_HuAndGuo(DoSkillThingsNum);
 			M_HuK = DoSkillType.ZiMo;
 		}
-		if (flag && Action_Show_HuAndGuo != null)
+		if (isCanHu && Action_Show_HuAndGuo != null)
 		{
 			DoSkillThingsNum++;
 			Action_Show_HuAndGuo(DoSkillThingsNum);
@@ -2392,31 +2392,31 @@ public class MessageManager : MonoBehaviour
 		Debuger.Log("MSG_S2C_HandOut------" + jsonStr);
 		Debuger.Log("MSG_S2C_HandOuttimes------" + DateTime.Now.ToString());
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		string text = string.Empty;
+		string userId = string.Empty;
 		if (jsonData.HasValue("userId"))
 		{
-			text = jsonData["userId"].ToString();
+			userId = jsonData["userId"].ToString();
 		}
 		// The ting flag is updated only for a player found in the room.
-		if (User.Local.LocalUserSHRoom.GetPlayerFromID(text) != null && jsonData.HasValue("ting"))
+		if (User.Local.LocalUserSHRoom.GetPlayerFromID(userId) != null && jsonData.HasValue("ting"))
 		{
-			User.Local.LocalUserSHRoom.GetPlayerFromID(text).ting = jsonData.TryGet("ting", false);
+			User.Local.LocalUserSHRoom.GetPlayerFromID(userId).ting = jsonData.TryGet("ting", false);
 		}
 		Card card = null;
 		if (jsonData.HasValue("outCard"))
 		{
-			JsonData data = jsonData["outCard"];
-			card = new Card(JsonMapper.ToObject(data.ToJson()));
+			JsonData outCardData = jsonData["outCard"];
+			card = new Card(JsonMapper.ToObject(outCardData.ToJson()));
 		}
 		// Every player's lastOutCard is cleared so that only the latest discarder has one.
 		for (int i = 0; i < User.Local.LocalUserSHRoom.playerList.Count; i++)
 		{
 			User.Local.LocalUserSHRoom.playerList[i].lastOutCard = null;
 		}
-		if (User.Local.LocalUserSHRoom.GetPlayerFromID(text) != null)
+		if (User.Local.LocalUserSHRoom.GetPlayerFromID(userId) != null)
 		{
-			User.Local.LocalUserSHRoom.GetPlayerFromID(text).lastOutCard = card;
-			PlayAudioCard(User.Local.LocalUserSHRoom.GetPlayerFromID(text).sex, card, UIBaseWindow.IsFangyan);
+			User.Local.LocalUserSHRoom.GetPlayerFromID(userId).lastOutCard = card;
+			PlayAudioCard(User.Local.LocalUserSHRoom.GetPlayerFromID(userId).sex, card, UIBaseWindow.IsFangyan);
 		}
 	}
 
@@ -2651,29 +2651,29 @@ public class MessageManager : MonoBehaviour
 		XianShiTingPasiList.Clear();
 		if (jsonData.HasValue("jinCard"))
 		{
-			JsonData data = jsonData["jinCard"];
-			Card card = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToJson()));
-			jinpaiCar = card;
+			JsonData jinCardData = jsonData["jinCard"];
+			Card jinCard = new Card(JsonMapper.ToObject(jsonData["jinCard"].ToJson()));
+			jinpaiCar = jinCard;
 		}
 		if (jsonData.HasValue("fanPai"))
 		{
-			JsonData data2 = jsonData["fanPai"];
-			Card card2 = new Card(JsonMapper.ToObject(jsonData["fanPai"].ToJson()));
-			fancard = card2;
+			JsonData fanPaiData = jsonData["fanPai"];
+			Card fanPaiCard = new Card(JsonMapper.ToObject(jsonData["fanPai"].ToJson()));
+			fancard = fanPaiCard;
 			Debug.Log("fanPai-----------:" + fancard.type + "," + fancard.index);
 		}
 		if (jsonData.HasValue("userScores"))
 		{
-			JsonData data3 = jsonData["userScores"];
-			Debuger.Log("Currenydata=====================" + data3.ToString());
-			JsonData jsonData2 = JsonMapper.ToObject(data3.ToJson());
-			List<int> list = new List<int>(jsonData2.Count);
-			for (int i = 0; i < jsonData2.Count; i++)
+			JsonData userScoresData = jsonData["userScores"];
+			Debuger.Log("Currenydata=====================" + userScoresData.ToString());
+			JsonData userScores = JsonMapper.ToObject(userScoresData.ToJson());
+			List<int> list = new List<int>(userScores.Count);
+			for (int i = 0; i < userScores.Count; i++)
 			{
-				JsonData item = jsonData2[i];
+				JsonData scoreData = userScores[i];
 				if (User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(i) != null)
 				{
-					User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(i).LoaduserScores((int)item);
+					User.Local.LocalUserSHRoom.GetPlayerFromTableIndex(i).LoaduserScores((int)scoreData);
 				}
 			}
 		}
@@ -2725,20 +2725,20 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		Debuger.Log("MSG_S2C_RandomSieve------" + jsonStr);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		int arg = 0;
-		int arg2 = 0;
-		int arg3 = 0;
+		int seed1 = 0;
+		int seed2 = 0;
+		int faPaiIndex = 0;
 		if (jsonData.HasValue("seed1"))
 		{
-			arg = jsonData.TryGet("seed1", 0);
+			seed1 = jsonData.TryGet("seed1", 0);
 		}
 		if (jsonData.HasValue("seed2"))
 		{
-			arg2 = jsonData.TryGet("seed2", 0);
+			seed2 = jsonData.TryGet("seed2", 0);
 		}
 		if (jsonData.HasValue("faPaiIndex"))
 		{
-			arg3 = jsonData.TryGet("faPaiIndex", 0);
+			faPaiIndex = jsonData.TryGet("faPaiIndex", 0);
 		}
 		if (jsonData.HasValue("zhuangId"))
 		{
@@ -2746,7 +2746,7 @@ public class MessageManager : MonoBehaviour
 		}
 		if (Action_MSG_S2C_RandomSieve != null)
 		{
-			Action_MSG_S2C_RandomSieve(arg, arg2, arg3);
+			Action_MSG_S2C_RandomSieve(seed1, seed2, faPaiIndex);
 		}
 		// isStartGame is set after the dice callback runs, so the callback sees the previous
 		// value.
@@ -2789,35 +2789,35 @@ public class MessageManager : MonoBehaviour
 	{
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
-		int num = 0;
+		int giftId = 0;
 		if (jsonData.HasValue("gift"))
 		{
-			num = jsonData.TryGet("gift", 0);
+			giftId = jsonData.TryGet("gift", 0);
 		}
-		string text = string.Empty;
+		string sendId = string.Empty;
 		if (jsonData.HasValue("sendId"))
 		{
-			text = (string)jsonData["sendId"];
+			sendId = (string)jsonData["sendId"];
 		}
-		string text2 = string.Empty;
+		string receiveId = string.Empty;
 		if (jsonData.HasValue("receiveId"))
 		{
-			text2 = (string)jsonData["receiveId"];
+			receiveId = (string)jsonData["receiveId"];
 		}
 		if (Action_S2C_GiftGive != null)
 		{
-			Action_S2C_GiftGive(text2, num, text);
+			Action_S2C_GiftGive(receiveId, giftId, sendId);
 		}
 		// Gift ids 1, 2 and 3 each play their own sound. Other ids are silent.
-		if (num == 1)
+		if (giftId == 1)
 		{
 			MusicManager.Instance.PlaySource("礼物赠花");
 		}
-		else if (num == 2)
+		else if (giftId == 2)
 		{
 			MusicManager.Instance.PlaySource("礼物砸西红柿");
 		}
-		if (num == 3)
+		if (giftId == 3)
 		{
 			MusicManager.Instance.PlaySource("礼物炸弹");
 		}
@@ -2853,10 +2853,10 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("result"))
 		{
-			int obj2 = jsonData.TryGet("result", -1);
+			int adviceResult = jsonData.TryGet("result", -1);
 			if (Action_S2C_SubmitAdvice != null)
 			{
-				Action_S2C_SubmitAdvice(obj2);
+				Action_S2C_SubmitAdvice(adviceResult);
 			}
 		}
 	}
@@ -2914,11 +2914,11 @@ public class MessageManager : MonoBehaviour
 			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToJson());
 			User.wxinfo.Load(data);
 		}
-		bool flag = false;
+		bool haveRoom = false;
 		if (jsonData.HasValue("haveRoom"))
 		{
-			Debuger.Log("是不是有断线重连：haveRoom=====" + flag);
-            flag = jsonData.TryGet("haveRoom", false);
+			Debuger.Log("是不是有断线重连：haveRoom=====" + haveRoom);
+            haveRoom = jsonData.TryGet("haveRoom", false);
             
 		}
 		if (Action_S2C_UserUpdate != null)
@@ -2945,17 +2945,17 @@ public class MessageManager : MonoBehaviour
 			JsonData data = JsonMapper.ToObject(jsonData["wxinfo"].ToJson());
 			User.wxinfo.Load(data);
 		}
-		bool flag = false;
+		bool haveRoom = false;
 		if (jsonData.HasValue("haveRoom"))
 		{
-			flag = jsonData.TryGet("haveRoom", false);
-			Debuger.Log("是不是有断线重连：haveRoom=====" + flag);
+			haveRoom = jsonData.TryGet("haveRoom", false);
+			Debuger.Log("是不是有断线重连：haveRoom=====" + haveRoom);
 		}
 		// When haveRoom is true, the login-complete callback is skipped and the room is restored
 		// through the reconnect message instead.
-		if (!flag)
+		if (!haveRoom)
 		{
-			Debuger.Log("22222是不是有断线重连：haveRoom=====" + flag);
+			Debuger.Log("22222是不是有断线重连：haveRoom=====" + haveRoom);
 			if (Action_MSG_C2S_RECV_COMMON != null)
 			{
 				Debuger.Log("Action_MSG_C2S_RECV_COMMON-----------------------");
@@ -2969,19 +2969,19 @@ public class MessageManager : MonoBehaviour
 		string jsonStr = Encoding.UTF8.GetString(buffer);
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		Debuger.Log("MSG_S2C_ErrorMsg-----json=====" + jsonStr);
-		string text = string.Empty;
+		string errorMsg = string.Empty;
 		if (jsonData.HasValue("msg"))
 		{
-			text = (string)jsonData["msg"];
+			errorMsg = (string)jsonData["msg"];
 		}
-		if (text.Contains("IP相同，请保持警惕！"))
+		if (errorMsg.Contains("IP相同，请保持警惕！"))
 		{
 			Debuger.LogError("IP相同，请保持警惕！");
-			UIToast.Instance.SetText(text + string.Empty, 3);
+			UIToast.Instance.SetText(errorMsg + string.Empty, 3);
 		}
 		else
 		{
-			UIToast.Instance.SetText(text + string.Empty, 3);
+			UIToast.Instance.SetText(errorMsg + string.Empty, 3);
 		}
 	}
 
@@ -2995,39 +2995,39 @@ public class MessageManager : MonoBehaviour
 		JsonData jsonData = JsonMapper.ToObject(jsonStr);
 		if (jsonData.HasValue("type"))
 		{
-			int num = jsonData.TryGet("type", -1);
-			Debuger.Log("排行榜类型m_type======" + num);
-			if (num == 0)
+			int rankType = jsonData.TryGet("type", -1);
+			Debuger.Log("排行榜类型m_type======" + rankType);
+			if (rankType == 0)
 			{
 				if (jsonData.HasValue("ranks"))
 				{
-					JsonData data = jsonData["ranks"];
-					JsonData jsonData2 = JsonMapper.ToObject(data.ToJson());
-					List<RankingListItem> list = new List<RankingListItem>(jsonData2.Count);
-					for (int i = 0; i < jsonData2.Count; i++)
+					JsonData ranksData = jsonData["ranks"];
+					JsonData ranks = JsonMapper.ToObject(ranksData.ToJson());
+					List<RankingListItem> rankingList = new List<RankingListItem>(ranks.Count);
+					for (int i = 0; i < ranks.Count; i++)
 					{
-						JsonData jsonData3 = jsonData2[i];
+						JsonData rankData = ranks[i];
 						RankingListItem rankingListItem = new RankingListItem();
-						rankingListItem.Load(jsonData3);
-						list.Add(rankingListItem);
+						rankingListItem.Load(rankData);
+						rankingList.Add(rankingListItem);
 					}
-					User.Local.RankingListes = list;
-					Debuger.Log("排行榜数量mUserNotices==================" + list.Count);
+					User.Local.RankingListes = rankingList;
+					Debuger.Log("排行榜数量mUserNotices==================" + rankingList.Count);
 				}
 			}
-			else if (num == 1 && jsonData.HasValue("ranks"))
+			else if (rankType == 1 && jsonData.HasValue("ranks"))
 			{
-				JsonData data2 = jsonData["ranks"];
-				JsonData jsonData4 = JsonMapper.ToObject(data2.ToJson());
-				List<RankingListItem> list2 = new List<RankingListItem>(jsonData4.Count);
-				for (int j = 0; j < jsonData4.Count; j++)
+				JsonData friendRanksData = jsonData["ranks"];
+				JsonData friendRanks = JsonMapper.ToObject(friendRanksData.ToJson());
+				List<RankingListItem> friendRankingList = new List<RankingListItem>(friendRanks.Count);
+				for (int j = 0; j < friendRanks.Count; j++)
 				{
-					JsonData jsonData5 = jsonData4[j];
-					RankingListItem rankingListItem2 = new RankingListItem();
-					rankingListItem2.Load(jsonData5);
-					list2.Add(rankingListItem2);
+					JsonData friendRankData = friendRanks[j];
+					RankingListItem friendRankingListItem = new RankingListItem();
+					friendRankingListItem.Load(friendRankData);
+					friendRankingList.Add(friendRankingListItem);
 				}
-				User.Local.FriendRankingListes = list2;
+				User.Local.FriendRankingListes = friendRankingList;
 			}
 		}
 		if (Action_MSG_S2C_Leaderboards != null)
