@@ -469,9 +469,9 @@ namespace BRIDEMEX
 			this.JinPai.SetActive(this.Room.baoCard != null);
 			if (this.Room.baoCard != null)
 			{
-				CardItem component = this.JinPai.GetComponent<CardItem>();
-				component.InitShouPai(1, false, 0, null);
-				component.InitItem(this.Room.baoCard, 150, -1, "NoBack");
+				CardItem jinPaiItem = this.JinPai.GetComponent<CardItem>();
+				jinPaiItem.InitShouPai(1, false, 0, null);
+				jinPaiItem.InitItem(this.Room.baoCard, 150, -1, "NoBack");
 			}
 		}
 
@@ -488,9 +488,9 @@ namespace BRIDEMEX
 			this.ShowThingsByNum(this.TingSprite, DoSkillThingsNum);
 			for (int i = 0; i < UpdateCard.instance.MyInCar_Prefab.Count; i++)
 			{
-				GameObject gameObject = UpdateCard.instance.MyInCar_Prefab[i];
-				CardItem component = gameObject.GetComponent<CardItem>();
-				component.CloseAll();
+				GameObject cardObj = UpdateCard.instance.MyInCar_Prefab[i];
+				CardItem cardItem = cardObj.GetComponent<CardItem>();
+				cardItem.CloseAll();
 			}
 		}
 
@@ -663,7 +663,7 @@ namespace BRIDEMEX
 		public void ShowDoThings(string Num, DoSkillType doSkllType, DoSkillType doSkllType1)
 		{
 			Player player = User.Local.LocalUserSHRoom.GetPlayerFromID(Num);
-			int num = -1;
+			int effectTableIndex = -1;
 			// Without a matching player, only the two draw-end events are handled. "Last four
 			// tiles" is a toast, and a draw also plays a voice line chosen by the local player's
 			// sex and shows the LiuJu sprite.
@@ -689,8 +689,8 @@ namespace BRIDEMEX
 					}
 					else
 					{
-						AudioClip clip2 = BundleManager.LoadAudioClip("huangzhuang1", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip2);
+						AudioClip clip = BundleManager.LoadAudioClip("huangzhuang1", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 					}
 					this.transform = this.LiuJu;
 					break;
@@ -711,25 +711,25 @@ namespace BRIDEMEX
 					case DoSkillType.GangK:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip3 = BundleManager.LoadAudioClip("g_gang1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip3);
+							AudioClip clip = BundleManager.LoadAudioClip("g_gang1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip4 = BundleManager.LoadAudioClip("g_minggang", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip4);
+							AudioClip clip = BundleManager.LoadAudioClip("g_minggang", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.AnGangK:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip5 = BundleManager.LoadAudioClip("g_gang1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip5);
+							AudioClip clip = BundleManager.LoadAudioClip("g_gang1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip6 = BundleManager.LoadAudioClip("g_angang", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip6);
+							AudioClip clip = BundleManager.LoadAudioClip("g_angang", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.HuK:
@@ -738,13 +738,13 @@ namespace BRIDEMEX
 						{
 							if (UIBaseWindow.IsFangyan)
 							{
-								AudioClip clip7 = BundleManager.LoadAudioClip("g_hu_zimo1", ".ogg", "sounds");
-								MusicManager.Instance.PlayAudioSource(clip7);
+								AudioClip clip = BundleManager.LoadAudioClip("g_hu_zimo1", ".ogg", "sounds");
+								MusicManager.Instance.PlayAudioSource(clip);
 							}
 							else
 							{
-								AudioClip clip8 = BundleManager.LoadAudioClip("g_hu_zimo", ".ogg", "sounds");
-								MusicManager.Instance.PlayAudioSource(clip8);
+								AudioClip clip = BundleManager.LoadAudioClip("g_hu_zimo", ".ogg", "sounds");
+								MusicManager.Instance.PlayAudioSource(clip);
 							}
 							// The self-drawn tile's name is played after the claim voice ends. The
 							// female line waits 2.03 s and the male line 0.93 s.
@@ -752,68 +752,68 @@ namespace BRIDEMEX
 						}
 						else
 						{
-							AudioClip clip9 = BundleManager.LoadAudioClip("g_dianpao", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip9);
+							AudioClip clip = BundleManager.LoadAudioClip("g_dianpao", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.PengK:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip10 = BundleManager.LoadAudioClip("g_peng1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip10);
+							AudioClip clip = BundleManager.LoadAudioClip("g_peng1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip11 = BundleManager.LoadAudioClip("g_peng", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip11);
+							AudioClip clip = BundleManager.LoadAudioClip("g_peng", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.Chi:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip12 = BundleManager.LoadAudioClip("g_chi1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip12);
+							AudioClip clip = BundleManager.LoadAudioClip("g_chi1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip13 = BundleManager.LoadAudioClip("g_chi", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip13);
+							AudioClip clip = BundleManager.LoadAudioClip("g_chi", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.Dan:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip14 = BundleManager.LoadAudioClip("g_gang1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip14);
+							AudioClip clip = BundleManager.LoadAudioClip("g_gang1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip15 = BundleManager.LoadAudioClip("g_gang", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip15);
+							AudioClip clip = BundleManager.LoadAudioClip("g_gang", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.Ting:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip16 = BundleManager.LoadAudioClip("g_ting1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip16);
+							AudioClip clip = BundleManager.LoadAudioClip("g_ting1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip17 = BundleManager.LoadAudioClip("g_ting", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip17);
+							AudioClip clip = BundleManager.LoadAudioClip("g_ting", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.MoBao:
 					{
-						AudioClip clip18 = BundleManager.LoadAudioClip("女-摸宝", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip18);
+						AudioClip clip = BundleManager.LoadAudioClip("女-摸宝", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 						break;
 					}
 					case DoSkillType.DuiBao:
 					{
-						AudioClip clip19 = BundleManager.LoadAudioClip("女-对宝", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip19);
+						AudioClip clip = BundleManager.LoadAudioClip("女-对宝", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 						break;
 					}
 					}
@@ -825,25 +825,25 @@ namespace BRIDEMEX
 					case DoSkillType.GangK:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip19 = BundleManager.LoadAudioClip("gang1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip19);
+							AudioClip clip = BundleManager.LoadAudioClip("gang1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip20 = BundleManager.LoadAudioClip("minggang", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip20);
+							AudioClip clip = BundleManager.LoadAudioClip("minggang", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.AnGangK:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip20 = BundleManager.LoadAudioClip("gang1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip20);
+							AudioClip clip = BundleManager.LoadAudioClip("gang1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip21 = BundleManager.LoadAudioClip("angang", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip21);
+							AudioClip clip = BundleManager.LoadAudioClip("angang", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.HuK:
@@ -852,77 +852,77 @@ namespace BRIDEMEX
 						{
 							if (UIBaseWindow.IsFangyan)
 							{
-								AudioClip clip22 = BundleManager.LoadAudioClip("hu_zimo1", ".ogg", "sounds");
-								MusicManager.Instance.PlayAudioSource(clip22);
+								AudioClip clip = BundleManager.LoadAudioClip("hu_zimo1", ".ogg", "sounds");
+								MusicManager.Instance.PlayAudioSource(clip);
 							}
 							else
 							{
-								AudioClip clip23 = BundleManager.LoadAudioClip("hu_zimo", ".ogg", "sounds");
-								MusicManager.Instance.PlayAudioSource(clip23);
+								AudioClip clip = BundleManager.LoadAudioClip("hu_zimo", ".ogg", "sounds");
+								MusicManager.Instance.PlayAudioSource(clip);
 							}
 							base.StartCoroutine(this.PlayZimoCard(player.sex, 0.93f));
 						}
 						else
 						{
-							AudioClip clip24 = BundleManager.LoadAudioClip("dianpao", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip24);
+							AudioClip clip = BundleManager.LoadAudioClip("dianpao", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.PengK:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip25 = BundleManager.LoadAudioClip("peng1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip25);
+							AudioClip clip = BundleManager.LoadAudioClip("peng1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip26 = BundleManager.LoadAudioClip("peng", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip26);
+							AudioClip clip = BundleManager.LoadAudioClip("peng", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.Chi:
 					{
-						AudioClip clip27 = BundleManager.LoadAudioClip("chi", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip27);
+						AudioClip clip = BundleManager.LoadAudioClip("chi", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 						break;
 					}
 					case DoSkillType.Dan:
 					{
-						AudioClip clip28 = BundleManager.LoadAudioClip("gang", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip28);
+						AudioClip clip = BundleManager.LoadAudioClip("gang", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 						break;
 					}
 					case DoSkillType.Ting:
 						if (UIBaseWindow.IsFangyan)
 						{
-							AudioClip clip29 = BundleManager.LoadAudioClip("ting1", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip29);
+							AudioClip clip = BundleManager.LoadAudioClip("ting1", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						else
 						{
-							AudioClip clip30 = BundleManager.LoadAudioClip("ting", ".ogg", "sounds");
-							MusicManager.Instance.PlayAudioSource(clip30);
+							AudioClip clip = BundleManager.LoadAudioClip("ting", ".ogg", "sounds");
+							MusicManager.Instance.PlayAudioSource(clip);
 						}
 						break;
 					case DoSkillType.MoBao:
 					{
-						AudioClip clip31 = BundleManager.LoadAudioClip("男-摸宝", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip31);
+						AudioClip clip = BundleManager.LoadAudioClip("男-摸宝", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 						break;
 					}
 					case DoSkillType.DuiBao:
 					{
-						AudioClip clip32 = BundleManager.LoadAudioClip("男-对宝", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip32);
+						AudioClip clip = BundleManager.LoadAudioClip("男-对宝", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 						break;
 					}
 					}
 				}
-				// num stays -1 except for the local seat. Only then does CloseDoSkill restore the
+				// effectTableIndex stays -1 except for the local seat. Only then does CloseDoSkill restore the
 				// button art. The local effect is always placed at (0, -190).
 				if (player.tableIndex == DIR_LTBR.Bottom1)
 				{
-					num = 0;
+					effectTableIndex = 0;
 					switch (doSkllType)
 					{
 					case DoSkillType.GangK:
@@ -1059,15 +1059,15 @@ namespace BRIDEMEX
 			// so an event with no sprite for that seat shows nothing.
 			if (this.transform != null)
 			{
-				UISprite component = this.transform.GetComponent<UISprite>();
-				if (component != null)
+				UISprite effectSprite = this.transform.GetComponent<UISprite>();
+				if (effectSprite != null)
 				{
 					// Depth 500 keeps the effect above the table and hand sprites.
-					component.depth = 500;
+					effectSprite.depth = 500;
 				}
 				this.transform.gameObject.SetActive(true);
 				// Flams is always true here, so the framed animation branch is the one used.
-				base.StartCoroutine(this.CloseDoSkill(this.transform, doSkllType, true, num));
+				base.StartCoroutine(this.CloseDoSkill(this.transform, doSkllType, true, effectTableIndex));
 			}
 		}
 
@@ -1076,7 +1076,7 @@ namespace BRIDEMEX
 			int FrameIndex = 0;
 			int FrameType = 30;
 			float FrameTimes = 0.02f;
-			UISprite uisprite = transform.GetComponent<UISprite>();
+			UISprite skillSprite = transform.GetComponent<UISprite>();
 			if (doSkillType == DoSkillType.HuK)
 			{
 				// Hu is drawn 1.5x during its animation. Both branches reset the scale to one
@@ -1119,11 +1119,11 @@ namespace BRIDEMEX
 						// every 30, so steps 30 and 31 show frames 01 and 02 again.
 						if (FrameIndex % FrameType + 1 < 10)
 						{
-							uisprite.spriteName = Frames + "0" + (FrameIndex % FrameType + 1);
+							skillSprite.spriteName = Frames + "0" + (FrameIndex % FrameType + 1);
 						}
 						else
 						{
-							uisprite.spriteName = Frames + (FrameIndex % FrameType + 1);
+							skillSprite.spriteName = Frames + (FrameIndex % FrameType + 1);
 						}
 					}
 					// The loop runs FrameIndex 0 through 31, which is 32 frames at 0.02 s, so
@@ -1143,25 +1143,25 @@ namespace BRIDEMEX
 					switch (doSkillType)
 					{
 					case DoSkillType.GangK:
-						uisprite.spriteName = "game_op_gang1";
+						skillSprite.spriteName = "game_op_gang1";
 						break;
 					case DoSkillType.AnGangK:
-						uisprite.spriteName = "game_op_gang1";
+						skillSprite.spriteName = "game_op_gang1";
 						break;
 					case DoSkillType.PengK:
-						uisprite.spriteName = "game_op_peng1";
+						skillSprite.spriteName = "game_op_peng1";
 						break;
 					case DoSkillType.Chi:
-						uisprite.spriteName = "game_op_chi1";
+						skillSprite.spriteName = "game_op_chi1";
 						break;
 					case DoSkillType.Ting:
-						uisprite.spriteName = "game_op_ting2";
+						skillSprite.spriteName = "game_op_ting2";
 						break;
 					case DoSkillType.HuK:
-						uisprite.spriteName = "game_op_hu1";
+						skillSprite.spriteName = "game_op_hu1";
 						break;
 					case DoSkillType.Dan:
-						uisprite.spriteName = "game_op_gang1";
+						skillSprite.spriteName = "game_op_gang1";
 						break;
 					}
 				}
@@ -1178,25 +1178,25 @@ namespace BRIDEMEX
 					switch (doSkillType)
 					{
 					case DoSkillType.GangK:
-						uisprite.spriteName = "game_op_gang1";
+						skillSprite.spriteName = "game_op_gang1";
 						break;
 					case DoSkillType.AnGangK:
-						uisprite.spriteName = "game_op_gang1";
+						skillSprite.spriteName = "game_op_gang1";
 						break;
 					case DoSkillType.PengK:
-						uisprite.spriteName = "game_op_peng1";
+						skillSprite.spriteName = "game_op_peng1";
 						break;
 					case DoSkillType.Chi:
-						uisprite.spriteName = "game_op_chi1";
+						skillSprite.spriteName = "game_op_chi1";
 						break;
 					case DoSkillType.Ting:
-						uisprite.spriteName = "game_op_ting2";
+						skillSprite.spriteName = "game_op_ting2";
 						break;
 					case DoSkillType.Hu:
-						uisprite.spriteName = "game_op_hu1";
+						skillSprite.spriteName = "game_op_hu1";
 						break;
 					case DoSkillType.Dan:
-						uisprite.spriteName = "game_op_gang1";
+						skillSprite.spriteName = "game_op_gang1";
 						break;
 					}
 				}
@@ -1212,18 +1212,18 @@ namespace BRIDEMEX
 			int FrameType = 18;
 			float FrameTimes = 0.015f;
 			this.BuHuaAniTransform.gameObject.SetActive(true);
-			UISprite uisprite = this.BuHuaAniTransform.GetComponent<UISprite>();
+			UISprite buHuaSprite = this.BuHuaAniTransform.GetComponent<UISprite>();
 			for (;;)
 			{
 				// Frame names are zero-padded to two digits. Frames 00..18 are shown, 19 frames at
 				// 0.015 s.
 				if (FrameIndex < 10)
 				{
-					uisprite.spriteName = "补花动画0" + FrameIndex;
+					buHuaSprite.spriteName = "补花动画0" + FrameIndex;
 				}
 				else
 				{
-					uisprite.spriteName = "补花动画" + FrameIndex;
+					buHuaSprite.spriteName = "补花动画" + FrameIndex;
 				}
 				if (FrameIndex >= FrameType)
 				{
@@ -1260,8 +1260,8 @@ namespace BRIDEMEX
 					this.timeLabel.text = string.Empty + this.Times;
 					if (this.Times == 3)
 					{
-						AudioClip clip2 = BundleManager.LoadAudioClip("警报2", ".ogg", "sounds");
-						MusicManager.Instance.PlayAudioSource(clip2);
+						AudioClip clip = BundleManager.LoadAudioClip("警报2", ".ogg", "sounds");
+						MusicManager.Instance.PlayAudioSource(clip);
 					}
 				}
 			}
@@ -1322,20 +1322,20 @@ namespace BRIDEMEX
 				{
 					for (int i = 0; i < UpdateCard.instance.MyInCar_Prefab.Count; i++)
 					{
-						GameObject gameObject = UpdateCard.instance.MyInCar_Prefab[i];
-						CardItem component = gameObject.GetComponent<CardItem>();
-						if (component != null && component.Bgting != null)
+						GameObject cardObj = UpdateCard.instance.MyInCar_Prefab[i];
+						CardItem cardItem = cardObj.GetComponent<CardItem>();
+						if (cardItem != null && cardItem.Bgting != null)
 						{
 							// On the local turn, tiles whose Bgting marker is showing stay
 							// undraggable and all others can be dragged. Off turn, every tile is
 							// locked.
-							if (component.Bgting.gameObject.activeSelf)
+							if (cardItem.Bgting.gameObject.activeSelf)
 							{
-								component.SetDrog(false);
+								cardItem.SetDrog(false);
 							}
 							else
 							{
-								component.SetDrog(true);
+								cardItem.SetDrog(true);
 							}
 						}
 					}
@@ -1345,9 +1345,9 @@ namespace BRIDEMEX
 			{
 				for (int j = 0; j < UpdateCard.instance.MyInCar_Prefab.Count; j++)
 				{
-					GameObject gameObject2 = UpdateCard.instance.MyInCar_Prefab[j];
-					CardItem component2 = gameObject2.GetComponent<CardItem>();
-					component2.SetDrog(false);
+					GameObject cardObj = UpdateCard.instance.MyInCar_Prefab[j];
+					CardItem cardItem = cardObj.GetComponent<CardItem>();
+					cardItem.SetDrog(false);
 				}
 			}
 			// In match rooms any pending claim buttons are dropped at each turn change.
@@ -1519,26 +1519,26 @@ namespace BRIDEMEX
 			// Seat slots relative to self: +1 is right (user1), +2 is top (user2), +3 is left
 			// (user3). For example, self at seat 3 puts seat 0 on the right. Empty seats are
 			// passed as null.
-			Player playerFromTableIndex = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 1) % 4);
-			this.user1Sprite.setPlayerData(playerFromTableIndex, false);
-			Player playerFromTableIndex2 = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 2) % 4);
-			this.user2Sprite.setPlayerData(playerFromTableIndex2, false);
-			Player playerFromTableIndex3 = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 3) % 4);
-			this.user3Sprite.setPlayerData(playerFromTableIndex3, false);
+			Player rightPlayer = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 1) % 4);
+			this.user1Sprite.setPlayerData(rightPlayer, false);
+			Player topPlayer = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 2) % 4);
+			this.user2Sprite.setPlayerData(topPlayer, false);
+			Player leftPlayer = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 3) % 4);
+			this.user3Sprite.setPlayerData(leftPlayer, false);
 			this.BottomPlayerId = selfPlayer.userId;
 			// Player ids are overwritten only for occupied seats, so an emptied seat keeps the
 			// last id.
-			if (playerFromTableIndex != null)
+			if (rightPlayer != null)
 			{
-				this.RightPlayerId = playerFromTableIndex.userId;
+				this.RightPlayerId = rightPlayer.userId;
 			}
-			if (playerFromTableIndex2 != null)
+			if (topPlayer != null)
 			{
-				this.TopPlayerId = playerFromTableIndex2.userId;
+				this.TopPlayerId = topPlayer.userId;
 			}
-			if (playerFromTableIndex3 != null)
+			if (leftPlayer != null)
 			{
-				this.LeftPlayerId = playerFromTableIndex3.userId;
+				this.LeftPlayerId = leftPlayer.userId;
 			}
 		}
 
@@ -1546,18 +1546,18 @@ namespace BRIDEMEX
 		{
 			Player selfPlayer = User.Local.LocalUserSHRoom.GetSelfPlayer();
 			this.IconSprite.setPlayerData(selfPlayer, false);
-			Player playerFromTableIndex = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 1) % 4);
-			this.IconSprite1.setPlayerData(playerFromTableIndex, false);
-			Player playerFromTableIndex2 = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 2) % 4);
-			this.IconSprite2.setPlayerData(playerFromTableIndex2, false);
-			Player playerFromTableIndex3 = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 3) % 4);
-			this.IconSprite3.setPlayerData(playerFromTableIndex3, false);
+			Player rightPlayer = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 1) % 4);
+			this.IconSprite1.setPlayerData(rightPlayer, false);
+			Player topPlayer = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 2) % 4);
+			this.IconSprite2.setPlayerData(topPlayer, false);
+			Player leftPlayer = User.Local.LocalUserSHRoom.GetPlayerFromTableIndex((User.Local.LocalUserSHRoom.GetSelfPlayer().tableIndex + 3) % 4);
+			this.IconSprite3.setPlayerData(leftPlayer, false);
 		}
 
 		public IEnumerator ShuaiziAni()
 		{
-			AudioClip ac = BundleManager.LoadAudioClip("dice", ".ogg", "sounds");
-			MusicManager.Instance.PlayAudioSource(ac);
+			AudioClip diceSound = BundleManager.LoadAudioClip("dice", ".ogg", "sounds");
+			MusicManager.Instance.PlayAudioSource(diceSound);
 			int FrameIndex = 0;
 			for (;;)
 			{
@@ -1776,7 +1776,7 @@ namespace BRIDEMEX
 			// after. Every avatar gets the call with the same start position and receiver id.
 			if (this.ReadyPageTran.gameObject.active)
 			{
-				Vector3[] array = new Vector3[]
+				Vector3[] iconPositions = new Vector3[]
 				{
 					this.IconSprite.transform.localPosition,
 					this.IconSprite1.transform.localPosition,
@@ -1784,14 +1784,14 @@ namespace BRIDEMEX
 					this.IconSprite3.transform.localPosition
 				};
 				Vector3 vPos = default(Vector3);
-				if (this.Room.GetPlayerFromID(sendID) != null && this.Room.GetPlayerFromID(sendID).tableIndex < array.Length)
+				if (this.Room.GetPlayerFromID(sendID) != null && this.Room.GetPlayerFromID(sendID).tableIndex < iconPositions.Length)
 				{
 					// The sender's window slot is its seat offset from the local player, kept in
 					// 0..3. For example, with self at seat 2 and sender at seat 1, (4 - (2 - 1)) %
 					// 4 = 3, which is the left slot. With self at 0 and sender at 3, (4 + 3) % 4 =
 					// 3 also gives left, matching Left1 = (self + 3) % 4. An unknown sender leaves
 					// vPos at the zero vector.
-					vPos = array[(4 - (this.Room.GetSelfPlayer().tableIndex - this.Room.GetPlayerFromID(sendID).tableIndex)) % 4];
+					vPos = iconPositions[(4 - (this.Room.GetSelfPlayer().tableIndex - this.Room.GetPlayerFromID(sendID).tableIndex)) % 4];
 				}
 				this.IconSprite.setDonghuaUISprite(vPos, userID, giftid);
 				this.IconSprite1.setDonghuaUISprite(vPos, userID, giftid);
@@ -1800,24 +1800,24 @@ namespace BRIDEMEX
 			}
 			else
 			{
-				Vector3[] array2 = new Vector3[]
+				Vector3[] avatarPositions = new Vector3[]
 				{
 					this.user0Sprite.transform.localPosition,
 					this.user1Sprite.transform.localPosition,
 					this.user2Sprite.transform.localPosition,
 					this.user3Sprite.transform.localPosition
 				};
-				Vector3 vPos2 = default(Vector3);
-				if (this.Room.GetPlayerFromID(sendID) != null && this.Room.GetPlayerFromID(sendID).tableIndex < array2.Length)
+				Vector3 vPos = default(Vector3);
+				if (this.Room.GetPlayerFromID(sendID) != null && this.Room.GetPlayerFromID(sendID).tableIndex < avatarPositions.Length)
 				{
 					// Same seat-offset mapping as on the ready page, but it uses the in-game
 					// avatar positions.
-					vPos2 = array2[(4 - (this.Room.GetSelfPlayer().tableIndex - this.Room.GetPlayerFromID(sendID).tableIndex)) % 4];
+					vPos = avatarPositions[(4 - (this.Room.GetSelfPlayer().tableIndex - this.Room.GetPlayerFromID(sendID).tableIndex)) % 4];
 				}
-				this.user0Sprite.setDonghuaUISprite(vPos2, userID, giftid);
-				this.user1Sprite.setDonghuaUISprite(vPos2, userID, giftid);
-				this.user2Sprite.setDonghuaUISprite(vPos2, userID, giftid);
-				this.user3Sprite.setDonghuaUISprite(vPos2, userID, giftid);
+				this.user0Sprite.setDonghuaUISprite(vPos, userID, giftid);
+				this.user1Sprite.setDonghuaUISprite(vPos, userID, giftid);
+				this.user2Sprite.setDonghuaUISprite(vPos, userID, giftid);
+				this.user3Sprite.setDonghuaUISprite(vPos, userID, giftid);
 			}
 		}
 
@@ -1885,8 +1885,8 @@ namespace BRIDEMEX
 			this.TowSprite = GameUtility.FindDeepChild<UISprite>(base.gameObject, "NormalGame/Shuaizi/2Sprite");
 			this.CardNum = GameUtility.FindDeepChild<UILabel>(base.gameObject, "TopSprite/Sprite/CardNum");
 			this.JuNum = GameUtility.FindDeepChild<UILabel>(base.gameObject, "TopSprite/Sprite/JuNum");
-			Transform transform = GameUtility.FindDeepChild(base.gameObject, "NormalGame/UserCardPanel");
-			this.updateCard = transform.GetComponent<UpdateCard>();
+			Transform userCardPanel = GameUtility.FindDeepChild(base.gameObject, "NormalGame/UserCardPanel");
+			this.updateCard = userCardPanel.GetComponent<UpdateCard>();
 			this.TurnXiSprite = GameUtility.FindDeepChild(base.gameObject, "Shuaizi/Spritebg/xiSprite");
 			this.TurnDongSprite = GameUtility.FindDeepChild(base.gameObject, "Shuaizi/Spritebg/dongSprite");
 			this.TurnBeiSprite = GameUtility.FindDeepChild(base.gameObject, "Shuaizi/Spritebg/beiSprite");
@@ -1919,9 +1919,9 @@ namespace BRIDEMEX
 				{
 					for (int i = 0; i < UpdateCard.instance.MyInCar_Prefab.Count; i++)
 					{
-						GameObject gameObject = UpdateCard.instance.MyInCar_Prefab[i];
-						CardItem component = gameObject.GetComponent<CardItem>();
-						component.openAll();
+						GameObject cardObj = UpdateCard.instance.MyInCar_Prefab[i];
+						CardItem cardItem = cardObj.GetComponent<CardItem>();
+						cardItem.openAll();
 					}
 					this.GuoSprite.gameObject.SetActive(false);
 					this.PengSprite.gameObject.SetActive(false);
@@ -1933,9 +1933,9 @@ namespace BRIDEMEX
 				{
 					for (int j = 0; j < UpdateCard.instance.MyInCar_Prefab.Count; j++)
 					{
-						GameObject gameObject2 = UpdateCard.instance.MyInCar_Prefab[j];
-						CardItem component2 = gameObject2.GetComponent<CardItem>();
-						component2.openAll();
+						GameObject cardObj = UpdateCard.instance.MyInCar_Prefab[j];
+						CardItem cardItem = cardObj.GetComponent<CardItem>();
+						cardItem.openAll();
 					}
 					this.IsClickTing = false;
 					this.GuoSprite.gameObject.SetActive(false);
@@ -2048,12 +2048,12 @@ namespace BRIDEMEX
 		{
 			if (card != null)
 			{
-				CardItem component = this.fanhunPrefab.GetComponent<CardItem>();
+				CardItem fanhunItem = this.fanhunPrefab.GetComponent<CardItem>();
 				// Both the flip preview and the gold tile use face-up hand-tile style at size 150.
-				if (component != null && card != null)
+				if (fanhunItem != null && card != null)
 				{
-					component.InitShouPai(1, false, 0, null);
-					component.InitItem(card, 150, -1, "NoBack");
+					fanhunItem.InitShouPai(1, false, 0, null);
+					fanhunItem.InitItem(card, 150, -1, "NoBack");
 				}
 			}
 		}
@@ -2087,11 +2087,11 @@ namespace BRIDEMEX
 			{
 				Debuger.Log("JinPaicard" + this.JinPaicard.index + " Type " + this.JinPaicard.type);
 				this.JinPai.gameObject.SetActive(true);
-				CardItem component = this.JinPai.GetComponent<CardItem>();
-				if (component != null && this.JinPaicard != null)
+				CardItem jinPaiItem = this.JinPai.GetComponent<CardItem>();
+				if (jinPaiItem != null && this.JinPaicard != null)
 				{
-					component.InitShouPai(1, false, 0, null);
-					component.InitItem(this.JinPaicard, 150, -1, "NoBack");
+					jinPaiItem.InitShouPai(1, false, 0, null);
+					jinPaiItem.InitItem(this.JinPaicard, 150, -1, "NoBack");
 				}
 			}
 			yield break;
@@ -2207,37 +2207,37 @@ namespace BRIDEMEX
 			Player player = null;
 			Debuger.Log("Action_MSG_S2C_TanPai---");
 			int tableIndex = this.Room.GetSelfPlayer().tableIndex;
-			List<Card> list = null;
+			List<Card> revealedHand = null;
 			// Revealed hands are drawn for the other three seats only, using the same relative
 			// seat mapping.
 			player = this.Room.GetPlayerFromTableIndex((tableIndex + 1) % 4);
 			if (player != null)
 			{
 				string userId = player.userId;
-				list = this.GetTanpaiHands_ByUserID(userId);
-				if (list != null)
+				revealedHand = this.GetTanpaiHands_ByUserID(userId);
+				if (revealedHand != null)
 				{
-					this.updateCard.ShowRightOverHandCard(list);
+					this.updateCard.ShowRightOverHandCard(revealedHand);
 				}
 			}
 			player = this.Room.GetPlayerFromTableIndex((tableIndex + 2) % 4);
 			if (player != null)
 			{
-				string userId2 = player.userId;
-				list = this.GetTanpaiHands_ByUserID(userId2);
-				if (list != null)
+				string userId = player.userId;
+				revealedHand = this.GetTanpaiHands_ByUserID(userId);
+				if (revealedHand != null)
 				{
-					this.updateCard.ShowTopOverHandCard(list);
+					this.updateCard.ShowTopOverHandCard(revealedHand);
 				}
 			}
 			player = this.Room.GetPlayerFromTableIndex((tableIndex + 3) % 4);
 			if (player != null)
 			{
-				string userId3 = player.userId;
-				list = this.GetTanpaiHands_ByUserID(userId3);
-				if (list != null)
+				string userId = player.userId;
+				revealedHand = this.GetTanpaiHands_ByUserID(userId);
+				if (revealedHand != null)
 				{
-					this.updateCard.ShowLeftOverHandCard(list);
+					this.updateCard.ShowLeftOverHandCard(revealedHand);
 				}
 			}
 		}
@@ -2310,15 +2310,15 @@ namespace BRIDEMEX
 				}
 				else
 				{
-					AudioClip clip2 = BundleManager.LoadAudioClip("ui_click", ".ogg", "sounds");
-					MusicManager.Instance.PlayAudioSource(clip2);
+					AudioClip clip = BundleManager.LoadAudioClip("ui_click", ".ogg", "sounds");
+					MusicManager.Instance.PlayAudioSource(clip);
 					MessageManager.Instance.MSG_C2S_LeaveRoom();
 				}
 			}
 			else
 			{
-				AudioClip clip3 = BundleManager.LoadAudioClip("ui_click", ".ogg", "sounds");
-				MusicManager.Instance.PlayAudioSource(clip3);
+				AudioClip clip = BundleManager.LoadAudioClip("ui_click", ".ogg", "sounds");
+				MusicManager.Instance.PlayAudioSource(clip);
 				UIToast.Instance.SetText("无法直接退出游戏！", 3);
 			}
 		}
@@ -2461,16 +2461,16 @@ namespace BRIDEMEX
 			}
 			// File names come from the current file time so that each downloaded clip gets its own
 			// path under persistentDataPath.
-			string text = string.Format("{0}/{1}.amr", Application.persistentDataPath, DateTime.Now.ToFileTime());
-			Debuger.Log("下载语音:" + text);
+			string downloadPath = string.Format("{0}/{1}.amr", Application.persistentDataPath, DateTime.Now.ToFileTime());
+			Debuger.Log("下载语音:" + downloadPath);
 			string requestId = DateTime.Now.ToFileTime().ToString();
-			YunVaImSDK.instance.DownLoadFileRequest(VoiceDaTa, text, requestId, delegate(ImDownLoadFileResp data4)
+			YunVaImSDK.instance.DownLoadFileRequest(VoiceDaTa, downloadPath, requestId, delegate(ImDownLoadFileResp data4)
 			{
 				if (data4.result == 0)
 				{
 					Debuger.Log("下载成功:" + data4.filename);
-					string requestId2 = DateTime.Now.ToFileTime().ToString();
-					YunVaImSDK.instance.RecordStartPlayRequest(data4.filename, string.Empty, requestId2, delegate(ImRecordFinishPlayResp data2)
+					string playRequestId = DateTime.Now.ToFileTime().ToString();
+					YunVaImSDK.instance.RecordStartPlayRequest(data4.filename, string.Empty, playRequestId, delegate(ImRecordFinishPlayResp data2)
 					{
 						// Success and failure both schedule the same restore step, so the speaking
 						// icon is always cleared and the background music comes back.
@@ -2665,16 +2665,16 @@ namespace BRIDEMEX
 			}
 			else
 			{
-				int num = b;
-				if (num < 50)
+				int ping = b;
+				if (ping < 50)
 				{
 					this.Wifi.spriteName = "xinhao1";
 				}
-				else if (num < 100)
+				else if (ping < 100)
 				{
 					this.Wifi.spriteName = "xinhao2";
 				}
-				else if (num < 200)
+				else if (ping < 200)
 				{
 					this.Wifi.spriteName = "xinhao3";
 				}
@@ -2720,9 +2720,9 @@ namespace BRIDEMEX
 			{
 				// Reads the capacity file; a missing file or an unparsable value is caught. The
 				// fallback of 70 shows the second icon, because it is over 60 but not over 80.
-				string text = File.ReadAllText("/sys/class/power_supply/battery/capacity");
-				Debuger.Log("CapacityString======================" + text);
-				result = int.Parse(text);
+				string capacityText = File.ReadAllText("/sys/class/power_supply/battery/capacity");
+				Debuger.Log("CapacityString======================" + capacityText);
+				result = int.Parse(capacityText);
 			}
 			catch (Exception ex)
 			{
