@@ -867,14 +867,14 @@ namespace BRIDEMEX
             UIManager.GetInstance().HideWindow(WindowID.WindowID_UIBipai);
             uiBipai = UIManager.GetInstance().ShowWindow(WindowID.WindowID_UIBipai) as UIBipai;
             uiBipai.InitUIBipaiData(userId, oppoUserId, winUser);
-            bool flag = false;
+            bool buttonsEnabled = false;
             // If the local player took part in the comparison and did not win, every action button
             // is disabled for the rest of the round.
             if (userId.Equals(PlayerSelf.userId) || oppoUserId.Equals(PlayerSelf.userId))
             {
                 if (!winUser.Equals(PlayerSelf.userId))
                 {
-                    SetAllDisableButton(flag);
+                    SetAllDisableButton(buttonsEnabled);
                 }
             }
             StartCoroutine(PostDoCloseWindows(0));
@@ -959,53 +959,53 @@ namespace BRIDEMEX
             // special hands are matched by their NiuNiuTpye value. Any other value plays nothing.
             if (Num > 0 && Num < 10)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("牛" + Num, ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("牛" + Num, ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == 0)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("没牛", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("没牛", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == 10)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("牛牛", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("牛牛", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.TongHuaShun)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("同花顺", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("同花顺", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.ZhanDan)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("ddzn炸弹", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("ddzn炸弹", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.WuHuaNiu)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("五花牛", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("五花牛", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.WuXiaoNiu)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("五小牛", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("五小牛", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.HuLu)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("葫芦", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("葫芦", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.TongHua)
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("同花", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("同花", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
             else if (Num == (int)NiuNiuTpye.LianZi) //这个写错了  是顺子
             {
-                AudioClip ac1 = BundleManager.LoadAudioClip("顺子", ".ogg", "sounds");
-                MusicManager.Instance.PlayAudioSource(ac1);
+                AudioClip niuSound = BundleManager.LoadAudioClip("顺子", ".ogg", "sounds");
+                MusicManager.Instance.PlayAudioSource(niuSound);
             }
         }
 
@@ -1395,10 +1395,10 @@ namespace BRIDEMEX
             }
             // The order of this array must match the view slots 0..4 used by the seat rotation in
             // LoadPlayerData.
-            Vector3[] array = new Vector3[] { user0Sprite.transform.localPosition, user1Sprite.transform.localPosition, user2Sprite.transform.localPosition, user3Sprite.transform.localPosition, user4Sprite.transform.localPosition };
+            Vector3[] avatarPositions = new Vector3[] { user0Sprite.transform.localPosition, user1Sprite.transform.localPosition, user2Sprite.transform.localPosition, user3Sprite.transform.localPosition, user4Sprite.transform.localPosition };
             Vector3 positionFrom = new Vector3(0, 0, 0);
-            if (Room.GetPlayerFromID(sendID) != null && Room.GetPlayerFromID(sendID).tableIndex < array.Length)
-                positionFrom = array[(5 - (Room.GetSelfPlayer().tableIndex - Room.GetPlayerFromID(sendID).tableIndex)) % 5];
+            if (Room.GetPlayerFromID(sendID) != null && Room.GetPlayerFromID(sendID).tableIndex < avatarPositions.Length)
+                positionFrom = avatarPositions[(5 - (Room.GetSelfPlayer().tableIndex - Room.GetPlayerFromID(sendID).tableIndex)) % 5];
             user0Sprite.setDonghuaUISprite(positionFrom, userID, giftid);
             user1Sprite.setDonghuaUISprite(positionFrom, userID, giftid);
             user2Sprite.setDonghuaUISprite(positionFrom, userID, giftid);
@@ -1596,14 +1596,14 @@ namespace BRIDEMEX
             // storage.
             string downloadPath = string.Format("{0}/{1}.amr", Application.persistentDataPath, System.DateTime.Now.ToFileTime());
             Debuger.Log("下载语音:" + downloadPath);
-            string debuger = DateTime.Now.ToFileTime().ToString();
-            MonoSingleton<YunVaImSDK>.instance.DownLoadFileRequest(VoiceDaTa, downloadPath, debuger, (YunvaIM.ImDownLoadFileResp data4) =>
+            string requestId = DateTime.Now.ToFileTime().ToString();
+            MonoSingleton<YunVaImSDK>.instance.DownLoadFileRequest(VoiceDaTa, downloadPath, requestId, (YunvaIM.ImDownLoadFileResp data4) =>
             {
                 if (data4.result == 0)
                 {
                     Debuger.Log("下载成功:" + data4.filename);
-                    string debuger1 = DateTime.Now.ToFileTime().ToString();
-                    MonoSingleton<YunVaImSDK>.instance.RecordStartPlayRequest(data4.filename, string.Empty, debuger1, (data2) =>
+                    string playRequestId = DateTime.Now.ToFileTime().ToString();
+                    MonoSingleton<YunVaImSDK>.instance.RecordStartPlayRequest(data4.filename, string.Empty, playRequestId, (data2) =>
                     {
                         if (data2.result == 0)
                         {
@@ -1725,8 +1725,8 @@ namespace BRIDEMEX
 					UIToast.Instance.SetText("语音太短！",3);
                     return;
                 }
-                string debuger = DateTime.Now.ToFileTime().ToString();
-                MonoSingleton<YunVaImSDK>.instance.UploadFileRequest(recordPath, debuger, (data1) =>
+                string requestId = DateTime.Now.ToFileTime().ToString();
+                MonoSingleton<YunVaImSDK>.instance.UploadFileRequest(recordPath, requestId, (data1) =>
                 {
                     if (data1.result == 0)
                     {
@@ -1793,18 +1793,18 @@ namespace BRIDEMEX
             }
             else
             {
-                int RandKey = b;
+                int ping = b;
                 // Ping under 50 gives signal-1, 50 to 99 gives signal-2 and 100 to 199 gives
                 // signal-3. A ping of 200 or more leaves the previous icon in place.
-                if (RandKey < 50)
+                if (ping < 50)
                 {
                     Wifi.spriteName = "信号-1";
                 }
-                else if (RandKey < 100)
+                else if (ping < 100)
                 {
                     Wifi.spriteName = "信号-2";
                 }
-                else if (RandKey < 200)
+                else if (ping < 200)
                 {
                     Wifi.spriteName = "信号-3";
                 }
