@@ -736,13 +736,13 @@ public class LoadPlayer : MonoBehaviour
 		// The emote id must parse as an integer. Its tens part picks the frame set. Example: "12"
 		// gives namenum 1, so sprites "11" to "20" play at 0.3 s each, about 3 s in all.
 		int namenum = int.Parse(str) / 10;
-		int num = 1;
-		Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + num).ToString());
-		while (num < 11)
+		int frame = 1;
+		Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + frame).ToString());
+		while (frame < 11)
 		{
-			Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + num).ToString());
-			this.ChatSpriteBiaoqing.spriteName = (namenum * 10 + num).ToString();
-			num++;
+			Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + frame).ToString());
+			this.ChatSpriteBiaoqing.spriteName = (namenum * 10 + frame).ToString();
+			frame++;
 			yield return new WaitForSeconds(0.3f);
 		}
 		this.ChatSpriteBiaoqing.gameObject.SetActive(false);
@@ -762,13 +762,13 @@ public class LoadPlayer : MonoBehaviour
 		{
 			return;
 		}
-		UIPanel component = this.ChatSpriteString.GetComponent<UIPanel>();
+		UIPanel chatPanel = this.ChatSpriteString.GetComponent<UIPanel>();
 
-		if (component != null)
+		if (chatPanel != null)
 		{
 			// In NGUI a higher panel depth draws on top. 100 lifts the chat bubble above the other
 			// seat widgets.
-			component.depth = 100;
+			chatPanel.depth = 100;
 		}
 		if (this.m_player != null)
 		{
@@ -780,41 +780,41 @@ public class LoadPlayer : MonoBehaviour
 				{
 					return;
 				}
-				string text = chartdata;
-				int num = -1;
-				int num2 = -1;
-				string text2 = null;
-				if (text.IndexOf("biaoqing") > -1 && text.IndexOf("end") > -1)
+				string message = chartdata;
+				int start = -1;
+				int end = -1;
+				string chatId = null;
+				if (message.IndexOf("biaoqing") > -1 && message.IndexOf("end") > -1)
 				{
-					num = text.IndexOf("biaoqing") + 8;
-					num2 = text.IndexOf("end");
+					start = message.IndexOf("biaoqing") + 8;
+					end = message.IndexOf("end");
 					if (chartdata.Length > 11)
 					{
 						// The marker "biaoqing" is 8 characters long, so the +8 skips past it.
 						// Example: "biaoqing12end" gives the id "12". The length check of 11 is
 						// the 8-character marker plus the 3-character "end".
-						text2 = text.Substring(num, num2 - num);
-						if (text2 != null)
+						chatId = message.Substring(start, end - start);
+						if (chatId != null)
 						{
 							this.ChatSpritetext.gameObject.SetActive(false);
 							this.ChatSpriteBiaoqing.gameObject.SetActive(true);
 							this.ChatSpriteString.gameObject.SetActive(false);
-							Debuger.Log("str=======================" + text2);
+							Debuger.Log("str=======================" + chatId);
 							// Only the previous emote animation is stopped, so the other
 							// coroutines on this component keep running.
 							base.StopCoroutine("UpdataWIFI");
-							base.StartCoroutine("UpdataWIFI", text2);
+							base.StartCoroutine("UpdataWIFI", chatId);
 							this.ChatSpriteString.width = 0;
 							return;
 						}
 						else
 						{
 							this.ChatSpriteBiaoqing.gameObject.SetActive(false);
-							text2 = null;
+							chatId = null;
 						}
 					}
 				}
-				else if (text.IndexOf("yunyin") > -1 && text.IndexOf("end") > -1)
+				else if (message.IndexOf("yunyin") > -1 && message.IndexOf("end") > -1)
 				{
 					base.StopCoroutine("UpdataWIFI");
 					base.StopCoroutine("IEnumeratorChatSpriteString");
@@ -823,23 +823,23 @@ public class LoadPlayer : MonoBehaviour
 					{
 						// The marker "yunyin" is 6 characters, so the +6 skips it. The length
 						// check of 9 is 6 plus "end".
-						num = text.IndexOf("yunyin") + 6;
-						num2 = text.IndexOf("end");
-						text2 = text.Substring(num, num2 - num);
-						if (text2 != null)
+						start = message.IndexOf("yunyin") + 6;
+						end = message.IndexOf("end");
+						chatId = message.Substring(start, end - start);
+						if (chatId != null)
 						{
 							this.ChatSpritetext.gameObject.SetActive(true);
 							this.ChatSpriteString.gameObject.SetActive(true);
-							this.ChatSpriteBiaoqing.spriteName = text2;
-							this.ChatSpritetext.text = MusicManager.Instance.GetStringChatesFromID(text2);
+							this.ChatSpriteBiaoqing.spriteName = chatId;
+							this.ChatSpritetext.text = MusicManager.Instance.GetStringChatesFromID(chatId);
 							// Each character gets 32 px of bubble width. Example: a 5-character
 							// line gives 160 px.
-							this.ChatSpriteString.width = MusicManager.Instance.GetStringChatesFromID(text2).Length * 32;
-							Debuger.Log("str========" + text2);
+							this.ChatSpriteString.width = MusicManager.Instance.GetStringChatesFromID(chatId).Length * 32;
+							Debuger.Log("str========" + chatId);
 							// Background music is muted while the voice clip plays.
 							// IEnumeratorChatSpriteString turns it back on after 3 s.
 							MusicManager.Instance.setYinYueBG(false);
-							AudioClip clip = BundleManager.LoadAudioClip(text2, ".ogg", "sounds");
+							AudioClip clip = BundleManager.LoadAudioClip(chatId, ".ogg", "sounds");
 							if (clip == null)
 							{
 								Debuger.Log("`````````````````````````````");

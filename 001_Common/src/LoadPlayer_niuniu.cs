@@ -305,7 +305,7 @@ public class LoadPlayer_niuniu : MonoBehaviour
 	/// </summary>
 	public void SetPlayerNiuNiuNum(int Num1 = 0)
 	{
-		string text = "牛牛_图标_";
+		string niuSpriteName = "牛牛_图标_";
 		if (this.NiuNiuNumBg != null)
 		{
 			this.NiuNiuNumBg.spriteName = "牛牛_图标_牌子2";
@@ -318,66 +318,66 @@ public class LoadPlayer_niuniu : MonoBehaviour
 		{
 			return;
 		}
-		int num = Num1;
-		if (num > 0 && num < 10)
+		int niuNum = Num1;
+		if (niuNum > 0 && niuNum < 10)
 		{
-			text = text + "牛" + num;
+			niuSpriteName = niuSpriteName + "牛" + niuNum;
 		}
 		else
 		{
-			if (num == 0)
+			if (niuNum == 0)
 			{
-				text += "没牛";
+				niuSpriteName += "没牛";
 			}
 			else
 			{
-				if (num == 10)
+				if (niuNum == 10)
 				{
 					this.NiuNiuNumBg.spriteName = "牛牛_图标_牌子1";
-					text += "牛牛";
+					niuSpriteName += "牛牛";
 					this.NiuNiuNum.transform.localPosition = Vector3.zero + new Vector3(0f, -20f, 0f);
 				}
 				else
 				{
-					if (num == NiuNiuTpye.TongHuaShun)
+					if (niuNum == NiuNiuTpye.TongHuaShun)
 					{
-						text += "同花顺";
+						niuSpriteName += "同花顺";
 					}
 					else
 					{
-						if (num == NiuNiuTpye.ZhanDan)
+						if (niuNum == NiuNiuTpye.ZhanDan)
 						{
-							text += "炸弹";
+							niuSpriteName += "炸弹";
 						}
 						else
 						{
-							if (num == NiuNiuTpye.WuHuaNiu)
+							if (niuNum == NiuNiuTpye.WuHuaNiu)
 							{
-								text += "五花牛";
+								niuSpriteName += "五花牛";
 							}
 							else
 							{
-								if (num == NiuNiuTpye.WuXiaoNiu)
+								if (niuNum == NiuNiuTpye.WuXiaoNiu)
 								{
-									text += "五小牛";
+									niuSpriteName += "五小牛";
 								}
 								else
 								{
-									if (num == NiuNiuTpye.HuLu)
+									if (niuNum == NiuNiuTpye.HuLu)
 									{
-										text += "葫芦";
+										niuSpriteName += "葫芦";
 									}
 									else
 									{
-										if (num == NiuNiuTpye.TongHua)
+										if (niuNum == NiuNiuTpye.TongHua)
 										{
-											text += "同花";
+											niuSpriteName += "同花";
 										}
 										else
 										{
-											if (num == NiuNiuTpye.LianZi)
+											if (niuNum == NiuNiuTpye.LianZi)
 											{
-												text += "顺子";
+												niuSpriteName += "顺子";
 											}
 										}
 									}
@@ -388,7 +388,7 @@ public class LoadPlayer_niuniu : MonoBehaviour
 				}
 			}
 		}
-		this.NiuNiuNum.spriteName = text;
+		this.NiuNiuNum.spriteName = niuSpriteName;
 	}
 	/// <summary>
 	/// Only 0 to 3 have labels; any other value leaves the text as it was.
@@ -456,16 +456,16 @@ public class LoadPlayer_niuniu : MonoBehaviour
 			}
 			this.qiangzhuangstate.gameObject.SetActive(true);
 		}
-		int num = qiang;
-		if (num != 0)
+		int qiangValue = qiang;
+		if (qiangValue != 0)
 		{
-			if (num != 1)
+			if (qiangValue != 1)
 			{
-				if (num != 2)
+				if (qiangValue != 2)
 				{
-					if (num != 3)
+					if (qiangValue != 3)
 					{
-						if (num == 4)
+						if (qiangValue == 4)
 						{
 							this.QiangZhuangLabel.text = "x4";
 						}
@@ -572,13 +572,13 @@ public class LoadPlayer_niuniu : MonoBehaviour
 		// "23" gives sprites "21" to "30", then the emoji hides. A non-numeric id makes int.Parse
 		// throw.
 		int namenum = int.Parse(str) / 10;
-		int num = 1;
-		Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + num).ToString());
-		while (num < 11)
+		int frame = 1;
+		Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + frame).ToString());
+		while (frame < 11)
 		{
-			Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + num).ToString());
-			this.ChatSpriteBiaoqing.spriteName = (namenum * 10 + num).ToString();
-			num++;
+			Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + frame).ToString());
+			this.ChatSpriteBiaoqing.spriteName = (namenum * 10 + frame).ToString();
+			frame++;
 			yield return new WaitForSeconds(0.3f);
 		}
 		this.ChatSpriteBiaoqing.gameObject.SetActive(false);
@@ -605,10 +605,10 @@ public class LoadPlayer_niuniu : MonoBehaviour
 		{
 			return;
 		}
-		UIPanel component = this.ChatSpriteString.GetComponent<UIPanel>();
-		if (component != null)
+		UIPanel chatPanel = this.ChatSpriteString.GetComponent<UIPanel>();
+		if (chatPanel != null)
 		{
-			component.depth = 100;
+			chatPanel.depth = 100;
 		}
 		if (this.m_player != null)
 		{
@@ -633,42 +633,42 @@ public class LoadPlayer_niuniu : MonoBehaviour
 				{
 					return;
 				}
-				string text = chartdata;
-				int num = -1;
-				int num2 = -1;
-				string text2 = null;
-				if (text.IndexOf("biaoqing") > -1 && text.IndexOf("end") > -1)
+				string message = chartdata;
+				int start = -1;
+				int end = -1;
+				string chatId = null;
+				if (message.IndexOf("biaoqing") > -1 && message.IndexOf("end") > -1)
 				{
 					// Text after the "biaoqing" marker up to "end" is the emoji id; 8 is the
 					// marker length. E.g. "biaoqing20end" gives "20".
-					num = text.IndexOf("biaoqing") + 8;
-					num2 = text.IndexOf("end");
+					start = message.IndexOf("biaoqing") + 8;
+					end = message.IndexOf("end");
 					// Requires more than 11 characters, i.e. at least one character between the
 					// 8-letter marker and "end".
 					if (chartdata.Length > 11)
 					{
-						text2 = text.Substring(num, num2 - num);
-						if (text2 != null)
+						chatId = message.Substring(start, end - start);
+						if (chatId != null)
 						{
 							this.ChatSpritetext.gameObject.SetActive(false);
 							this.ChatSpriteBiaoqing.gameObject.SetActive(true);
 							this.ChatSpriteString.gameObject.SetActive(false);
-							Debuger.Log("str=======================" + text2);
+							Debuger.Log("str=======================" + chatId);
 							// Stops only earlier chat animations on this seat; the turn
 							// countdown and gift frame loop keep running.
 							base.StopCoroutine("UpdataWIFI");
 							base.StopCoroutine("IEnumeratorChatSpriteString");
-							base.StartCoroutine("UpdataWIFI", text2);
+							base.StartCoroutine("UpdataWIFI", chatId);
 							this.ChatSpriteString.width = 0;
 							return;
 						}
 						this.ChatSpriteBiaoqing.gameObject.SetActive(false);
-						text2 = null;
+						chatId = null;
 					}
 				}
 				else
 				{
-					if (text.IndexOf("yunyin") > -1 && text.IndexOf("end") > -1)
+					if (message.IndexOf("yunyin") > -1 && message.IndexOf("end") > -1)
 					{
 						base.StopCoroutine("UpdataWIFI");
 						base.StopCoroutine("IEnumeratorChatSpriteString");
@@ -681,20 +681,20 @@ public class LoadPlayer_niuniu : MonoBehaviour
 						{
 							// Voice message: text after "yunyin" (6 characters) up to "end" is the
 							// id used for both the phrase text and the sound clip name.
-							num = text.IndexOf("yunyin") + 6;
-							num2 = text.IndexOf("end");
-							text2 = text.Substring(num, num2 - num);
-							if (text2 != null)
+							start = message.IndexOf("yunyin") + 6;
+							end = message.IndexOf("end");
+							chatId = message.Substring(start, end - start);
+							if (chatId != null)
 							{
 								this.ChatSpritetext.gameObject.SetActive(true);
 								this.ChatSpriteString.gameObject.SetActive(true);
-								this.ChatSpriteBiaoqing.spriteName = text2;
-								this.ChatSpritetext.text = MusicManager.Instance.GetStringChatesFromID(text2);
+								this.ChatSpriteBiaoqing.spriteName = chatId;
+								this.ChatSpritetext.text = MusicManager.Instance.GetStringChatesFromID(chatId);
 								// The bubble is 32 pixels per character of the phrase; plain text
 								// below 3 characters keeps a 96 pixel minimum.
-								this.ChatSpriteString.width = MusicManager.Instance.GetStringChatesFromID(text2).Length * 32;
-								Debuger.Log("str========" + text2);
-								AudioClip audioClip = BundleManager.LoadAudioClip(text2, ".ogg", "sounds");
+								this.ChatSpriteString.width = MusicManager.Instance.GetStringChatesFromID(chatId).Length * 32;
+								Debuger.Log("str========" + chatId);
+								AudioClip audioClip = BundleManager.LoadAudioClip(chatId, ".ogg", "sounds");
 								if (audioClip == null)
 								{
 									Debuger.Log("`````````````````````````````");

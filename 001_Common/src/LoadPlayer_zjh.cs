@@ -428,14 +428,14 @@ public class LoadPlayer_zjh : MonoBehaviour
     private IEnumerator UpdataWIFI(string str)
     {
         int namenum = int.Parse(str)/10;
-        int num = 1;
+        int frame = 1;
 
-        Debuger.Log("namenum.ToString()+ num.ToString()====="+(namenum*10+num).ToString());
-        while (num<11)
+        Debuger.Log("namenum.ToString()+ num.ToString()====="+(namenum*10+frame).ToString());
+        while (frame<11)
         {
-            Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + num).ToString());
-            ChatSpriteBiaoqing.spriteName = (namenum*10+num).ToString(); ;
-            num++;
+            Debuger.Log("namenum.ToString()+ num.ToString()=====" + (namenum * 10 + frame).ToString());
+            ChatSpriteBiaoqing.spriteName = (namenum*10+frame).ToString(); ;
+            frame++;
             yield return new WaitForSeconds(0.3f);
 
         }
