@@ -88,9 +88,9 @@ public class ChouMaItem : MonoBehaviour
 	private Vector3 getRangeTarget()
 	{
 		// x in -300..300, y in -80..120, in local table coordinates.
-		float num = UnityEngine.Random.Range(-300f, 300f);
-		float num2 = UnityEngine.Random.Range(-80f, 120f);
-		this.vec = new Vector3(num, num2, 0f);
+		float x = UnityEngine.Random.Range(-300f, 300f);
+		float y = UnityEngine.Random.Range(-80f, 120f);
+		this.vec = new Vector3(x, y, 0f);
 		return this.vec;
 	}
 

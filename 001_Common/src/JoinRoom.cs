@@ -28,11 +28,11 @@ public class JoinRoom : UIBaseWindow
 
     void JoinClick(GameObject button)
     {
-        AudioClip a = BundleManager.LoadAudioClip("anniu", ".ogg");
-        MusicManager.Instance.PlayAudioSource(a);
-        string text = roomInput.value.Trim();
+        AudioClip clip = BundleManager.LoadAudioClip("anniu", ".ogg");
+        MusicManager.Instance.PlayAudioSource(clip);
+        string roomNumber = roomInput.value.Trim();
         int roomId;
-        if (text.Length < 6 || !int.TryParse(text, out roomId))
+        if (roomNumber.Length < 6 || !int.TryParse(roomNumber, out roomId))
         {
             UIToast.Instance.SetText("请输入6位房间号！", 3);
             return;

@@ -11,9 +11,9 @@ public class PaiDeKuaiZuoBi : MonoBehaviour
 
     public void Init(List<PuckCard> cards)
     {
-        List<PuckCard> list = cards == null ? new List<PuckCard>() : new List<PuckCard>(cards);
-        CardRules.SortCards(list);
-        for (int i = Card_Prefab.Count; i < list.Count; i++)
+        List<PuckCard> sortedCards = cards == null ? new List<PuckCard>() : new List<PuckCard>(cards);
+        CardRules.SortCards(sortedCards);
+        for (int i = Card_Prefab.Count; i < sortedCards.Count; i++)
         {
             GameObject go = Instantiate(BundleManager.LoadPrefab("DDZPackCard", "UI/prefab")) as GameObject;
             go.transform.parent = transform;
@@ -23,11 +23,11 @@ public class PaiDeKuaiZuoBi : MonoBehaviour
         for (int i = 0; i < Card_Prefab.Count; i++)
         {
             GameObject obj = Card_Prefab[i];
-            if (i < list.Count)
+            if (i < sortedCards.Count)
             {
                 obj.transform.localPosition = new Vector3((i % 10) * 25f, -(i / 10) * 60f, 0);
                 obj.SetActive(true);
-                obj.GetComponent<DDZPuckCardItem>().InitCard(list[i], i * 3, false, false, false, false);
+                obj.GetComponent<DDZPuckCardItem>().InitCard(sortedCards[i], i * 3, false, false, false, false);
             }
             else
             {

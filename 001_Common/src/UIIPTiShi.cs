@@ -32,14 +32,14 @@ public class UIIPTiShi : UIBaseWindow
             byIp[ip] = byIp.ContainsKey(ip) ? byIp[ip] + "、" + p.nickName : p.nickName;
             count[ip] = count.ContainsKey(ip) ? count[ip] + 1 : 1;
         }
-        string text = "IP相同，请保持警惕！";
+        string message = "IP相同，请保持警惕！";
         foreach (KeyValuePair<string, int> c in count)
         {
             if (c.Value > 1)
             {
-                text += "\n" + byIp[c.Key] + "（" + c.Key + "）";
+                message += "\n" + byIp[c.Key] + "（" + c.Key + "）";
             }
         }
-        textLabel.text = text;
+        textLabel.text = message;
     }
 }

@@ -19,18 +19,18 @@ public class XianShiTingPai : MonoBehaviour
 	public void Init(Card xuanzeCard, Vector2 weizhi)
 	{
 		//根据可胡牌列表数量设置初始化位置
-		int a = MessageManager.Instance.XianShiTingPasiList.Count / 4;
-		// a is list count / 4 with integer division, so up to seven entries keep the given
+		int entryGroups = MessageManager.Instance.XianShiTingPasiList.Count / 4;
+		// entryGroups is list count / 4 with integer division, so up to seven entries keep the given
 		// position; eight or more raise the panel by 0.2 per full group of four.
-		if (a <= 1)
+		if (entryGroups <= 1)
 		{
 			transform.position = weizhi;
             Debug.Log("====111==" +weizhi.x);
 			
 		}
-		if (a > 1)
+		if (entryGroups > 1)
 		{
-			transform.position = new Vector2(weizhi.x, weizhi.y + 0.2f * a);
+			transform.position = new Vector2(weizhi.x, weizhi.y + 0.2f * entryGroups);
 		}
 		// The original x is kept because the side-placement checks below compare against the
 		// incoming position, not the one set above.
@@ -124,21 +124,21 @@ public class XianShiTingPai : MonoBehaviour
             else
             {
                 //长度最长四张牌
-                int a1 = 0;
+                int rowCount = 0;
                 //除去可以相横向的少行数
                 if (count % 4 == 0)
                 {
-                    // a1 is the number of rows rounded up, e.g. 9 tiles give 3 rows and a height
+                    // rowCount is the number of rows rounded up, e.g. 9 tiles give 3 rows and a height
                     // of 3 * 220 + 20 = 680, with the width fixed at four tiles.
-                    a1 = count / 4;
+                    rowCount = count / 4;
                 }
                 else
                 {
-                    a1 = (count / 4) + 1;
+                    rowCount = (count / 4) + 1;
                 }
-                Debug.Log("++++++a的值：++++++++++" + a1);
+                Debug.Log("++++++a的值：++++++++++" + rowCount);
                 bgsprite.width = 920;
-                bgsprite.height = a1 * 220 + 20;
+                bgsprite.height = rowCount * 220 + 20;
                 Debug.Log("====111x==" + weizhi.x);
                 Debug.Log("====111y==" + weizhi.y);
 
@@ -148,33 +148,33 @@ public class XianShiTingPai : MonoBehaviour
             // 0.4 stays centred; an x outside all bands keeps the position set at the top.
             if (daixianweizhi <= 1.7 && daixianweizhi >= 0.41)                  //右边的位置
             {
-                int b2 = count / 4;
-                if (b2 <= 1)
+                int tileGroups = count / 4;
+                if (tileGroups <= 1)
                 {
                     transform.position = weizhi - new Vector2(1.2f, 0);
                 }
                 else
                 {
-                    transform.position = weizhi - new Vector2(1.2f, -0.1f * b2);
+                    transform.position = weizhi - new Vector2(1.2f, -0.1f * tileGroups);
                 }
             }
             if (daixianweizhi <= -0.7 && daixianweizhi >= -1.7)                 //左边的位置
             {
-                int b1 = count / 4;
-                if (b1 <= 1)
+                int tileGroups = count / 4;
+                if (tileGroups <= 1)
                 {
                     transform.position = weizhi + new Vector2(0.8f, 0);
                 }
                 else
                 {
-                    transform.position = weizhi + new Vector2(0.8f, 0.1f * b1);
+                    transform.position = weizhi + new Vector2(0.8f, 0.1f * tileGroups);
                 }
             }
             if (daixianweizhi <= 0.4 && daixianweizhi >= -0.7)                  //中等位置的提示
             {
-                int b = count / 4;
-                Debug.Log("-----------------b的值-----------" + b);
-                if (b <= 1)
+                int tileGroups = count / 4;
+                Debug.Log("-----------------b的值-----------" + tileGroups);
+                if (tileGroups <= 1)
                 {
                     transform.position = weizhi;
                     Debug.Log("====222==" + transform.position.x);
@@ -182,7 +182,7 @@ public class XianShiTingPai : MonoBehaviour
                 else
                 {
                     // For more than one group of four, the centred case only raises weizhi.
-                    transform.position = weizhi + new Vector2(0, 0.1f * b);
+                    transform.position = weizhi + new Vector2(0, 0.1f * tileGroups);
                 }
 
             }

@@ -140,44 +140,44 @@ public class xiaojujieshuItemNN : MonoBehaviour
     public void SetNiuNiuNum()
     {
         string temp = "牛牛_图标_";
-        int num = nnJuEnd.niuNum;
-        if (num > 0 && num < 10)
+        int niuNum = nnJuEnd.niuNum;
+        if (niuNum > 0 && niuNum < 10)
         {
-            temp = temp + "牛" + num;
+            temp = temp + "牛" + niuNum;
         }
-        else if (num == 0)
+        else if (niuNum == 0)
         {
             temp = temp + "没牛";
         }
-        else if (num == 10)
+        else if (niuNum == 10)
         {
             temp = temp + "牛牛";
         }
-        else if (num == NiuNiuTpye.TongHuaShun)
+        else if (niuNum == NiuNiuTpye.TongHuaShun)
         {
             temp = temp + "同花顺";
         }
-        else if (num == NiuNiuTpye.ZhanDan)
+        else if (niuNum == NiuNiuTpye.ZhanDan)
         {
             temp = temp + "炸弹";
         }
-        else if (num == NiuNiuTpye.WuHuaNiu)
+        else if (niuNum == NiuNiuTpye.WuHuaNiu)
         {
             temp = temp + "五花牛";
         }
-        else if (num == NiuNiuTpye.WuXiaoNiu)
+        else if (niuNum == NiuNiuTpye.WuXiaoNiu)
         {
             temp = temp + "五小牛";
         }
-        else if (num == NiuNiuTpye.HuLu)
+        else if (niuNum == NiuNiuTpye.HuLu)
         {
             temp = temp + "葫芦";
         }
-        else if (num == NiuNiuTpye.TongHua)
+        else if (niuNum == NiuNiuTpye.TongHua)
         {
             temp = temp + "同花";
         }
-        else if (num == NiuNiuTpye.LianZi)
+        else if (niuNum == NiuNiuTpye.LianZi)
         {
             temp = temp + "顺子";
         }
