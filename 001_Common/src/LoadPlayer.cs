@@ -731,7 +731,7 @@ public class LoadPlayer : MonoBehaviour
 		}
 	}
 
-	private IEnumerator UpdataWIFI(string str)
+	private IEnumerator UpdataBiaoqing(string str)
 	{
 		// The emote id must parse as an integer. Its tens part picks the frame set. Example: "12"
 		// gives namenum 1, so sprites "11" to "20" play at 0.3 s each, about 3 s in all.
@@ -802,8 +802,8 @@ public class LoadPlayer : MonoBehaviour
 							Debuger.Log("str=======================" + chatId);
 							// Only the previous emote animation is stopped, so the other
 							// coroutines on this component keep running.
-							base.StopCoroutine("UpdataWIFI");
-							base.StartCoroutine("UpdataWIFI", chatId);
+							base.StopCoroutine("UpdataBiaoqing");
+							base.StartCoroutine("UpdataBiaoqing", chatId);
 							this.ChatSpriteString.width = 0;
 							return;
 						}
@@ -816,7 +816,7 @@ public class LoadPlayer : MonoBehaviour
 				}
 				else if (message.IndexOf("yunyin") > -1 && message.IndexOf("end") > -1)
 				{
-					base.StopCoroutine("UpdataWIFI");
+					base.StopCoroutine("UpdataBiaoqing");
 					base.StopCoroutine("IEnumeratorChatSpriteString");
 					base.StartCoroutine("IEnumeratorChatSpriteString");
 					if (chartdata.Length > 9)

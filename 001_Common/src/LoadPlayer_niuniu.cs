@@ -566,7 +566,7 @@ public class LoadPlayer_niuniu : MonoBehaviour
 			this.Spritedaojishi.fillAmount -= 0.01f;
 		}
 	}
-	private IEnumerator UpdataWIFI(string str)
+	private IEnumerator UpdataBiaoqing(string str)
 	{
 		// The id's tens digit picks the emoji set and frames 1 to 10 are shown at 0.3s each. E.g.
 		// "23" gives sprites "21" to "30", then the emoji hides. A non-numeric id makes int.Parse
@@ -656,9 +656,9 @@ public class LoadPlayer_niuniu : MonoBehaviour
 							Debuger.Log("str=======================" + chatId);
 							// Stops only earlier chat animations on this seat; the turn
 							// countdown and gift frame loop keep running.
-							base.StopCoroutine("UpdataWIFI");
+							base.StopCoroutine("UpdataBiaoqing");
 							base.StopCoroutine("IEnumeratorChatSpriteString");
-							base.StartCoroutine("UpdataWIFI", chatId);
+							base.StartCoroutine("UpdataBiaoqing", chatId);
 							this.ChatSpriteString.width = 0;
 							return;
 						}
@@ -670,7 +670,7 @@ public class LoadPlayer_niuniu : MonoBehaviour
 				{
 					if (message.IndexOf("yunyin") > -1 && message.IndexOf("end") > -1)
 					{
-						base.StopCoroutine("UpdataWIFI");
+						base.StopCoroutine("UpdataBiaoqing");
 						base.StopCoroutine("IEnumeratorChatSpriteString");
 						// Started by name so the bubble hides after 5 seconds; the hide coroutine
 						// runs for every chat kind.

@@ -425,7 +425,7 @@ public class LoadPlayer_zjh : MonoBehaviour
     /// about 3 s in total. For example, "23" plays sprites "21".."30". int.Parse throws on text
     /// that is not numeric.
     /// </summary>
-    private IEnumerator UpdataWIFI(string str)
+    private IEnumerator UpdataBiaoqing(string str)
     {
         int namenum = int.Parse(str)/10;
         int frame = 1;
@@ -500,8 +500,8 @@ public class LoadPlayer_zjh : MonoBehaviour
                             ChatSpriteString.gameObject.SetActive(false);
                             Debuger.Log("str======================="+mstr);
                             // This stops an earlier emoticon still playing on this component.
-                            base.StopCoroutine("UpdataWIFI");
-                            base.StartCoroutine("UpdataWIFI", mstr);
+                            base.StopCoroutine("UpdataBiaoqing");
+                            base.StartCoroutine("UpdataBiaoqing", mstr);
                             ChatSpriteString.width = 0;
                         }
                         else
@@ -513,7 +513,7 @@ public class LoadPlayer_zjh : MonoBehaviour
                 }
                 else if (str.IndexOf("yunyin") > -1 && str.IndexOf("end") > -1)
                 {
-                    base.StopCoroutine("UpdataWIFI");
+                    base.StopCoroutine("UpdataBiaoqing");
                     base.StopCoroutine("IEnumeratorChatSpriteString");
 
                     base.StartCoroutine("IEnumeratorChatSpriteString");
