@@ -70,7 +70,6 @@ public class LoadPlayer_niuniu : MonoBehaviour
 	};
 	private int mgiftid;
 	private TweenPosition LiWuDongHuaTweenPosition;
-	private Coroutine daojishiCoroutine;
 	private void Start()
 	{
 	}
@@ -515,11 +514,8 @@ public class LoadPlayer_niuniu : MonoBehaviour
 			if (this.m_player.tableIndex == WhosTurns)
 			{
 				// Each call stops the countdown already running before starting a new one.
-				if (this.daojishiCoroutine != null)
-				{
-					base.StopCoroutine(this.daojishiCoroutine);
-				}
-				this.daojishiCoroutine = base.StartCoroutine(this.UpdataDaojishi(true));
+				base.StopCoroutine("UpdataDaojishi");
+				base.StartCoroutine("UpdataDaojishi", true);
 			}
 			else
 			{
