@@ -68,6 +68,12 @@ public sealed class Session : IDisposable
 
     public void Frames(int count)
     {
+        RunFrames(count);
+    }
+
+    /// <summary>Frames as Frames runs them, for a test that needs no server stand-in.</summary>
+    public static void RunFrames(int count)
+    {
         for (int i = 0; i < count; i++)
         {
             Engine.RunFrame(1f / 30f);

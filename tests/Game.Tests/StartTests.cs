@@ -94,15 +94,6 @@ public class StartTests
         Assert.Contains("[Loading", game.Show());
     }
 
-    static void Frames(int count)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            Engine.RunFrame(1f / 30f);
-            Thread.Sleep(5);
-        }
-    }
-
     [Fact]
     public void ARefusedConnectIsNotReportedAsMade()
     {
@@ -113,7 +104,7 @@ public class StartTests
         bool made = false;
         MMOGameSocket.Instance.OnConnect = ok => made |= ok;
         MMOGameSocket.Instance.BeginConnectServer(Session.Host, ((IPEndPoint)closed.LocalEndpoint).Port);
-        Frames(10);
+        Session.RunFrames(10);
         Assert.False(made);
         Engine.Reset();
     }
@@ -145,7 +136,7 @@ public class StartTests
             Thread.Sleep(200);
             peer.GetStream().Write(bytes.ToArray(), split, bytes.Count - split);
             Thread.Sleep(200);
-            Frames(5);
+            Session.RunFrames(5);
         }
         listener.Stop();
         MMOGameSocket.Instance.CloseAndJoin();
