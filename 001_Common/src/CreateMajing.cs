@@ -46,6 +46,7 @@ public class CreateMajing : UIBaseWindow
         Option("hunpai", "混牌", new[] { 0, 1, 2, 3 }, new[] { "不带混", "下翻混", "本混", "上翻混" });
         Option("fangzuobi", "防作弊", NoYes, NoYesText);
         Option("bao3jia", "包三家", NoYes, NoYesText);
+        Option("daikai", "开房", NoYes, DaikaiText);
         AddGame("majiang", "麻将");
         Option("iszmo", "自摸加底", NoYes, NoYesText);
         Option("isgsg", "杠随杠", NoYes, NoYesText);
@@ -62,7 +63,7 @@ public class CreateMajing : UIBaseWindow
     {
         if (game == "yanqing")
         {
-            MessageManager.Instance.ChangJianMaJiang(V("renshu"), V("jushu"), V("fufei"), V("hupai"), V("chipai"), V("hunpai"), V("fangzuobi"), V("bao3jia"));
+            MessageManager.Instance.ChangJianMaJiang(V("renshu"), V("jushu"), V("fufei"), V("hupai"), V("chipai"), V("hunpai"), V("fangzuobi"), V("bao3jia"), V("daikai"));
         }
         else
         {

@@ -3250,6 +3250,10 @@ public class MessageManager : MonoBehaviour
 			Debug.Log("================================cjia");
 			MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(ChangJianMaJiangFanhui(516, renshu, jushu, fufei, hupai, chipai, hunpai, fangzuobi, bao3jia)));
 		}
+		else
+		{
+			MMOGameSocket.Instance.SendMessageString(JsonMapper.ToJson(ChangJianMaJiangFanhui(520, renshu, jushu, fufei, hupai, chipai, hunpai, fangzuobi, bao3jia)));
+		}
 	}
 
 	private object ChangJianMaJiangFanhui(short commandName, int renshu, int jushu, int fufei, int hupai, int chipai, int hunpai, int fangzuobi, int Bao3jia, int daikai = 0)

@@ -56,6 +56,7 @@ public class RoomTests
     }
 
     [Theory]
+    [InlineData("click UIButtoncreatemajiang", 0, "daikai", 520, "Bao3jia", 0)]
     [InlineData("click UIButtoncreatemajiang", 1, "daikai", 520, "havefeng", 0)]
     [InlineData("click UIButtoncreatetuolaji", 0, "daikai", 520, "type", 1)]
     [InlineData("click UIButtoncreatetuolaji", 1, "mazi", 516, "wafa", 1)]
