@@ -1956,9 +1956,7 @@ public class MessageManager : MonoBehaviour
 		}
 		if (originalText.IndexOf("yunyin") > -1 && originalText.IndexOf("end") > -1)
 		{
-			// StopAllCoroutines also stops CDSendCard and any running chat cooldown, and then only
-			// the chat cooldown is restarted.
-			StopAllCoroutines();
+			StopCoroutine("IEnumeratorChatSpriteString");
 			StartCoroutine("IEnumeratorChatSpriteString");
 			// 9 is the length of "yunyinend", so at least one character must lie between the
 			// markers. The +6 skips "yunyin": for "yunyin12end" the extracted id is "12".

@@ -66,6 +66,21 @@ public class MahjongTests
         Assert.False((bool)sent["ting"]);
     }
 
+    [Fact]
+    public void AQuickChatArrivingDuringTheOwnDiscardLetsTheDiscardFinish()
+    {
+        using var game = Dealt();
+        game.Server("{\"mid\":4913,\"curwhosTurn\":0}");
+        game.Frames(10);
+        game.Type("click Hand/MyIn(Clone)");
+        game.Server("{\"mid\":4616,\"userId\":\"10002\",\"type\":0,\"data\":\"yunyin1end\"}");
+        System.Threading.Thread.Sleep(500);
+        Program.Run("click Hand/MyIn(Clone)");
+        game.Frames(5);
+        Assert.Contains("p2:", User.Local.LocalUserSHRoom.LiaotianjiluList.Last());
+        Assert.False(UpdateCard.instance.IsBottomClientOutShow);
+    }
+
     [Theory]
     [InlineData("{\"isCanDui\":true}", "PengSprite", "Peng")]
     [InlineData("{\"isZimo\":true}", "GuoSprite", "Guo")]
