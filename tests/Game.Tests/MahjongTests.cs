@@ -52,6 +52,7 @@ public class MahjongTests
         string show = game.Show();
         Assert.Contains("Bottom/Hand/MyIn(Clone)/TpyeNum: sprite w_1", show);
         Assert.Contains("TopSprite/Sprite/CardNum: \"83张\"", show);
+        Assert.Equal(0, User.Local.LocalUserSHRoom.GetSelfPlayerRole());
         game.Server("{\"mid\":4913,\"curwhosTurn\":1}");
         game.Frames(10);
         game.Type("click Hand/MyIn(Clone)");

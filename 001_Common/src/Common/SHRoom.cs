@@ -1169,7 +1169,7 @@ namespace Common
         public int GetSelfPlayerRole()
         {
             // Checks run in order and later ones overwrite earlier ones: seated gives 2, owner
-            // gives 0, a heZhuangId match gives 1, and otherwise anything not 2 becomes 3.
+            // gives 0, a heZhuangId match gives 1, and anyone neither seated nor owner becomes 3.
             string zhuangId = User.Local.LocalUserSHRoom.heZhuangId;
             // -1 is only an initial value; every path below assigns 0, 1, 2 or 3 before returning.
             int role = -1;
@@ -1187,7 +1187,7 @@ namespace Common
             }
             if (zhuangId != null && id.Equals (zhuangId)) {
                 role = 1;
-            } else if (role != 2) {
+            } else if (role == -1) {
                 role = 3;
             }
             return role;
