@@ -1125,12 +1125,12 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                 case PokerGroupType.四连飞机带翅膀:
                 case PokerGroupType.五连飞机带翅膀:
                     // Each triple carries one single, so 4 cards make up one unit. For example, 8
-                    // cards give 2 triples and 2 singles.
-                    GreaterCards = FindThreeStraightRecommend(MyselfCards, LastCards[LastCards.Count - 1].weight, LastCards.Count / 4);
+                    // cards give 2 triples and 2 singles, and the lowest triple ends at index 5.
+                    GreaterCards = FindThreeStraightRecommend(MyselfCards, lastPokers[(LastCards.Count / 4) * 3 - 1].weight, LastCards.Count / 4);
                     if (GreaterCards != null && GreaterCards.Count > 0)
                     {
                         List<PuckCard> model2 = MyselfCards.Except(GreaterCards, new PuckCardListEquality()).ToList();
-                        GreaterCards = Merge(GreaterCards, FindOneRecommend(model2, LastCards.Count / 4));
+                        GreaterCards = Merge(GreaterCards, FindOneRecommend(model2, 0, LastCards.Count / 4));
                     }
                     if (GreaterCards == null || GreaterCards.Count < 1)
                     {
@@ -1145,12 +1145,12 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                 case PokerGroupType.三连飞机带翅膀对:
                 case PokerGroupType.四连飞机带翅膀对:
                     // Each triple carries one pair, so 5 cards make up one unit. For example, 10
-                    // cards give 2 triples and 2 pairs.
-                    GreaterCards = FindThreeStraightRecommend(MyselfCards, LastCards[LastCards.Count - 1].weight, LastCards.Count / 5);
+                    // cards give 2 triples and 2 pairs, and the lowest triple ends at index 5.
+                    GreaterCards = FindThreeStraightRecommend(MyselfCards, lastPokers[(LastCards.Count / 5) * 3 - 1].weight, LastCards.Count / 5);
                     if (GreaterCards != null && GreaterCards.Count > 0)
                     {
                         List<PuckCard> model2 = MyselfCards.Except(GreaterCards, new PuckCardListEquality()).ToList();
-                        GreaterCards = Merge(GreaterCards, FindDoubleRecommend(model2, LastCards.Count / 5));
+                        GreaterCards = Merge(GreaterCards, FindDoubleRecommend(model2, 0, LastCards.Count / 5));
                     }
                     if (GreaterCards == null || GreaterCards.Count < 1)
                     {
@@ -1500,8 +1500,8 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                     FindGreaterCards = FindBoom(MyselfCards);
                     GreaterCards = Merge(GreaterCards, FindGreaterCards);
                     // This takes the card just before the kickers as the floor. For example, 8
-                    // cards give 8/5 = 1, so index 2 with a length of 1.
-                    FindGreaterCards = FindThreeStraightBeltsOne(MyselfCards, LastCards[((LastCards.Count / 5) * 3) - 1].weight, LastCards.Count / 5);
+                    // cards give 8/4 = 2, so index 5 with a length of 2.
+                    FindGreaterCards = FindThreeStraightBeltsOne(MyselfCards, lastPokers[((LastCards.Count / 4) * 3) - 1].weight, LastCards.Count / 4);
                     GreaterCards = Merge(GreaterCards, FindGreaterCards);
 
 
@@ -1789,7 +1789,10 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
             if (allCards[i].weight > weight)
             {
                 GreaterCards.Add(allCards[i]);
-                break;
+                if (GreaterCards.Count == length)
+                {
+                    break;
+                }
             }
 
         }
@@ -1801,7 +1804,8 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
     /// </summary>
     /// <param name="allCards">All cards.</param>
     /// <param name="weight">Weight.</param>
-    public static List<PuckCard> FindDoubleRecommend(List<PuckCard> allCards, int weight = 0)
+    /// <param name="length">Length.</param>
+    public static List<PuckCard> FindDoubleRecommend(List<PuckCard> allCards, int weight = 0, int length = 1)
     {
         SortCards(allCards, true);
         List<PuckCard> GreaterCards = new List<PuckCard>();
@@ -1816,7 +1820,11 @@ public static bool IsLinkPairTwo(PuckCard[] PG)
                         {
                             GreaterCards.Add(allCards[i]);
                             GreaterCards.Add(allCards[i + 1]);
-                            break;
+                            if (GreaterCards.Count == length * 2)
+                            {
+                                break;
+                            }
+                            i++;
                         }
             }
 

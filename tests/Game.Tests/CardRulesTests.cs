@@ -108,6 +108,8 @@ public class CardRulesTests
     [InlineData("3 5 8 8 8 8 K", "A", "8 8 8 8")]
     [InlineData("3 5 9 K 2 sj bj", "sj bj", "")]
     [InlineData("4 9 9 9 J J J", "K 5 5 5", "9 9 9 4|11 11 11 4")]
+    [InlineData("3 4 4 4 5 5 5 9 9 9 10 10 10 J Q", "8 8 8 7 7 7 4 3", "9 9 9 10 10 10 3 4")]
+    [InlineData("3 4 7 7 7 8 8 8 J J Q Q K", "6 6 6 5 5 5 4 4 3 3", "7 7 7 8 8 8 11 11 12 12")]
     public void TheHintCyclesUpThroughTheHandsThatBeatTheLast(string hand, string last, string expected)
     {
         List<PuckCard> cards = Cards(hand);
@@ -129,6 +131,7 @@ public class CardRulesTests
     [InlineData("3 5 9 K 2 sj bj", "sj bj", "")]
     [InlineData("4 9 9 9 J J J", "K 5 5 5", "11 11 11 9 9 9 4")]
     [InlineData("4 4 9 9 9", "K K 5 5 5", "9 9 9 4 4")]
+    [InlineData("3 7 7 7 8 8 8 Q K A 2", "A K Q 6 6 6 5 5 5 4 4 4", "")]
     public void TheCardsThatCanFollowAreThoseOfABeatingHand(string hand, string last, string expected)
     {
         Assert.Equal(expected, Ranks(CardRules.MyselfCardsGreaterLastCards(Cards(hand), Cards(last))));
