@@ -174,6 +174,10 @@ public class ComLibraryTests : EmailInterFace, FriendInterFace, ShopInterFace, S
         Assert.Contains("5000 4 True", seen);
         Assert.Equal(body, File.ReadAllBytes(local + ".bin"));
         Assert.Equal(body, ImageManager.Instance.SetImage(url + "i.png"));
+        seen.Clear();
+        Assert.True(new DownLoadManager(url + "g.bin", body.Length, local, d => seen.Add(d.currentLength + " " + d.finish)).Start());
+        for (int i = 0; i < 100 && !seen.Contains("0 True"); i++, Thread.Sleep(50)) DownLoadManager.Update();
+        Assert.Contains("0 True", seen);
     }
 
     [Fact]

@@ -145,22 +145,42 @@ namespace com.lib.manager
         /// </summary>
         private void Download()
         {
-            HttpWebRequest temp = WebRequest.Create(_url) as HttpWebRequest;
-            HttpWebResponse webResopnse = temp.GetResponse() as HttpWebResponse;
-            Debug.Log(_lenth);
-            dd.fileLength = _lenth;
-            dd.finish = false;
-            dd.currentLength = 0;
-            Stream st = webResopnse.GetResponseStream();
-            //缓存
-            byte[] by = new byte[_lenth];
-            int osize = 0;
-            //每次读取1024
-            int size = _lenth > 1024 ? 1024 : _lenth;
-            int rsize = st.Read(by, 0, size);
-            // CreateNew throws if the file already exists.
-            FileStream fs = new FileStream(_savepath, FileMode.CreateNew, FileAccess.Write);
-            fs.Write(by, osize, rsize);
+            HttpWebResponse webResopnse = null;
+            Stream st;
+            byte[] by;
+            int osize, size, rsize;
+            FileStream fs;
+            try
+            {
+                HttpWebRequest temp = WebRequest.Create(_url) as HttpWebRequest;
+                webResopnse = temp.GetResponse() as HttpWebResponse;
+                Debug.Log(_lenth);
+                dd.fileLength = _lenth;
+                dd.finish = false;
+                dd.currentLength = 0;
+                st = webResopnse.GetResponseStream();
+                //缓存
+                by = new byte[_lenth];
+                osize = 0;
+                //每次读取1024
+                size = _lenth > 1024 ? 1024 : _lenth;
+                rsize = st.Read(by, 0, size);
+                // CreateNew throws if the file already exists.
+                fs = new FileStream(_savepath, FileMode.CreateNew, FileAccess.Write);
+                fs.Write(by, osize, rsize);
+            }
+            catch (Exception e)
+            {
+                // The request failed or the file already exists: the download ends here, short of
+                // its length, and the response is released.
+                Debug.Log(e.Message);
+                if (webResopnse != null)
+                {
+                    webResopnse.Close();
+                }
+                dd.finish = true;
+                return;
+            }
        
             while (rsize > 0 && !aborted)
             {
